@@ -1,0 +1,6 @@
+namespace VTransferCorrection
+{
+	partial class TransferAuditPersonalAccountDetailState
+	{
+    }
+}
