@@ -21,6 +21,16 @@ namespace VTransferCorrection
 
 		TransferEntryListState mTransferEntryListState;
 
+		public TransferCostingEntryListState(TVTransferCostingEntryListFrame frame, TransferCorrectionController controller,
+			ITransferParentInterface parent)
+			: base(controller, frame.Grid)
+		{
+			mFrame = frame;
+			mController = controller;
+			mParent = parent;
+			mGrid.SetState(this);
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

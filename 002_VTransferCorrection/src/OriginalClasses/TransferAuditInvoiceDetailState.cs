@@ -647,6 +647,7 @@ namespace VTransferCorrection
 					this.mFrame.DeviatingLanguageComboBox.Text = this.mShadowBo.DeviatingLanguageID;
 				}
 				this.mFrame.DeviatingEmailEditPanel.Text = this.mShadowBo.DeviatingEmail;
+				this.mFrame.DeviatingHomepageEditPanel.Text = this.mShadowBo.DeviatingHomepage;
 				this.mFrame.PostOfficeBoxEdit.Text = this.mShadowBo.PostOfficeBox;
 				this.mFrame.PostOfficeBoxPostcodeEdit.Text = this.mShadowBo.PostOfficeBoxPostcode;
 				this.mFrame.RepresentativeShortField1.Text = this.mShadowBo.RepresentativeID;
@@ -1023,6 +1024,81 @@ namespace VTransferCorrection
 			this.mTransferAuditCostingSplitListState.Reformat();
 			this.mTransferCostingEntryListState.Reformat();
 		}
+
+		public void CompanyChanged()
+		{
+			BaseWrapper.CompanyShort company = new BaseWrapper.CompanyShort();
+			if (this.HasCompany())
+			{
+				int index = this.mAllCompanies.GetIndex(this.mFrame.CompanyComboBox.Text);
+				this.mFrame.CompanyComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+				this.mFrame.CompanyComboBox.SelectedIndex = index;
+				company = this.GetCompany();
+			}
+			this.mStateHelper.SetCompanyShort(company);
+			InvoiceTaxCodeWithAccountStringList oldCustomerTaxCodes = this.mCustomerTaxCodeStringList;
+			InvoiceTaxCodeWithAccountStringList oldSupplierTaxCodes = this.mSupplierTaxCodeStringList;
+			this.mCustomerTaxCodeStringList = new InvoiceTaxCodeWithAccountStringList(company, true);
+			this.mSupplierTaxCodeStringList = new InvoiceTaxCodeWithAccountStringList(company, false);
+			this.mTaxCodeStringList = this.mIsCustomer ? this.mCustomerTaxCodeStringList : this.mSupplierTaxCodeStringList;
+			this.UpdateTaxCodeComboBox();
+			if (oldCustomerTaxCodes != null)
+			{
+				oldCustomerTaxCodes.Dispose();
+			}
+			if (oldSupplierTaxCodes != null)
+			{
+				oldSupplierTaxCodes.Dispose();
+			}
+			this.mFrame.VTaxRegisterAndDocumentTypePanel1.SetCompany(company);
+			this.mFrame.VTaxRegisterAndDocumentTypePanel1.SetDocumentCategory(this.GetCategory());
+			this.mFrame.OpenItemAnalysisFilterPanel.SetCompanyShort(company);
+			this.mFrame.PersonalEntryAnalysisFilterPanel.SetCompanyShort(company);
+			Jurisdiction jurisdiction = this.mStateHelper.GetJurisdiction();
+			if (jurisdiction.UsesJPKVAT)
+			{
+				this.mFrame.PageControl2.ShowPage(this.mFrame.JpkVatTabSheet);
+			}
+			else
+			{
+				this.mFrame.PageControl2.HidePage(this.mFrame.JpkVatTabSheet);
+			}
+			if (jurisdiction.UsesDeliveryAddress)
+			{
+				this.mFrame.PageControl2.ShowPage(this.mFrame.DeliveryAddressTabSheet);
+			}
+			else
+			{
+				this.mFrame.PageControl2.HidePage(this.mFrame.DeliveryAddressTabSheet);
+			}
+			this.mTransferAuditCostingSplitListState.CompanyChanged();
+			this.mTransferCostingEntryListState.CompanyChanged();
+			this.TransactionDateChanged(!this.mDocumentController.IsInUpdate());
+			this.EnableSave();
+		}
+
+		public void AccountTypeComboBoxExit()
+		{
+			bool isCustomer = this.mTransactionTypeStringList.GetEnum(this.mFrame.AccountTypeComboBox.SelectedIndex) == TransactionTypeEnum.TRANSACTIONTYPE_RECEIVABLE;
+			if (!this.mDocumentController.IsInUpdate() && isCustomer == this.mIsCustomer)
+			{
+				return;
+			}
+			if (isCustomer)
+			{
+				this.SetCustomerPaymentParameters();
+				this.mFrame.OpenItemAnalysisFilterPanel.SetAnalysisCodeCategory(AnalysisCodeCategoryEnum.CUSTOMER);
+			}
+			else
+			{
+				this.SetSupplierPaymentParameters();
+				this.mFrame.OpenItemAnalysisFilterPanel.SetAnalysisCodeCategory(AnalysisCodeCategoryEnum.SUPPLIER);
+			}
+			this.AdjustJPKVAT();
+			this.mFrame.VTaxRegisterAndDocumentTypePanel1.SetDocumentCategory(this.GetCategory());
+			this.UpdateTaxCodeComboBox();
+			this.EnableSave();
+		}
 		
 		public void SearchPersonalAccount(bool mustShow)
 		{
@@ -1272,6 +1348,33 @@ namespace VTransferCorrection
 		private void ShowException(VException ex)
 		{
 			this.ShowException(ex, false);
+		}
+
+		private void ShowException(VException ex, bool append)
+		{
+			string text = ex.ErrorNumber() == 0 ? ex.Message : ex.Domain() + " " + ex.ErrorNumber() + ": " + ex.Message;
+			if (append && this.mFrame.ExceptionMemo.Text.Length > 0)
+			{
+				this.mFrame.ExceptionMemo.Text = this.mFrame.ExceptionMemo.Text + Environment.NewLine + text;
+			}
+			else
+			{
+				this.mFrame.ExceptionMemo.Text = text;
+			}
+		}
+
+		private DocumentCategoryEnum GetCategory()
+		{
+			return this.mIsCustomer ? DocumentCategoryEnum.SALES : DocumentCategoryEnum.PURCHASE;
+		}
+
+		private void FillDownPaymentGrid()
+		{
+			this.mFrame.VGridDownPayments.Rows.Clear();
+			foreach (DownPaymentAudit downPayment in this.mShadowBo.DownPayments)
+			{
+				this.mFrame.VGridDownPayments.Rows.Add(downPayment.Order, downPayment.DocumentType, downPayment.DocumentNumber, downPayment.DocumentDate, downPayment.Amount, downPayment.CurrencyID);
+			}
 		}
 		
 		private bool HasCompany()

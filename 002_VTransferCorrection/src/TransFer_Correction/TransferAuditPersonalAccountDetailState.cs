@@ -59,6 +59,7 @@ namespace VTransferCorrection
         private VTransferStringLists.DirectDebitTypeEnumStringList mDirectDebitTypeEnumStringList;
         private VTransferStringLists.RemittanceTypeEnumStringList mRemittanceTypeStringList;
         private VTransferStringLists.JPKDocTypeEnumStringList mJPKDocTypeEnumStringList;
+        private TransferWrapper.PersonalAccountAudit mLastBo;
 
 		public TransferAuditPersonalAccountDetailState(TVTransferAuditPersonalAccountDetailFrame frame, TransferCorrectionController controller,
             DataSource<TransferWrapper.PersonalAccountAudit, VarCom10.EmptyData> dataSource)
@@ -372,6 +373,151 @@ namespace VTransferCorrection
             this.mDocumentController.UpdateActions();
 		}
 
+        public override void FillData()
+        {
+            TransferWrapper.PersonalAccountAuditA iAuditA = null;
+            using (VarCom10.Guard guard = new VarCom10.Guard(this.mDocumentController))
+            {
+                iAuditA = this.mBo.PersonalAccountAuditAObject;
+                this.mFrame.PersonalAccountLabel.Text = this.mPersonalAccountTypeStringList.GetString(iAuditA.PersonalAccountType);
+                this.mFrame.CodeEdit.Text = iAuditA.Code;
+                this.mFrame.ShortAddressEdit.Text = iAuditA.ShortName;
+                this.mFrame.OneOffAccountCheckBox.Checked = iAuditA.SundryAccount;
+                this.mFrame.IsSubAccountCheckBox.Checked = iAuditA.IsSubAccount;
+                this.mFrame.PresetComboBox.DropDownStyle = ComboBoxStyle.DropDown;
+                this.FillComboBox(this.mFrame.PresetComboBox, iAuditA.PresetID);
+                this.mFrame.TaxCodeComboBox.DropDownStyle = ComboBoxStyle.DropDown;
+                this.FillComboBox(this.mFrame.TaxCodeComboBox, iAuditA.TaxCodeID);
+                this.FillComboBox(this.mFrame.CompanyComboBox, iAuditA.CompanyID);
+                if (this.mFrame.CompanyComboBox.SelectedIndex == -1)
+                {
+                    this.mStateHelper.SetCompanyShort(new BaseWrapper.CompanyShort());
+                    this.InitializeTax();
+                    this.FillTaxCode();
+                    this.FillPreset();
+                }
+                this.CompanyChanged();
+                this.mFrame.NameMemo.Text = iAuditA.Name;
+                this.mFrame.AddressMemo.Text = iAuditA.Address;
+                this.mFrame.TownEdit.Text = iAuditA.Town;
+                this.mFrame.PostalCodeEdit.Text = iAuditA.PostCode;
+                this.mFrame.CountyEdit.Text = iAuditA.County;
+                this.FillComboBox(this.mFrame.CountryComboBox, iAuditA.Country);
+                this.mFrame.TaxNumberEdit.Text = iAuditA.EcTaxNumber;
+                this.mFrame.VatNumberEdit.Text = iAuditA.VatTaxNumber;
+                this.mFrame.CompanyNumberEdit.Text = iAuditA.CompanyNumber;
+                this.FillComboBox(this.mFrame.DataDefaultLanguageComboBox, iAuditA.LanguageID);
+                this.mFrame.DataPhoneEdit.Text = iAuditA.Phone;
+                this.mFrame.DataFaxEdit.Text = iAuditA.Fax;
+                this.mFrame.DataEmailEdit.Text = iAuditA.EMail;
+                this.mFrame.DataURLEdit.Text = iAuditA.HomePage;
+                this.FillComboBox(this.mFrame.CurrencyComboBox, iAuditA.CurrencyID);
+                this.FillTermOfPayment(this.mFrame.TermsOfPaymentField, iAuditA.TermsOfPaymentID);
+                this.mCorporateAccountAuditsListState.SetCorporateAccountAudits(iAuditA.CorporateAccounts);
+                this.mFrame.AnalysisFilterPanel1.SetAnalysisCodesStringList(iAuditA.AnalysisCodes);
+                this.mFrame.ControlAccountIDEditPanel.Text = iAuditA.ControlAccountID;
+                this.mFrame.DefaultAccountIDEditPanel.Text = iAuditA.DefaultAccountID;
+                this.mFrame.OwnNumberAtPartnerEdit.Text = iAuditA.OwnNumberAtPartner;
+                this.mFrame.RitenutaTypeComboBox.SelectedIndex = this.mRitenutaTypeStringList.GetIndex(iAuditA.RitenutaType);
+                this.mFrame.CodiceFiscaleGiuridiceEdit.Text = iAuditA.CodiceFiscaleOrgiuridice;
+                this.mFrame.TaxOfficeEdit.Text = iAuditA.TaxOffice;
+                this.mFrame.CodiceCausaleEdit.Text = iAuditA.CodiceCausale;
+                this.FillComboBox(this.mFrame.TaxRegisterComboBox, iAuditA.TaxRegister);
+                this.FillDate(this.mFrame.DateOfBirthDateField, iAuditA.BirthDate);
+                this.mFrame.PlaceOfBirthEdit.Text = iAuditA.BirthPlace;
+                this.mFrame.CountryOfBirthEdit.Text = iAuditA.BirthCountry;
+                this.mFrame.SurnameEdit.Text = iAuditA.Surname;
+                this.mFrame.GivenNameEdit.Text = iAuditA.FirstName;
+                this.mFrame.GenderComboBox.SelectedIndex = this.mSexEnumStringList.GetIndex(iAuditA.Sex);
+                this.mFrame.DownPaymentControlAccountEditPanel.Text = iAuditA.CtrlAccDownPaymentID;
+                this.mFrame.RepresentativeShortField1.Text = iAuditA.RepresentativeID;
+                this.mFrame.AdvisorField1.Text = iAuditA.AdvisorID;
+                this.mController.SetBooleanType(this.mFrame.PostingBlockBoolComboBox, iAuditA.Stop);
+                this.mFrame.StopReasonEdit.Text = iAuditA.StopNote;
+                this.FillComboBox(this.mFrame.StopReasonIDComboBox, iAuditA.StopReasonID);
+                this.mFrame.StopReasonEdit.Enabled = this.mFrame.PostingBlockBoolComboBox.IsTrue();
+                this.mFrame.StopReasonIDComboBox.Enabled = this.mFrame.PostingBlockBoolComboBox.IsTrue();
+                this.mFrame.CostCentreBaseField1.Text = iAuditA.CostCentreID;
+                this.mController.SetBooleanType(this.mFrame.NegExchangeRatesBoolComboBox, iAuditA.NegExchangeRate);
+                this.FillTermOfPayment(this.mFrame.TermsOfPaymentBillField, iAuditA.TermOfPaymBillID);
+                this.mFrame.ToleranceForBillRiskEdit.Text = FixedHelper.GetViewFixed(new BaseWrapper.VFixed(iAuditA.ToleranceForBillRisk));
+                this.mFrame.OpenItemAnalysisFilterPanel.SetAnalysisCodesStringList(iAuditA.OpenItemAnalysisCodes);
+                this.mController.SetBooleanType(this.mFrame.WithholdBoolComboBox, iAuditA.Withhold);
+                this.mFrame.WithholdNoteEdit.Text = iAuditA.WithholdNote;
+                this.mFrame.WithholdNoteEdit.Enabled = this.mFrame.WithholdBoolComboBox.IsTrue();
+                this.mController.SetBooleanType(this.mFrame.ExcludeFromPaymentBoolComboBox, iAuditA.ExcludeFromCentralPayments);
+                this.mFrame.PostcodePOBoxEdit.Text = iAuditA.PostOfficeBoxPostCode;
+                this.mFrame.POBoxEdit.Text = iAuditA.PostOfficeBox;
+                this.mFrame.DiscountAccountIDEditPanel.Text = iAuditA.DiscountAccountID;
+                this.mFrame.AdjustmentAccountIDEditPanel.Text = iAuditA.AdjustmentAccountID;
+                this.mFrame.ToleranceForOverduePaymentsEdit.Text = FixedHelper.GetViewFixed(new BaseWrapper.VFixed(iAuditA.ToleranceForOverduePayments));
+                this.mFrame.CrefoNumberEdit.Text = iAuditA.CrefoNumber;
+                this.mFrame.IsJPKTPCheckBox.Checked = iAuditA.IsJPKTP;
+                this.mFrame.IsSplitPaymentCheckBox.Checked = iAuditA.IsSplitPayment;
+                this.mFrame.JPKDocTypeComboBox.SelectedIndex = this.mJPKDocTypeEnumStringList.GetIndex(iAuditA.JPKDocType);
+                this.FillAgreement();
+                this.FillBankData(iAuditA);
+                this.FillContact();
+                this.FillCreditControl();
+                this.CreditInsuranceComboBoxExit();
+                this.FillComboBox(this.mFrame.DeliveryRefusalReasonComboBox, iAuditA.DeliveryStopReasonID);
+                this.mFrame.DeliveryStopNoteMemo.Enabled = this.mFrame.DeliveryStopBoolComboBox.IsTrue();
+                this.mFrame.DeliveryRefusalReasonComboBox.Enabled = this.mFrame.DeliveryStopBoolComboBox.IsTrue();
+                this.FillDeviatingAddress();
+                this.FillFactoring();
+                this.mFrame.FactoringNoteEdit.Enabled = this.mFactoringTypeEnumStringList.GetEnum(this.mFrame.FactoringComboBox.SelectedIndex) == FactoringTypeEnum.ASSIGN;
+                this.FillFreeFromPayment();
+                this.FillNote();
+                this.FillRecipient();
+                this.FillBusinessReference();
+                this.FillForeignPayment();
+                this.mFrame.ExceptionMemo.Text = iAuditA.HasException ? iAuditA.ExceptionShortText : "";
+                this.SundryChanged();
+            }
+            this.mChanged = false;
+        }
+
+        // Selects the entry that shows text, or keeps text as typed when the combo box has none.
+        private void FillComboBox(TVComboBox comboBox, string text)
+        {
+            comboBox.SelectedIndex = string.IsNullOrEmpty(text) ? -1 : comboBox.FindStringExact(text);
+            if (comboBox.SelectedIndex == -1)
+            {
+                comboBox.Text = text;
+            }
+        }
+
+        private void FillDate(Control dateField, string dbDate)
+        {
+            if (this.mController.IsDefaultOrEmpty(dbDate))
+            {
+                dateField.Text = dbDate;
+            }
+            else
+            {
+                DateTime dtAux = DateHelper.DBDateToVcl(dbDate);
+                dateField.Text = dtAux.ToShortDateString();
+            }
+        }
+
+        private void FillTermOfPayment(VPersonalAccountDialogs.TermOfPaymentField field, string importCode)
+        {
+            PersonalAccWrapper.TermOfPayment vTermOfPayment = null;
+            using (BaseWrapper.VString vString = new BaseWrapper.VString(importCode))
+            {
+                vTermOfPayment = TermOfPayment.GetTermOfPaymentByImportCode(vString);
+            }
+            if (vTermOfPayment == null || vTermOfPayment.IsNew())
+            {
+                field.SetTermOfPayment(null);
+                field.Text = importCode;
+            }
+            else
+            {
+                field.SetTermOfPayment(vTermOfPayment);
+            }
+        }
+
         public override void RetrieveData()
         {
             TransferWrapper.PersonalAccountAuditA vAuditA = null;
@@ -467,6 +613,7 @@ namespace VTransferCorrection
                 vAuditA.TermsOfPaymentID = vTermOfPayment.GetImportCode();
             }
             index = this.mFrame.CountryComboBox.SelectedIndex;
+            if (!vAuditA.SundryAccount)
             if (this.mCountryCodeStringList != null && index > -1)
             {
                 vAuditA.Country = this.mCountryCodeStringList.GetObject(ref index).ImportCode;
@@ -953,6 +1100,30 @@ namespace VTransferCorrection
             this.ContractNumberChanged();
         }
 
+        private void ContractNumberChanged()
+        {
+            int index = this.mFrame.ContractNumberComboBox.SelectedIndex;
+            if (this.mCreditInsuranceContractList == null || index < 0)
+            {
+                return;
+            }
+            this.mFrame.RetentionPercentNumberField.SetFixed(new BaseWrapper.VFixed(this.mCreditInsuranceContractList.GetRetention(index)));
+            this.mFrame.InsuranceCustomerNumberEdit.Text = this.mCreditInsuranceContractList.GetCustomerNumber(index);
+        }
+
+        public void CreditInsuranceComboBoxExit()
+        {
+            string contractNumber = this.mFrame.ContractNumberComboBox.Text;
+            CreditInsuranceContractStringList mCreditInsuranceContractList = this.mCreditInsuranceContractList;
+            this.mCreditInsuranceContractList = new CreditInsuranceContractStringList(this.mFrame.CreditInsuranceComboBox.Text, true);
+            this.mFrame.ContractNumberComboBox.VItems = this.mCreditInsuranceContractList;
+            if (mCreditInsuranceContractList != null)
+            {
+                mCreditInsuranceContractList.Dispose();
+            }
+            this.FillComboBox(this.mFrame.ContractNumberComboBox, contractNumber);
+        }
+
         public void WithholdCheckBoxClick()
         {
             this.EnableSave();
@@ -1077,6 +1248,14 @@ namespace VTransferCorrection
         }
 
 		#region internal logic
+
+		// True when a record was shown before; remembers the current one for the next call.
+		private bool CheckBo()
+		{
+			bool hadBo = this.mLastBo != null;
+			this.mLastBo = this.mBo;
+			return hadBo;
+		}
 
 		private bool IsCustomerType()
 		{
@@ -1247,7 +1426,7 @@ namespace VTransferCorrection
                 }
                 else
                 {
-                    this.mFrame.ControlAccountIDEditPanel.Text = "";
+                    this.mFrame.ControlAccountIDEditPanel.Text = this.mBo.PersonalAccountAuditAObject.ControlAccountID;
                 }
             }
             catch (BaseWrapper.VException mException1)
@@ -1289,7 +1468,7 @@ namespace VTransferCorrection
                 }
                 else
                 {
-                    this.mFrame.DefaultAccountIDEditPanel.Text = "";
+                    this.mFrame.DefaultAccountIDEditPanel.Text = this.mBo.PersonalAccountAuditAObject.DefaultAccountID;
                 }
             }
             catch (BaseWrapper.VException mException1)
@@ -1307,6 +1486,23 @@ namespace VTransferCorrection
             this.mFrame.TermsOfPaymentField.SetIsShowImportCode(true);
             this.mFrame.TermsOfPaymentBillField.SetIsShowImportCode(true);
             this.mFrame.FreeTermsOfPaymentField.SetIsShowImportCode(true);
+        }
+
+        private void FillAgreement()
+        {
+            TransferWrapper.Agreement iAgreement = this.mBo.PersonalAccountAuditBObject.Agreement;
+            using (VarCom10.Guard guard = new VarCom10.Guard(this.mDocumentController))
+            {
+                this.mFrame.AgreeContactEdit.Text = iAgreement.ContactObject;
+                this.mFrame.AgreePaymentTypeComboBox.SelectedIndex = this.mAgreementPaymentTypeEnumStringList.GetIndex(iAgreement.PaymentType);
+                this.FillComboBox(this.mFrame.AgreeCurrencyComboBox, iAgreement.CurrencyID);
+                this.mFrame.AgreeOpenAmountNumberField.SetFixed(new BaseWrapper.VFixed(iAgreement.OpenAmount));
+                this.mFrame.AgreePromisedAmountNumberField.SetFixed(new BaseWrapper.VFixed(iAgreement.PromisedAmount));
+                this.FillDate(this.mFrame.AgreePromisedDateDateField, iAgreement.PromisedDate);
+                this.mController.SetBooleanType(this.mFrame.AgreeTaskReminderBoolComboBox, iAgreement.TaskReminder);
+                this.mFrame.AgreeStateComboBox.SelectedIndex = this.mAgreementStateEnumStringList.GetIndex(iAgreement.State);
+                this.mFrame.AgreeNoteMemo.Text = iAgreement.Note;
+            }
         }
 
         private void RetrieveAgreement(TransferWrapper.PersonalAccountAuditB auditB)
@@ -1332,6 +1528,49 @@ namespace VTransferCorrection
             mAgreement.State = this.mAgreementStateEnumStringList.GetEnum(this.mFrame.AgreeStateComboBox.SelectedIndex);
             mAgreement.Note = this.mFrame.AgreeNoteMemo.Text;
             auditB.Agreement = mAgreement;
+        }
+
+        private void FillBankData(TransferWrapper.PersonalAccountAuditA auditA)
+        {
+            TransferWrapper.BankAddress295 iBankAddress = this.mBo.PersonalAccountAuditBObject.BankAddress;
+            VarCom10.VEnumStringList<PaymentTypeEnum> paymentTypes = null;
+            using (VarCom10.Guard guard = new VarCom10.Guard(this.mDocumentController))
+            {
+                if (this.IsCustomerType())
+                {
+                    paymentTypes = this.mCustomerPaymentTypeStringList;
+                }
+                else
+                {
+                    paymentTypes = this.mSupplierPaymentTypeStringList;
+                }
+                this.mFrame.TypeOfPaymentComboBox.VItems = paymentTypes;
+                this.mFrame.TypeOfPaymentComboBox.SelectedIndex = paymentTypes.GetIndex(auditA.PaymentType);
+                this.mFrame.BankNameEdit.Text = iBankAddress.Name;
+                this.mFrame.BranchEdit.Text = iBankAddress.Branch;
+                this.mFrame.BankAddressEdit.Text = iBankAddress.Address;
+                this.mFrame.BankPostCodeEdit.Text = iBankAddress.PostCode;
+                this.mFrame.BankTownEdit.Text = iBankAddress.Town;
+                this.mFrame.BankCountyEdit.Text = iBankAddress.County;
+                this.mFrame.OtherReferenceEdit.Text = iBankAddress.Iban;
+                this.mFrame.BankAccountNumberEdit.Text = iBankAddress.AccountNumber;
+                this.mFrame.DeviatingOwnerEdit.Text = iBankAddress.DeviatingOwner;
+                this.mFrame.BankSortingCodeEdit.Text = iBankAddress.SortingCode;
+                this.FillComboBox(this.mFrame.BankCountryComboBox, iBankAddress.Country);
+                this.mFrame.SwiftEdit.Text = iBankAddress.SwiftBic;
+                this.mController.SetBooleanType(this.mFrame.BankDefaultBoolComboBox, iBankAddress.DefaultBank);
+                this.mFrame.PostChequeAccountEdit.Text = iBankAddress.PostChequeAccount;
+                this.mFrame.AbaNumberEdit.Text = iBankAddress.AbaNumber;
+                this.FillComboBox(this.mFrame.BankCurrencyComboBox, iBankAddress.CurrencyID);
+                this.FillDate(this.mFrame.BankDataValidFromDateField, iBankAddress.ValidFrom);
+                this.FillDate(this.mFrame.BankDataValidUntilDateField, iBankAddress.ValidUntil);
+                this.FillDate(this.mFrame.BankDataSepaMandateDateField, iBankAddress.SepaMandateDate);
+                this.mFrame.SepaMandateEdit.Text = iBankAddress.SepaMandate;
+                this.mFrame.DirectDebitTypeComboBox.SelectedIndex = this.mDirectDebitTypeEnumStringList.GetIndex(iBankAddress.SepaDirectDebit);
+                this.mController.SetBooleanType(this.mFrame.BankDataOneOffDirectDebitBoolComboBox, iBankAddress.OneOffDirectDebit);
+                this.FillDate(this.mFrame.SepaLastUsageDateField, iBankAddress.SepaLastUsage);
+                this.mFrame.IsSplitPaymentBankCheckBox.Checked = iBankAddress.IsSplitPaymentBank;
+            }
         }
 
         private void RetrieveBankData(TransferWrapper.PersonalAccountAuditA auditA, TransferWrapper.PersonalAccountAuditB auditB)
@@ -1419,6 +1658,26 @@ namespace VTransferCorrection
             auditB.BankAddress = mBankAddress;
         }
 
+        private void FillContact()
+        {
+            TransferWrapper.Contact iContact = this.mBo.PersonalAccountAuditBObject.Contact;
+            using (VarCom10.Guard guard = new VarCom10.Guard(this.mDocumentController))
+            {
+                this.mFrame.ContactNameEdit.Text = iContact.ContactName;
+                this.mFrame.ContactTownEdit.Text = iContact.ContactTown;
+                this.mFrame.ContactPhoneEdit.Text = iContact.ContactPhone;
+                this.mFrame.ContactFaxEdit.Text = iContact.ContactFax;
+                this.mFrame.ContactProfessionEdit.Text = iContact.ContactProfession;
+                this.mController.SetBooleanType(this.mFrame.ContactReminderDefaultBoolComboBox, iContact.ContactReminderDefault);
+                this.FillComboBox(this.mFrame.ContactLanguageComboBox, iContact.ContactLanguageID);
+                this.mFrame.ContactEmailEditPanel.Text = iContact.ContactEmail;
+                this.mFrame.ContactNotesMemo.Text = iContact.ContactNote;
+                this.mFrame.RemittanceSendTypeComboBox.SelectedIndex = this.mRemittanceTypeStringList.GetIndex(iContact.ContactRemittanceSendType);
+                this.mFrame.BalanceStatementSendTypeComboBox.SelectedIndex = this.mRemittanceTypeStringList.GetIndex(iContact.ContactBalanceStatementSendType);
+                this.mFrame.ContactEmailCCEditPanel.Text = iContact.ContactEmailCC;
+            }
+        }
+
         private void RetrieveContact(TransferWrapper.PersonalAccountAuditB auditB)
         {
             TransferWrapper.Contact mContact = null;
@@ -1500,7 +1759,7 @@ namespace VTransferCorrection
                 }
                 mFrame.LimitTypeComboBox.SelectedIndex = mCreditLimitTypeEnumStringList.GetIndex(vLimit.Type);
                 dummy = 0;
-                if (string.IsNullOrEmpty(vLimit.Amount) && !decimal.TryParse(vLimit.Amount, out dummy))
+                if (string.IsNullOrEmpty(vLimit.Amount) || !decimal.TryParse(vLimit.Amount, out dummy))
                 {
                     mFrame.CreditLimitNumberField.Text = vLimit.Amount;
                 }
@@ -1617,6 +1876,35 @@ namespace VTransferCorrection
             }
             mLimit.Note = this.mFrame.LimitNoteEdit.Text;
             auditB.Limit = mLimit;
+        }
+
+        private void FillDeviatingAddress()
+        {
+            TransferWrapper.CorrespondenceAddress iCorrespondenceAddress = this.mBo.PersonalAccountAuditBObject.CorrespondenceAddress;
+            using (VarCom10.Guard guard = new VarCom10.Guard(this.mDocumentController))
+            {
+                this.mFrame.DeviatingShortAddressEdit.Text = iCorrespondenceAddress.ShortAddress;
+                this.mFrame.DeviatingNameMemo.Text = iCorrespondenceAddress.Name;
+                this.mFrame.DeviatingAddressMemo.Text = iCorrespondenceAddress.Address;
+                this.mFrame.DevatingCountyEdit.Text = iCorrespondenceAddress.County;
+                this.FillComboBox(this.mFrame.DeviatingCountryComboBox, iCorrespondenceAddress.Country);
+                int index = this.mFrame.DeviatingCountryComboBox.SelectedIndex;
+                if (index > -1)
+                {
+                    BaseWrapper.Country country = this.mCountryCodeStringList.GetObject(ref index);
+                    this.mFrame.DeviatingPostalCodeField.SetCountryShort(country.CountryShort);
+                    this.mFrame.DeviatingTownField.SetCountryShort(country.CountryShort);
+                }
+                this.mFrame.DeviatingPostalCodeField.Text = iCorrespondenceAddress.PostCode;
+                this.mFrame.DeviatingTownField.Text = iCorrespondenceAddress.Town;
+                this.mFrame.DeviatingPostcodePOBoxEdit.Text = iCorrespondenceAddress.BoxPostCode;
+                this.mFrame.DeviatingPOBoxEdit.Text = iCorrespondenceAddress.PostofficeBox;
+                this.mFrame.DeviatingPhoneEdit.Text = iCorrespondenceAddress.Phone;
+                this.mFrame.DeviatingFaxEdit.Text = iCorrespondenceAddress.Fax;
+                this.FillComboBox(this.mFrame.DeviatingLanguageComboBox, iCorrespondenceAddress.LanguageID);
+                this.mFrame.DeviatingEmailEditPanel.Text = iCorrespondenceAddress.Email;
+                this.mFrame.DeviatingCompanyNumberEdit.Text = iCorrespondenceAddress.CompanyNumber;
+            }
         }
 
         private void RetrieveDeviatingAddress(TransferWrapper.PersonalAccountAuditB auditB)

@@ -22,11 +22,11 @@ namespace VTransferCorrection
         public VarCom10.TVPanel VBorderPanel1;
 		public VarCom10.TVPageControl PageControl1;
 		public System.Windows.Forms.TabPage NLTabSheet;
-		public VTransferComponents.TVTransferEntryListFrame VTransferEntryListFrame_1;
+		public TVTransferEntryListFrame VTransferEntryListFrame_1;
 		public System.Windows.Forms.TabPage CostingTabSheet;
 		public System.Windows.Forms.Splitter Splitter1;
-		public VTransferComponents.TVTransferAuditCostingSplitListFrame VTransferAuditCostingSplitListFrame1;
-		public VTransferComponents.TVTransferCostingEntryListFrame VTransferCostingEntryListFrame_1;
+		public TVTransferAuditCostingSplitListFrame VTransferAuditCostingSplitListFrame1;
+		public TVTransferCostingEntryListFrame VTransferCostingEntryListFrame_1;
 		public System.Windows.Forms.TabPage TabSheetDownPayments;
 		public VarCom10.VGrid VGridDownPayments;
 		public VarCom10.VDataGridEditColumn VGridDownPayments_col_order;

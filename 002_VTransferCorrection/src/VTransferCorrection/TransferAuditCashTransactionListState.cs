@@ -27,6 +27,14 @@ namespace VTransferCorrection
 
 		private bool mBoDeleted = false;
 
+		public TransferAuditCashTransactionListState(TVTransferAuditCashTransactionListFrame frame, TransferCorrectionController controller, DataSource<TransferSession, EmptyData> dataSource)
+			: base(controller, frame.Grid)
+		{
+			mFrame = frame;
+			mController = controller;
+			mDataSource = dataSource;
+		}
+
 		private void DetachFrame()
 		{
 			mFrame.SetState(null);

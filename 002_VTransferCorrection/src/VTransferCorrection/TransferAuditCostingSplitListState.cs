@@ -50,6 +50,70 @@ namespace VTransferCorrection
 		private string mCostCentreCode;
 		private BasicCostingWrapper.CostCentreBase mCostCentreBase;
 
+		public TransferAuditCostingSplitListState(TVTransferAuditCostingSplitListFrame frame, TransferCorrectionController controller,
+			ITransferParentInterface parent)
+			: base(controller, frame.Grid)
+		{
+			mFrame = frame;
+			mController = controller;
+			mParent = parent;
+			mGrid.SetState(this);
+		}
+
+		// The N/L account of the entry whose splits are shown.
+		public void SetAccount(string accountCode)
+		{
+			DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceDebug("VTransferCorrection::TransferAuditCostingSplitListState::SetAccount " + accountCode);
+
+			mAccount = NominalLedgerItemMedium.Find(mParent.GetStateHelper().GetCompanyShort().Code, accountCode);
+			SetCostingAccountInfoPanel();
+		}
+
+		// Shows the account and the cost centre and cost unit of the selected split.
+		public void SetCostingAccountInfoPanel()
+		{
+			string company = mParent.GetStateHelper().GetCompanyShort().Code;
+			string text = mAccount == null ? "" : mAccount.GetShortname().ToString();
+
+			if (IsValid())
+			{
+				mCostCentreBase = BasicCostingWrapper.CostCentreBase.Find("CostCentre", company, mGrid.GetCellValueAsString(COL_COSTCENTRE_COSTCENTRE, mPos));
+				if (mCostCentreBase != null)
+					text += "   Cost centre: " + mCostCentreBase.Code + " - " + mCostCentreBase.Name;
+				BasicCostingWrapper.CostCentreBase costUnit = BasicCostingWrapper.CostCentreBase.Find("CostUnit", company, mGrid.GetCellValueAsString(COL_COSTCENTRE_COSTUNIT, mPos));
+				if (costUnit != null)
+					text += "   Cost unit: " + costUnit.Code + " - " + costUnit.Name;
+			}
+			mFrame.CostingAccountInfoPanel.Text = text;
+		}
+
+		// The cost centre and cost unit lookups of the selected split.
+		public void SearchCostCentre(bool showForced)
+		{
+			if (!IsValid())
+				return;
+			string company = mParent.GetStateHelper().GetCompanyShort().Code;
+			string code = mGrid.GetCellValueAsString(COL_COSTCENTRE_COSTCENTRE, mPos);
+			if (GetSearchCostCentreDialog().ShowCostCentres(company, code, showForced) != DialogResult.OK)
+				return;
+			mGrid.SetCellValue(COL_COSTCENTRE_COSTCENTRE, mPos, mSearchCostCentreDialog.GetSelectedCode());
+			EnableSave();
+			SetCostingAccountInfoPanel();
+		}
+
+		public void SearchCostUnit(bool showForced)
+		{
+			if (!IsValid())
+				return;
+			string company = mParent.GetStateHelper().GetCompanyShort().Code;
+			string code = mGrid.GetCellValueAsString(COL_COSTCENTRE_COSTUNIT, mPos);
+			if (GetSearchCostunitDlg().ShowCostUnits(company, code, showForced) != DialogResult.OK)
+				return;
+			mGrid.SetCellValue(COL_COSTCENTRE_COSTUNIT, mPos, mSearchCostUnitDialog.GetSelectedCode());
+			EnableSave();
+			SetCostingAccountInfoPanel();
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

@@ -38,6 +38,19 @@ namespace VTransferCorrection
         private bool mFromImported = false;
         private bool mBoDeleted = false;
 
+        public TransferAuditNLTransactionListState(TVTransferAuditNLTransactionListFrame frame,
+            TransferCorrectionController controller, DataSource<TransferSession, EmptyData> ds)
+            : base(controller, frame.Grid)
+        {
+            mFrame = frame;
+            mController = controller;
+            mDataSource = ds;
+
+            mTransactionCostcenterEnumStringList = new NomledgerStringLists.TransactionCostcenterEnumStringList();
+            GetTranslator().Register(mTransactionCostcenterEnumStringList, "TransactionCostcenterEnumStringList");
+            TranslationStarted();
+        }
+
         private void Dispose()
         {
             mFrame.SetState(null);

@@ -50,6 +50,21 @@ namespace VTransferCorrection
         
         private TermOfPaymentImportStringList mTermOfPaymentImportStringList;
         
+        public TransferInstalmentListState(TVTransferAuditInvoiceDetailFrame frame, TransferCorrectionController controller)
+            : base(controller, frame.InstalmentGrid)
+        {
+            mFrame = frame;
+            mController = controller;
+            mOpenItemAudits = new List<OpenItemAudit>();
+            mTransferPACustomerPaymentTypeStringList = new TransferPACustomerPaymentTypeStringList();
+            GetTranslator().Register(mTransferPACustomerPaymentTypeStringList, "TransferCustomerPaymentTypeStringList");
+            mTransferPASupplierPaymentTypeStringList = new TransferPASupplierPaymentTypeStringList();
+            GetTranslator().Register(mTransferPASupplierPaymentTypeStringList, "TransferSupplierPaymentTypeStringList");
+            mTermOfPaymentImportStringList = new TermOfPaymentImportStringList(true);
+            mIsCustomer = true;
+            mGrid.SetState(this);
+        }
+
         private void ReleaseResources()
         {
             mFrame.SetState(null);

@@ -154,6 +154,34 @@ namespace VTransferCorrection
         }
 
         /// <summary>
+        ///   Returns the yes/no/unchanged value a BoolComboBox shows.
+        /// </summary>
+        public BooleanTypeEnum GetBooleanType(BoolComboBox comboBox)
+        {
+            if (comboBox.SelectedIndex == BoolComboBox.YES) {
+                return BooleanTypeEnum.Yes;
+            }
+            if (comboBox.SelectedIndex == BoolComboBox.NO) {
+                return BooleanTypeEnum.No;
+            }
+            return BooleanTypeEnum.Empty;
+        }
+
+        /// <summary>
+        ///   Shows a yes/no/unchanged value in a BoolComboBox.
+        /// </summary>
+        public void SetBooleanType(BoolComboBox comboBox, BooleanTypeEnum value)
+        {
+            if (value == BooleanTypeEnum.Yes) {
+                comboBox.SelectedIndex = BoolComboBox.YES;
+            } else if (value == BooleanTypeEnum.No) {
+                comboBox.SelectedIndex = BoolComboBox.NO;
+            } else {
+                comboBox.SelectedIndex = BoolComboBox.EMPTY;
+            }
+        }
+
+        /// <summary>
         /// This method is used to implement the Dispose pattern.
         /// </summary>
         protected override void Dispose(bool disposing)

@@ -27,6 +27,17 @@ namespace VTransferCorrection
     private bool mFromImport;
     private bool mBoDeleted;
 
+    public TransferAuditPersonalAccountListState(TVTransferAuditPersonalAccountListFrame frame, TransferCorrectionController controller,
+                                                 DataSource<FrameworkWrapper.TransferSession, EmptyData> dataSource)
+      : base(controller, frame.Grid)
+    {
+      this.mFrame = frame;
+      this.mController = controller;
+      this.mDataSource = dataSource;
+      this.mPersonalAccountTypeStringList = new VTransferStringLists.TransferPersonalAccountTypeStringList();
+      this.GetTranslator().Register(this.mPersonalAccountTypeStringList, "PersonalAccountTypeStringList");
+    }
+
     private void im()
     {
       this.mFrame.SetState(null);

@@ -285,6 +285,7 @@ namespace VTransferCorrection
 					}
 				}
 
+				mFrame.SupplierCodeFieldPanel.Required = mFrame.SupplierCodeCheckBox.Checked;
 				mFrame.NoteMemo.Text = mShadowBo.Note;
 
 				if (mShadowBo.HasException)
@@ -446,6 +447,34 @@ namespace VTransferCorrection
 			}			                      
 			mShadowBo.HasSupplierCode = true;
 			EnableSave();			                          
+		}
+
+		public void CompanyChanged()
+		{
+			CompanyShort company = new CompanyShort();
+			EnableSave();
+			try
+			{
+				int index = mFrame.CompanyComboBox.SelectedIndex;
+				if (index >= 0)
+				{
+					company = mAllCompanies.GetObject(ref index);
+				}
+				if (!mStateHelper.CheckCompany(company))
+				{
+					company = new CompanyShort();
+				}
+				mStateHelper.SetCompanyShort(company);
+			}
+			catch (VException e)
+			{
+				mDocumentController.ShowException(e);
+			}
+		}
+
+		private void ShowException(VException ex)
+		{
+			mFrame.ExceptionMemo.Text = String.Format("{0} {1}: {2}", ex.Domain(), ex.ErrorNumber(), ex.Message);
 		}
 
 		public void SetDefaultFieldsSupplierAddress(bool @checked)

@@ -208,6 +208,7 @@ namespace VTransferCorrection
 					lIFilter = new BankAccountFilter();
 					lIFilter.Company = lCompanyShort;
 					mFrame.AccountEditPanel.SetFilter(lIFilter);
+					mFrame.ToBankAccountField.SetFilter(lIFilter);
 
 					mFrame.AccountEditPanel.Enabled = !lCompanyShort.IsNew();
 					ChangeDocumentTypeCombobox();

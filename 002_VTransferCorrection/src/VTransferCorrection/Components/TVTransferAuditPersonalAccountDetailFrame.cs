@@ -438,6 +438,11 @@ namespace VTransferCorrection
 				components.Dispose();
 			}
 		}
+
+		private void hj()
+		{
+			DisposeComponents();
+		}
 		
 	}
 }

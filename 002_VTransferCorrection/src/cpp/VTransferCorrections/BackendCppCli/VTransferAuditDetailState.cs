@@ -2,6 +2,7 @@ using System;
 using BaseWrapper;
 using TransferWrapper;
 using VarCom10;
+using VFormatType = VCostCentreBase.VFormatType;
 
 namespace VTransferCorrection
 {

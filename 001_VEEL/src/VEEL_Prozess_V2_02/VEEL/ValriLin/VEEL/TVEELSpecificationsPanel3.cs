@@ -56,6 +56,10 @@ namespace VEEL
     private int mHigh;
     private int yPos;
     private int mCountTest;
+    public TVEELSpecificationsPanel3 ()
+    {
+      mEmployment = new PersonnelBosEEWrapper.Employment();
+    }
     public void InitPanel (EELReasonOfDeliveryPresetEnum eelReasonOfDeliveryPresetEnum, EEEmployment employment, VDate dateEEAbsentTimeTP)
     {
       mDateEEAbsentTimeTP = dateEEAbsentTimeTP;
@@ -453,6 +457,19 @@ namespace VEEL
           DreiMonate.VDateField1.Enabled = true;
           DreiBrutto.VNumberField1.Enabled = true;
           break;
+      }
+    }
+
+    // Bei Abgabegrund03: die Monate des Bemessungszeitraums der Fehlzeit übernehmen bzw. leeren
+    private void DauEntgErhChecked (object sender, EventArgs e)
+    {
+      if (((CheckBox) DauEntgErh.VCheckBox).Checked)
+      {
+        SetDauEntgErhFields(EEAbsentTimeTP.GetEEAbsentTimeTP(mOidEEAbsentTimeTP).GetAssessmentMonths(mEmployment, GetAbwZeitraumAel()));
+      }
+      else
+      {
+        SetDauEntgErhFields(null);
       }
     }
 

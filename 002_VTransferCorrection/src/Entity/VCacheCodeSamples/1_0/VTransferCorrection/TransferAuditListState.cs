@@ -13,6 +13,13 @@ namespace VTransferCorrection {
 
       public TransferAuditCashTransferListState () {}
 
+      public TransferAuditCashTransferListState (TVTransferAuditCashTransferListFrame frame, TransferCorrectionController controller, DataSource<TransferSession, EmptyData> dataSource)
+        : base(controller, frame.Grid) {
+        mFrame = frame;
+        mController = controller;
+        mDataSource = dataSource;
+      }
+
       private void ReleaseFrame () {
         mFrame.SetState(null);
       }

@@ -24,6 +24,21 @@ namespace VTransferCorrection
 
         public static String STATE_ID = "TransferAuditInvoiceListState";
 
+        public TransferAuditInvoiceListState(TVTransferAuditInvoiceListFrame frame, TransferCorrectionController controller, DataSource<FrameworkWrapper.TransferSession, EmptyData> dataSource)
+            : base(controller, frame.Grid)
+        {
+            mFrame = frame;
+            mController = controller;
+            mDataSource = dataSource;
+            mWithImported = true;
+            mInvoiceTypeStringList = new InvoiceTypeStringList();
+            GetTranslator().Register(mInvoiceTypeStringList, "InvoiceTypeStringList");
+            mTransferAuditInvoiceListStateStringList = new TTntStringList();
+            mTransferAuditInvoiceListStateStringList.Add("This invoice cancels an imported invoice. Import it anyway?");
+            mTransferAuditInvoiceListStateStringList.Add("The reference number is already used. Import it anyway?");
+            GetTranslator().Register(mTransferAuditInvoiceListStateStringList, "TransferAuditInvoiceListStateStrings");
+        }
+
         public override TVTranslator GetTranslator()
         {
             return mFrame.ListTranslator;

@@ -78,6 +78,38 @@ namespace VTransferCorrection
 		private int AC_8_COL;
 		private int AC_9_COL;
 		private int AC_10_COL;
+
+        public TransferEntryListState(TVTransferEntryListFrame frame, TransferCorrectionController controller,
+            ITransferParentInterface parent) : base(controller, frame.Grid) {
+            mFrame = frame;
+            mController = controller;
+            mParent = parent;
+            mEntries = new List<TransferEntry>();
+            mTaxEntries = new List<TransferTaxEntry>();
+            mTaxType = TaxTypeEnum.NONE;
+
+            // column indexes as the frame's designer adds the columns
+            NOMINALACCOUNT_COL = 0;
+            FIRSTANALYSISCODE_COL = 1;
+            AC_1_COL = 1; AC_2_COL = 2; AC_3_COL = 3; AC_4_COL = 4; AC_5_COL = 5;
+            AC_6_COL = 6; AC_7_COL = 7; AC_8_COL = 8; AC_9_COL = 9; AC_10_COL = 10;
+            AMOUNT_DEBIT_COL = 11;
+            AMOUNT_CREDIT_COL = 12;
+            AMOUNTBASECURRENCY_DEBIT_COL = 13;
+            AMOUNTBASECURRENCY_CREDIT_COL = 14;
+            TAXABLE_AMOUNT_COL = 15;
+            TAXCODE_COL = 16;
+            GROSS_COL = 17;
+            DISCOUNTABLE_COL = 18;
+            QUANTITY_COL = 19;
+            UNIT_COL = 20;
+            DESCRIPTION_COL = 21;
+
+            mAccountSelectionDialog = new TVSelectAccountForm();
+            mSelectTaxRatesDialog = new TSelectTaxRatesDialog();
+            mGrid.SetState(this);
+            mGrid.CellDoubleClick += new DataGridViewCellEventHandler(GridCellDoubleClick);
+        }
 		
     	private void hs() {
     		mGrid.SetState(null);
@@ -308,8 +340,14 @@ namespace VTransferCorrection
             TransferEntry entry = GetPos(row);
 
 	    	if (col == NOMINALACCOUNT_COL) {
+                value = SearchAccount(value, false);
+                entry.NominalAccountID = value;
                 mCostingState.SetAccount(entry.NominalAccountID);
 	    	}
+            else if (col == TAXCODE_COL) {
+                value = SearchTaxCodes(value, false);
+                entry.TaxCodeOIDs = new List<string>(value.Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
+            }
             else if (col == QUANTITY_COL) {
                 Decimal quantity = FixedHelper.GetDbFixed(value).ToDecimal();
                 entry.Quantity = quantity;
@@ -434,6 +472,159 @@ namespace VTransferCorrection
     	}
     	#endregion
     	
+    	public override void FillData() {
+    		if (!IsValid())
+    			return;
+    		TransferEntry entry = GetSelected();
+    		using (Guard guard = new Guard(mDocumentController)) {
+    			mGrid.SetCellValue(NOMINALACCOUNT_COL, mPos, entry.NominalAccountID);
+    			List<string> analysisCodes = entry.AnalysisCodes;
+    			for (int i = 0; i < analysisCodes.Count && FIRSTANALYSISCODE_COL + i < AMOUNT_DEBIT_COL; ++i)
+    				mGrid.SetCellValue(FIRSTANALYSISCODE_COL + i, mPos, analysisCodes[i]);
+    			mGrid.SetCellValue(entry.Debit ? AMOUNT_DEBIT_COL : AMOUNT_CREDIT_COL, mPos, new VFixed(entry.AmountForeignCurrency));
+    			mGrid.SetCellValue(entry.Debit ? AMOUNT_CREDIT_COL : AMOUNT_DEBIT_COL, mPos, "");
+    			mGrid.SetCellValue(entry.Debit ? AMOUNTBASECURRENCY_DEBIT_COL : AMOUNTBASECURRENCY_CREDIT_COL, mPos, new VFixed(entry.AmountBaseCurrency));
+    			mGrid.SetCellValue(entry.Debit ? AMOUNTBASECURRENCY_CREDIT_COL : AMOUNTBASECURRENCY_DEBIT_COL, mPos, "");
+    			mGrid.SetCellValue(TAXABLE_AMOUNT_COL, mPos, new VFixed(entry.TaxableAmount));
+    			mGrid.SetCellValue(TAXCODE_COL, mPos, entry.TaxCodeOIDs == null ? "" : string.Join(", ", entry.TaxCodeOIDs));
+    			mGrid.SetCellValue(GROSS_COL, mPos, entry.Gross);
+    			mGrid.SetCellValue(DISCOUNTABLE_COL, mPos, entry.Discountable);
+    			mGrid.SetCellValue(QUANTITY_COL, mPos, new VFixed(entry.Quantity));
+    			mGrid.SetCellValue(UNIT_COL, mPos, entry.Unit);
+    			mGrid.SetCellValue(DESCRIPTION_COL, mPos, entry.Description);
+    		}
+    	}
+
+    	private void FillTaxData() {
+    		VGrid taxGrid = mFrame.TaxGrid;
+    		using (Guard guard = new Guard(mDocumentController)) {
+    			taxGrid.Empty();
+    			if (mTaxEntries == null)
+    				return;
+    			taxGrid.RowsCount = mTaxEntries.Count;
+    			for (int row = 0; row < mTaxEntries.Count; ++row) {
+    				TransferTaxEntry tax = mTaxEntries[row];
+    				taxGrid.SetCellValue(NOMINALACCOUNT_COL, row, "Tax");
+    				taxGrid.SetCellValue(tax.Debit ? AMOUNT_DEBIT_COL : AMOUNT_CREDIT_COL, row, new VFixed(tax.TaxAmountForeignCurrency));
+    				taxGrid.SetCellValue(tax.Debit ? AMOUNT_CREDIT_COL : AMOUNT_DEBIT_COL, row, "");
+    				taxGrid.SetCellValue(tax.Debit ? AMOUNTBASECURRENCY_DEBIT_COL : AMOUNTBASECURRENCY_CREDIT_COL, row, new VFixed(tax.TaxAmountBaseCurrency));
+    				taxGrid.SetCellValue(tax.Debit ? AMOUNTBASECURRENCY_CREDIT_COL : AMOUNTBASECURRENCY_DEBIT_COL, row, "");
+    				taxGrid.SetCellValue(TAXCODE_COL, row, tax.TaxCodeID);
+    			}
+    		}
+    		UpdateActions();
+    	}
+
+    	public void SetEntryType(EntryTypeEnum entryType) {
+    		mEntryType = entryType;
+    		bool discountable = (mEntryType == EntryTypeEnum.SILENT || mEntryType == EntryTypeEnum.NORMAL);
+    		mGrid.Columns[DISCOUNTABLE_COL].Visible = discountable;
+    		mFrame.TaxGrid.Columns[DISCOUNTABLE_COL].Visible = discountable;
+    	}
+
+    	// Input tax codes for ASSET, output tax codes for LIABILITY, all tax codes else.
+    	public void SetTaxType(TaxTypeEnum taxType) {
+    		mTaxType = taxType;
+    		if (mTaxType == TaxTypeEnum.ASSET)
+    			mTaxStringList = mInputTaxStringList;
+    		else if (mTaxType == TaxTypeEnum.LIABILITY)
+    			mTaxStringList = mOutputTaxStringList;
+    		else
+    			mTaxStringList = mAllTaxStringList;
+    	}
+
+    	public TEditorType TaxGridGetEditor(int col, int row) {
+    		if (col == TAXCODE_COL)
+    			return TEditorType.edLookup;
+    		return TEditorType.edNormal;
+    	}
+
+    	// The company of the parent changed: its tax codes and its N/L analysis code columns.
+    	public void CompanyChanged() {
+    		CompanyShort company = mParent.GetStateHelper().GetCompanyShort();
+    		if (mAllTaxStringList != null) mAllTaxStringList.Dispose();
+    		if (mInputTaxStringList != null) mInputTaxStringList.Dispose();
+    		if (mOutputTaxStringList != null) mOutputTaxStringList.Dispose();
+    		mAllTaxStringList = new ImportNominalLedgerTaxAccountStringList(company);
+    		mInputTaxStringList = new ImportNominalLedgerInputTaxAccountStringList(company);
+    		mOutputTaxStringList = new ImportNominalLedgerOutputTaxAccountStringList(company);
+    		if (mTaxDate != null)
+    			SetTaxDate(mTaxDate);
+    		SetTaxType(mTaxType);
+
+    		if (mCategoryHelper != null) {
+    			ProcessGridHeader(false);
+    			mCategoryHelper.Dispose();
+    		}
+    		mCategoryHelper = new AnalysisCodeCategoryHelper(AnalysisCodeCategory.GetAnalysisCodeCategory(company, "NOMINAL"));
+    		ProcessGridHeader(true);
+    		mGrid.Reformat();
+    		mFrame.TaxGrid.Reformat();
+    	}
+
+    	// Looks up the N/L account of an entered code; an exact code is taken as it is, else the account lookup is shown.
+    	private string SearchAccount(string code, bool showForced) {
+    		NominalLedgerItemShort account = null;
+    		try {
+    			if (!mParent.GetStateHelper().HasExistingCompany())
+    				return code;
+    			if (mAccountSelectionDialog.ShowAccounts(code, mParent.GetStateHelper().GetFinanceSetup().GetLedger(), false, showForced) != DialogResult.OK)
+    				return code;
+    			account = mAccountSelectionDialog.GetSelectedAccount();
+    			UpdateAccountInfoPanel(account);
+    			return account.GetCode().ToString();
+    		}
+    		catch (VException e) {
+    			mDocumentController.ShowException(e);
+    			return code;
+    		}
+    	}
+
+    	// Looks up the tax codes of an entry: the tax rates dialog for jurisdictions with several tax codes per entry.
+    	private string SearchTaxCodes(string codes, bool showForced) {
+    		if (mTaxStringList == null)
+    			return codes;
+    		List<TaxCode> taxCodes = new List<TaxCode>();
+    		List<string> entered = new List<string>(codes.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries));
+    		bool known = true;
+    		foreach (string code in entered)
+    			known = known && mTaxStringList.IndexOf(code.Trim()) >= 0;
+    		if (known && !showForced)
+    			return codes;
+    		if (mSelectTaxRatesDialog.ShowTaxCodes(mTaxStringList.GetTaxCodes(), codes) != DialogResult.OK)
+    			return codes;
+    		taxCodes = mSelectTaxRatesDialog.GetSelectedTaxCodes();
+    		if (!mParent.GetStateHelper().GetJurisdiction().UsesMultipleTaxCodes && taxCodes.Count > 1)
+    			taxCodes.RemoveRange(1, taxCodes.Count - 1);
+    		return GetTaxCodesString(taxCodes);
+    	}
+
+    	// The lookup of the account and tax code cells.
+    	public void GridLookup(int col, int row, bool showForced) {
+    		if (!IsValid(row))
+    			return;
+    		TransferEntry entry = GetPos(row);
+    		string value = mGrid.GetCellValueAsString(col, row);
+    		if (col == NOMINALACCOUNT_COL) {
+    			value = SearchAccount(value, showForced);
+    			entry.NominalAccountID = value;
+    			mCostingState.SetAccount(value);
+    		}
+    		else if (col == TAXCODE_COL) {
+    			value = SearchTaxCodes(value, showForced);
+    			entry.TaxCodeOIDs = new List<string>(value.Split(new string[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
+    		}
+    		else
+    			return;
+    		mGrid.SetCellValue(col, row, value);
+    		EnableSave();
+    	}
+
+    	private void GridCellDoubleClick(object sender, DataGridViewCellEventArgs e) {
+    		if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+    			GridLookup(mGrid.CellToDataColumnIndex(e.ColumnIndex), mGrid.CellToDataRowIndex(e.RowIndex), true);
+    	}
+
     	#region Pubilc members
     	/// <summary>
         /// Sets the audit cost split state.

@@ -1,0 +1,95 @@
+// Stand-in for the maker's NomledgerStringLists library: the tax codes of a company valid at a date (all, input tax =
+// ASSET, output tax = LIABILITY), from the <TaxCode/> master data rows, and the cost-centre choice of the N/L list filter.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BaseWrapper;
+using NomledgerWrapper;
+using TransferWrapper;
+using VarCom10;
+
+namespace NomledgerStringLists
+{
+    public class TransactionCostcenterEnumStringList : VEnumStringList<TransactionCostcenterEnum>
+    {
+        public TransactionCostcenterEnumStringList()
+        {
+            Add(TransactionCostcenterEnum.ALL, "All");
+            Add(TransactionCostcenterEnum.WITH_COSTCENTRE, "With cost centre");
+            Add(TransactionCostcenterEnum.WITHOUT_COSTCENTRE, "Without cost centre");
+        }
+    }
+
+    // The tax codes of a company of one type (NONE: all), valid at the set date; Strings are their import codes.
+    public class NominalLedgerTaxAccountStringList : TTntStringList
+    {
+        private string mCompany;
+        private TaxTypeEnum mType;
+        private DateTime mDate = DateTime.MinValue;
+        private List<TaxCode> mTaxCodes = new List<TaxCode>();
+
+        public NominalLedgerTaxAccountStringList(CompanyShort company, TaxTypeEnum type)
+        {
+            mCompany = company == null ? "" : company.Code;
+            mType = type;
+            Reload();
+        }
+
+        public NominalLedgerTaxAccountStringList(CompanyShort company, TaxTypeEnum type, VDate date)
+            : this(company, type)
+        {
+            SetDate(date);
+        }
+
+        public void SetDate(VDate date)
+        {
+            mDate = date == null || date.IsEmpty() ? DateTime.MinValue : date.ToDateTime();
+            Reload();
+        }
+
+        private bool mWithEcPurchase = true;
+        private bool mWithEcSale = true;
+
+        // Whether EC (intra-community) purchase / sale tax codes (<TaxCode Ec="PURCHASE|SALE"/>) are listed.
+        public void SetWithEcPurchase(bool withEcPurchase)
+        {
+            mWithEcPurchase = withEcPurchase;
+            Reload();
+        }
+
+        public void SetWithEcSale(bool withEcSale)
+        {
+            mWithEcSale = withEcSale;
+            Reload();
+        }
+
+        public void Reload()
+        {
+            mTaxCodes = TaxCode.GetTaxCodes(mCompany, mType, mDate)
+                .Where(t => (mWithEcPurchase || t.Ec != "PURCHASE") && (mWithEcSale || t.Ec != "SALE")).ToList();
+            Strings.Clear();
+            foreach (TaxCode t in mTaxCodes)
+                Strings.Add(t.Code);
+        }
+
+        public new int IndexOf(string importCode)
+        {
+            for (int i = 0; i < mTaxCodes.Count; i++)
+                if (string.Equals(mTaxCodes[i].Code, importCode ?? "", StringComparison.OrdinalIgnoreCase))
+                    return i;
+            return -1;
+        }
+
+        public void GetTaxCodeShort(ref TaxCodeShort taxCode, int index)
+        {
+            if (index < 0 || index >= mTaxCodes.Count)
+                throw new InternalException("No tax code at index " + index + ".");
+            taxCode = mTaxCodes[index].GetTaxCodeShort();
+        }
+
+        public List<TaxCode> GetTaxCodes()
+        {
+            return mTaxCodes.ToList();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the maker's VCostingBaseComponents library: the files only import its namespace; none of its types is used.
+namespace VCostingBaseComponents
+{
+    /// <summary>Makes the namespace visible to the projects that import it (a namespace without a type is not).</summary>
+    public static class NamespaceMarker
+    {
+    }
+}

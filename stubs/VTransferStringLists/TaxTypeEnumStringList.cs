@@ -1,0 +1,16 @@
+// Stand-in for the maker's VTransferStringLists library: the tax types an N/L transaction can have.
+using NomledgerWrapper;
+using VarCom10;
+
+namespace VTransferStringLists
+{
+    public class TaxTypeEnumStringList : VEnumStringList<TaxTypeEnum>
+    {
+        public TaxTypeEnumStringList()
+        {
+            Add(TaxTypeEnum.NONE, "");
+            Add(TaxTypeEnum.ASSET, "Input tax");
+            Add(TaxTypeEnum.LIABILITY, "Output tax");
+        }
+    }
+}
