@@ -731,6 +731,7 @@ namespace VTransferCorrection
 			this.ReferenceNumberCancelEdit.RequiredColor = System.Drawing.SystemColors.ActiveCaption;
 			this.ReferenceNumberCancelEdit.Size = new System.Drawing.Size(121, 21);
 			this.ReferenceNumberCancelEdit.TabIndex = 6;
+			this.ReferenceNumberCancelEdit.TextChanged += new System.EventHandler(this.DataChanged);
 			// 
 			// TaxTypeComboBox
 			// 

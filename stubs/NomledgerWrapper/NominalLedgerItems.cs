@@ -200,7 +200,7 @@ namespace NomledgerWrapper
         {
             string pattern = (code ?? "").Replace("*", "");
             return NLMaster.Rows("NominalAccount", company)
-                .Where(e => Store.Get(e, "Postable") != "false")
+                .Where(e => Store.Get(e, "Postable") != "false" || filter != null && filter.OnlyControl)
                 .Where(e => filter == null || string.IsNullOrEmpty(filter.Type) || Store.Get(e, "Type") == filter.Type)
                 .Where(e => filter == null || !filter.OnlyWithCosting || Store.Get(e, "Costing") == "true")
                 .Where(e => filter == null || !filter.OnlyControl || Store.Get(e, "Control") == "true")

@@ -94,6 +94,7 @@ namespace PersonnelGui
         public IntRow(string text, int digits, bool enabled) : base(text, false)
         {
             VNumberField = Place(new TVNumberField(), InputLeft, 20 + 10 * digits, enabled);
+            VNumberField.IntegerOnly = true;
             VNumberField.MaxLength = digits;
             VNumberField.SetInt(0);
         }

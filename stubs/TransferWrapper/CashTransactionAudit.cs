@@ -171,9 +171,9 @@ namespace TransferWrapper
 			else
 			{
 				XElement wrong = e.Elements("Entry").Concat(e.Elements("Adjustment").Elements("Entry"))
-					.FirstOrDefault(x => Store.FindMaster("NominalAccount", "Code", Store.Get(x, "NominalAccountID")) == null);
+					.FirstOrDefault(x => !Store.Master("NominalAccount").Any(a => Store.Get(a, "Code") == Store.Get(x, "NominalAccountID") && Store.Get(a, "Company") == CompanyID));
 				if (wrong != null)
-				{ number = 7009; text = "N/L account '" + Store.Get(wrong, "NominalAccountID") + "' does not exist."; }
+				{ number = 7009; text = "N/L account '" + Store.Get(wrong, "NominalAccountID") + "' does not exist in company " + CompanyID + "."; }
 			}
 
 			if (number != 0)

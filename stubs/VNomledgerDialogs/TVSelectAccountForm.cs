@@ -19,10 +19,11 @@ namespace VNomledgerDialogs
         }
 
         // Shows the accounts whose code starts with code; with exactly one match and !showForced it is taken without asking.
-        private DialogResult Show(string code, Ledger ledger, string type, bool showForced)
+        private DialogResult Show(string code, Ledger ledger, string type, bool showForced, bool control = false)
         {
             NominalAccountFilter filter = new NominalAccountFilter();
             filter.Type = type;
+            filter.SetControl(control);
             return ShowAccounts(code, ledger.CompanyCode, filter, showForced);
         }
 
@@ -61,7 +62,7 @@ namespace VNomledgerDialogs
 
         public DialogResult ShowAccounts(string code, Ledger ledger, AssetEnum type, AssetEnum type2, bool withCosting, bool showForced)
         {
-            return Show(code, ledger, "ASSET", showForced);
+            return Show(code, ledger, "ASSET", showForced, true);
         }
 
         public DialogResult ShowAccounts(string code, Ledger ledger, LiabilityEnum type, bool withCosting, bool showForced)
@@ -71,7 +72,7 @@ namespace VNomledgerDialogs
 
         public DialogResult ShowAccounts(string code, Ledger ledger, LiabilityEnum type, LiabilityEnum type2, bool withCosting, bool showForced)
         {
-            return Show(code, ledger, "LIABILITY", showForced);
+            return Show(code, ledger, "LIABILITY", showForced, true);
         }
 
         public DialogResult ShowAccounts(string code, Ledger ledger, ProfitEnum type, bool withCosting, bool showForced)

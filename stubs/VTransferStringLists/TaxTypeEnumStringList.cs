@@ -9,8 +9,8 @@ namespace VTransferStringLists
         public TaxTypeEnumStringList()
         {
             Add(TaxTypeEnum.NONE, "");
-            Add(TaxTypeEnum.ASSET, "Input tax");
-            Add(TaxTypeEnum.LIABILITY, "Output tax");
+            Add(TaxTypeEnum.ASSET, "Output tax");
+            Add(TaxTypeEnum.LIABILITY, "Input tax");
         }
     }
 }

@@ -131,6 +131,13 @@ namespace VarCom10
 			return list as IEnumerable;
 		}
 
+		// only for owner-drawn items (as in Windows): under Mono a fixed one below the font height leaves the drop-down list blank
+		public new int ItemHeight
+		{
+			get { return base.ItemHeight; }
+			set { if (DrawMode != DrawMode.Normal) base.ItemHeight = value; }
+		}
+
 		public int ItemIndex
 		{
 			get { return SelectedIndex; }

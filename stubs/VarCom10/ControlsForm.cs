@@ -22,12 +22,8 @@ namespace VarCom10
 		/// <summary>True while the named button is pressed with the mouse (also during its click handlers).</summary>
 		public bool IsButtonPressed(string name)
 		{
-			if (name == null)
-				return false;
-			if (name == mPressedButton)
-				return true;
-			ToolStripItem[] items = Items.Find(name, false);
-			return items.Length > 0 && items[0].Pressed;
+			// not ToolStripItem.Pressed: under Mono it stays set on a button its own click disabled (Back)
+			return name != null && name == mPressedButton;
 		}
 
 		protected override void OnMouseDown(MouseEventArgs mea)

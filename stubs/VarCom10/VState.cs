@@ -145,7 +145,8 @@ namespace VarCom10
             if (mTranslated)
                 return;
             mTranslated = true;
-            TranslationStarted();
+            using (new Guard(mDocumentController))
+                TranslationStarted();
         }
 
         public bool IsWritingTranslation()

@@ -48,6 +48,7 @@ namespace VarCom10
         private int mRowsCount;
         private int mUpdateCount;
         private int mCurrentRow = -1;
+        private string mEditValue;
 
         public event OnFormatCellEvent VOnFormatCell;
         public event OnCanEditCellEvent OnCanEditCell;
@@ -134,6 +135,11 @@ namespace VarCom10
                 if (row >= Rows.Count)
                     RowsCount = row + 1;
                 Rows[row].Cells[col].Value = value;
+                if (IsCurrentCellInEditMode && CurrentCell == Rows[row].Cells[col])
+                {
+                    RefreshEdit();
+                    mEditValue = value == null ? "" : value.ToString();
+                }
             }
             finally
             {
@@ -405,6 +411,11 @@ namespace VarCom10
                 OnCanEditCell(this, e.ColumnIndex, e.RowIndex, ref canEdit);
             if (!canEdit)
                 e.Cancel = true;
+            else
+            {
+                object before = GetCellValue(e.ColumnIndex, e.RowIndex);
+                mEditValue = before == null ? "" : before.ToString();
+            }
             base.OnCellBeginEdit(e);
         }
 
@@ -415,6 +426,11 @@ namespace VarCom10
                 return;
             object cell = GetCellValue(e.ColumnIndex, e.RowIndex);
             string value = cell == null ? "" : cell.ToString();
+            string before = mEditValue;
+            mEditValue = null;
+            // the cell was only entered, not changed
+            if (before == null || before == value)
+                return;
             bool valid = true;
             mState.GridEditorExit(e.ColumnIndex, e.RowIndex, ref value, ref valid);
             BeginUpdate();
@@ -459,6 +475,14 @@ namespace VarCom10
             if (mState == null || IsUpdating() || CurrentCell == null || !ContainsFocus)
                 return;
             mState.SetSelected(ViewToDataRowIndex(CurrentCell.RowIndex));
+        }
+
+        // a click makes the grid the focused control (Mono does not give it back after a modal box closes)
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (!ContainsFocus)
+                Focus();
+            base.OnMouseDown(e);
         }
 
         protected override void OnSelectionChanged(EventArgs e)

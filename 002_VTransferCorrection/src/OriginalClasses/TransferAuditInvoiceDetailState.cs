@@ -1071,6 +1071,7 @@ namespace VTransferCorrection
 			{
 				this.mFrame.PageControl2.HidePage(this.mFrame.DeliveryAddressTabSheet);
 			}
+			this.mTransferEntryListState.CompanyChanged();
 			this.mTransferAuditCostingSplitListState.CompanyChanged();
 			this.mTransferCostingEntryListState.CompanyChanged();
 			this.TransactionDateChanged(!this.mDocumentController.IsInUpdate());

@@ -726,6 +726,7 @@ namespace VTransferCorrection
             vAuditA.JPKDocType = this.mJPKDocTypeEnumStringList.GetEnum(this.mFrame.JPKDocTypeComboBox.SelectedIndex);
             this.mBo.PersonalAccountAuditBObject = vAuditB;
             this.mBo.PersonalAccountAuditAObject = vAuditA;
+            this.mDataSource.SetSelectedBo(this.mBo);
         }
 
         public override void ReloadImpl()

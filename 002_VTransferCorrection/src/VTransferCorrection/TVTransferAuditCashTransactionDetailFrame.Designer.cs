@@ -1117,6 +1117,7 @@ namespace VTransferCorrection
 			this.RemainderOpDetailPanel.Controls.Add(this.ValueDaysLabel);
 			this.ValueDaysRemainderNumberField.Location = new System.Drawing.Point(470, 8);
 			this.ValueDaysRemainderNumberField.Size = new System.Drawing.Size(100, 21);
+			this.ValueDaysRemainderNumberField.IntegerOnly = true;
 			this.RemainderOpDetailPanel.Controls.Add(this.ValueDaysRemainderNumberField);
 			this.VLabel13.Text = "Amount (Base / Foreign)";
 			this.VLabel13.Location = new System.Drawing.Point(340, 35);
@@ -1155,6 +1156,7 @@ namespace VTransferCorrection
 			this.PaymentTermsPanel.Controls.Add(this.DueDaysLabel);
 			this.DueDaysNumberField.Location = new System.Drawing.Point(140, 56);
 			this.DueDaysNumberField.Size = new System.Drawing.Size(100, 21);
+			this.DueDaysNumberField.IntegerOnly = true;
 			this.PaymentTermsPanel.Controls.Add(this.DueDaysNumberField);
 			this.BankPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.TermsTabSheet.Controls.Add(this.BankPanel);
@@ -1676,6 +1678,9 @@ namespace VTransferCorrection
 			this.RemainderCustomerCheckBox.Click += new System.EventHandler(this.DataChanged);
 			this.ControlAccountIdEdit.TextChanged += new System.EventHandler(this.DataChanged);
 			this.AccDescriptionEdit.TextChanged += new System.EventHandler(this.DataChanged);
+			this.OpenItemAnalysisFilterPanel.OnChange += new System.EventHandler(this.DataChanged);
+			this.RemainderAnalysisFilterPanel1.OnChange += new System.EventHandler(this.DataChanged);
+			this.PersonalEntryAnalysisFilterPanel.OnChange += new System.EventHandler(this.DataChanged);
 			this.LedgerComboBox.Leave += new System.EventHandler(this.LedgerComboBoxExit);
 			this.TaxPointDateField.Leave += new System.EventHandler(this.TaxPointDateFieldExit);
 			this.PersonalAccountShortField1.OnButtonClick += new VarCom10.ButtonClickEventHandler(this.PersonalAccountShortField1_OnButtonClick);

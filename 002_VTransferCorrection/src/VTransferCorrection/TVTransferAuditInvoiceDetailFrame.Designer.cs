@@ -8,6 +8,11 @@ namespace VTransferCorrection
 	// TVTransferAuditInvoiceDetailFrame.cs to the handlers of TransferCorrectionFrame.Designer.cs.
 	public partial class TVTransferAuditInvoiceDetailFrame
 	{
+		private void ie()
+		{
+			DisposeComponents();
+		}
+
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();

@@ -10,9 +10,12 @@ using FrameworkWrapper;
 using NomledgerHelpers;
 using NomledgerStringLists;
 using NomledgerWrapper;
+using PersonalAccWrapper;
 using TransferStringLists;
 using TransferWrapper;
 using VarCom10;
+using VFrameworkComponents;
+using VPersonalAccountDialogs;
 using VTransferStringLists;
 using VFormatType = VCostCentreBase.VFormatType;
 
@@ -79,6 +82,8 @@ namespace VTransferCorrection
 			mLedgerStringList = new CashLedgerStringList();
 			mFrame.LedgerComboBox.VItems = mLedgerStringList;
 			mFrame.LedgerComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+			mFrame.ModeOfPaymentComboBox.Items.AddRange(Enum.GetNames(typeof(PaymentTypeEnum)));
+			mFrame.TypeOfPaymentComboBox.Items.AddRange(Enum.GetNames(typeof(PaymentTypeEnum)));
 			mFrame.TaxTypeComboBox.Items.AddRange(new object[] { "Asset", "Liability" });
 			mFrame.TaxTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			mState.GetTranslator().Register(mTypeStringList, "CashTransactionTypeStringList");
@@ -125,7 +130,7 @@ namespace VTransferCorrection
 				new object[] { mFrame.DataCountryComboBox, "Country" }, new object[] { mFrame.CorrespondanceLanguageComboBox, "Language" },
 				new object[] { mFrame.PhoneEdit, "Phone" }, new object[] { mFrame.FaxEdit, "Fax" }, new object[] { mFrame.EmailEdit, "Email" },
 				new object[] { mFrame.AllocationNoteEdit, "AllocationNote" }, new object[] { mFrame.RemainderNoteEdit, "RemainderNote" },
-				new object[] { mFrame.AssociationIdEdit, "AssociationId" } };
+				new object[] { mFrame.AssociationIdEdit, "AssociationId" }, new object[] { mFrame.OpenItemAnalysisFilterPanel, "AnalysisCodes" } };
 			mRemainderFields = new object[][] {
 				new object[] { mFrame.RemainderPersAccShortField, "PersonalAccount" }, new object[] { mFrame.RemainderCustomerCheckBox, "IsCustomer" },
 				new object[] { mFrame.ControlAccountIdEdit, "ControlAccount" }, new object[] { mFrame.DocumentDateEditField, "DocumentDate" },
@@ -150,13 +155,13 @@ namespace VTransferCorrection
 				new object[] { mFrame.CountryAddressComboBox, "Country" }, new object[] { mFrame.VatNumberEditField, "VatNumber" },
 				new object[] { mFrame.HomePageEditField, "HomePage" }, new object[] { mFrame.ShortNameEditField, "ShortName" },
 				new object[] { mFrame.PostOfficeBoxEditField, "POBox" }, new object[] { mFrame.PostOfficeBoxPostCodeEditField, "POBoxPostCode" },
-				new object[] { mFrame.RemainderMemoField, "Note" } };
+				new object[] { mFrame.RemainderMemoField, "Note" }, new object[] { mFrame.RemainderAnalysisFilterPanel1, "AnalysisCodes" } };
 			mAdjustmentFields = new object[][] {
 				new object[] { mFrame.AdjDetailDocumentDateEdit, "DocumentDate" }, new object[] { mFrame.AdjDetailReferenceNumberEdit, "Reference" },
 				new object[] { mFrame.AdjDetailSequenceNumberEdit, "Sequence" }, new object[] { mFrame.AdjDetailProcessIdEdit, "ProcessId" },
 				new object[] { mFrame.AdjDetailBaseAmountNumberField, "BaseAmount" }, new object[] { mFrame.AdjDetailCurrencyIdComboBox, "Currency" },
 				new object[] { mFrame.AdjDetailForeignAmountNumberField, "ForeignAmount" }, new object[] { mFrame.AdjDetailDescriptionEdit, "Description" },
-				new object[] { mFrame.MemoAdj, "Note" } };
+				new object[] { mFrame.MemoAdj, "Note" }, new object[] { mFrame.PersonalEntryAnalysisFilterPanel, "AnalysisCodes" } };
 		}
 
 		private object GetSharedList(string name)
@@ -413,32 +418,18 @@ namespace VTransferCorrection
 			GridFormat(false, ACol >= 4 && ACol <= 6, ref vFormat, ref DecimalPlaces);
 		}
 
-		// Lookup of the personal accounts of the company.
+		// Lookup of the company's customers or suppliers, as the record's part is for one or the other.
 		public void PersAccShortField_ButtonClick()
 		{
-			string lCompany = mStateHelper.GetCompanyShort().Code;
-			using (Form lForm = new Form())
+			using (PersonalAccountFilter lFilter = new PersonalAccountFilter())
+			using (TVSelectPersonalAccountForm lForm = new TVSelectPersonalAccountForm(mController))
 			{
-				ListBox lList = new ListBox();
-				lList.Dock = DockStyle.Fill;
-				foreach (System.Xml.Linq.XElement e in Store.Master("PersonalAccount").Where(x => Store.Get(x, "Company") == "" || string.Equals(Store.Get(x, "Company"), lCompany, StringComparison.OrdinalIgnoreCase)))
+				lFilter.SetCode(new VString(mFrame.PersonalAccountShortField1.Text));
+				lFilter.SetPersonalAccountType(mShadowBo.GetBool("IsCustomer") ? PersonalAccountTypeEnum.CUSTOMER : PersonalAccountTypeEnum.SUPPLIER);
+				lFilter.SetCompany(mStateHelper.GetCompanyShort());
+				if (lForm.ShowForm(lFilter, false, true) == DialogResult.OK && lForm.GetSelectedAccount() != null)
 				{
-					lList.Items.Add(Store.Get(e, "Code") + " - " + Store.Get(e, "Name"));
-				}
-				Button lOk = new Button();
-				lOk.Text = "OK";
-				lOk.Dock = DockStyle.Bottom;
-				lOk.DialogResult = DialogResult.OK;
-				lForm.Text = "Select Personal Account";
-				lForm.StartPosition = FormStartPosition.CenterParent;
-				lForm.Controls.Add(lList);
-				lForm.Controls.Add(lOk);
-				lForm.AcceptButton = lOk;
-				lList.DoubleClick += delegate { lForm.DialogResult = DialogResult.OK; };
-				if (lForm.ShowDialog(mFrame.FindForm()) == DialogResult.OK && lList.SelectedItem != null)
-				{
-					string lText = (string)lList.SelectedItem;
-					mFrame.PersonalAccountShortField1.Text = lText.Substring(0, lText.IndexOf(" - "));
+					mFrame.PersonalAccountShortField1.Text = lForm.GetSelectedAccount().GetCode().ToString();
 					EnableSave();
 				}
 			}
@@ -470,6 +461,18 @@ namespace VTransferCorrection
 			lFilter.Company = mStateHelper.GetCompanyShort();
 			mFrame.AccountEditPanel.SetFilter(lFilter);
 			mFrame.AccountEditPanel.Enabled = Ret;
+			foreach (TAnalysisFilterPanel lPanel in new[] { mFrame.OpenItemAnalysisFilterPanel, mFrame.RemainderAnalysisFilterPanel1, mFrame.PersonalEntryAnalysisFilterPanel })
+			{
+				lPanel.SetImport(true);
+				lPanel.SetAnalysisCodeCategory(mShadowBo.GetBool("IsCustomer") ? AnalysisCodeCategoryEnum.CUSTOMER_OPEN_ITEM : AnalysisCodeCategoryEnum.SUPPLIER_OPEN_ITEM);
+				lPanel.SetCompanyShort(mStateHelper.GetCompanyShort());
+			}
+			string[] lTaxCodes = Store.Master("TaxCode").Where(x => Store.Get(x, "Company") == mStateHelper.GetCompanyShort().Code).Select(x => Store.Get(x, "Code")).ToArray();
+			foreach (ComboBox lCombo in new ComboBox[] { mFrame.TaxCodeComboBox, mFrame.TaxCodeIdComboBox })
+			{
+				lCombo.Items.Clear();
+				lCombo.Items.AddRange(lTaxCodes);
+			}
 			ChangeDocumentTypeCombobox();
 			ChangeAdjDocumentTypeCombobox();
 			return Ret;
@@ -556,6 +559,8 @@ namespace VTransferCorrection
 					((TVNumberField)f[0]).SetFixed(new VFixed(part.GetDecimal(lName)));
 				else if (f[0] is CheckBox)
 					((CheckBox)f[0]).Checked = part.GetBool(lName);
+				else if (f[0] is TAnalysisFilterPanel)
+					((TAnalysisFilterPanel)f[0]).SetAnalysisCodesStringList(part.Get(lName).Split(new[] { ';' }, StringSplitOptions.None).ToList());
 				else if (f[0] is ComboBox)
 				{
 					ComboBox lCombo = (ComboBox)f[0];
@@ -582,6 +587,8 @@ namespace VTransferCorrection
 					part.SetDecimal(lName, ((TVNumberField)f[0]).GetFixed().ToDecimal());
 				else if (f[0] is CheckBox)
 					part.SetBool(lName, ((CheckBox)f[0]).Checked);
+				else if (f[0] is TAnalysisFilterPanel)
+					part.Set(lName, string.Join(";", ((TAnalysisFilterPanel)f[0]).GetAnalysisCodesStringList()));
 				else if (f[0] is ComboBox)
 				{
 					ComboBox lCombo = (ComboBox)f[0];

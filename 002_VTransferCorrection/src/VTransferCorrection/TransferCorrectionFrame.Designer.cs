@@ -125,7 +125,7 @@ namespace VTransferCorrection
          {
             try
             {
-               DisposeComponents();
+               ie();
             }
             finally
             {

@@ -486,7 +486,6 @@ namespace VTransferCorrection
 			// LimitPageControl
 			// 
 			this.LimitPageControl.Controls.Add(this.LimitTabSheet);
-			this.LimitPageControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.LimitPageControl.Name = "LimitPageControl";
 			this.LimitTabSheet.Name = "LimitTabSheet";
 			this.LimitTabSheet.Text = "Limit";
@@ -735,6 +734,7 @@ namespace VTransferCorrection
 			this.ControlAccountIDEditPanel.Name = "ControlAccountIDEditPanel";
 			this.ControlAccountIDEditPanel.SetBounds(553, 10, 220, 22);
 			this.ControlAccountIDEditPanel.OnPanelExit += new VarCom10.PanelExitEventHandler(this.ControlAccountIDEditPanelPanelExit);
+			this.ControlAccountIDEditPanel.OnEditChange += new VarCom10.ChangeEventHandler(this.DataChanged);
 			this.ControlAccountIDEditPanel.OnButtonClick += new VarCom10.ButtonClickEventHandler(this.ControlAccountIDEditPanelButtonClick);
 			this.DefaultAccountIDLabel.Name = "DefaultAccountIDLabel";
 			this.DefaultAccountIDLabel.Text = "Default Account";
@@ -742,6 +742,7 @@ namespace VTransferCorrection
 			this.DefaultAccountIDEditPanel.Name = "DefaultAccountIDEditPanel";
 			this.DefaultAccountIDEditPanel.SetBounds(553, 36, 220, 22);
 			this.DefaultAccountIDEditPanel.OnPanelExit += new VarCom10.PanelExitEventHandler(this.DefaultAccountIDEditPanelPanelExit);
+			this.DefaultAccountIDEditPanel.OnEditChange += new VarCom10.ChangeEventHandler(this.DataChanged);
 			this.DefaultAccountIDEditPanel.OnButtonClick += new VarCom10.ButtonClickEventHandler(this.DefaultAccountIDEditPanelButtonClick);
 			this.DownPaymentControlAccountLabel.Name = "DownPaymentControlAccountLabel";
 			this.DownPaymentControlAccountLabel.Text = "Down Payment Control Acc.";
@@ -749,6 +750,7 @@ namespace VTransferCorrection
 			this.DownPaymentControlAccountEditPanel.Name = "DownPaymentControlAccountEditPanel";
 			this.DownPaymentControlAccountEditPanel.SetBounds(553, 62, 220, 22);
 			this.DownPaymentControlAccountEditPanel.OnPanelExit += new VarCom10.PanelExitEventHandler(this.DownPaymentControlAccountEditPanelPanelExit);
+			this.DownPaymentControlAccountEditPanel.OnEditChange += new VarCom10.ChangeEventHandler(this.DataChanged);
 			this.DownPaymentControlAccountEditPanel.OnButtonClick += new VarCom10.ButtonClickEventHandler(this.DownPaymentControlAccountEditPanelButtonClick);
 			this.DiscountAccountIDLabel.Name = "DiscountAccountIDLabel";
 			this.DiscountAccountIDLabel.Text = "Discount Account";
@@ -756,6 +758,7 @@ namespace VTransferCorrection
 			this.DiscountAccountIDEditPanel.Name = "DiscountAccountIDEditPanel";
 			this.DiscountAccountIDEditPanel.SetBounds(553, 88, 220, 22);
 			this.DiscountAccountIDEditPanel.OnPanelExit += new VarCom10.PanelExitEventHandler(this.DiscountAccountIDEditPanel_OnPanelExit);
+			this.DiscountAccountIDEditPanel.OnEditChange += new VarCom10.ChangeEventHandler(this.DataChanged);
 			this.DiscountAccountIDEditPanel.OnButtonClick += new VarCom10.ButtonClickEventHandler(this.DiscountAccountIDEditPanel_OnButtonClick);
 			this.AdjustmentAccountIDLabel.Name = "AdjustmentAccountIDLabel";
 			this.AdjustmentAccountIDLabel.Text = "Adjustment Account";
@@ -763,6 +766,7 @@ namespace VTransferCorrection
 			this.AdjustmentAccountIDEditPanel.Name = "AdjustmentAccountIDEditPanel";
 			this.AdjustmentAccountIDEditPanel.SetBounds(553, 114, 220, 22);
 			this.AdjustmentAccountIDEditPanel.OnPanelExit += new VarCom10.PanelExitEventHandler(this.AdjustmentAccountIDEditPanel_OnPanelExit);
+			this.AdjustmentAccountIDEditPanel.OnEditChange += new VarCom10.ChangeEventHandler(this.DataChanged);
 			this.AdjustmentAccountIDEditPanel.OnButtonClick += new VarCom10.ButtonClickEventHandler(this.AdjustmentAccountIDEditPanel_OnButtonClick);
 			this.ToleranceForOverduePaymentsLabel.Name = "ToleranceForOverduePaymentsLabel";
 			this.ToleranceForOverduePaymentsLabel.Text = "Tolerance for Overdue Payments";
@@ -1156,6 +1160,7 @@ namespace VTransferCorrection
 			this.DunningGroupEditPanel.Name = "DunningGroupEditPanel";
 			this.DunningGroupEditPanel.SetBounds(163, 10, 220, 22);
 			this.DunningGroupEditPanel.OnPanelExit += new VarCom10.PanelExitEventHandler(this.DunningGroupEditPanelPanelExit);
+			this.DunningGroupEditPanel.OnEditChange += new VarCom10.ChangeEventHandler(this.DataChanged);
 			this.DunningGroupEditPanel.OnButtonClick += new VarCom10.ButtonClickEventHandler(this.DunningGroupEditPanelButtonClick);
 			this.CredInsLabel.Name = "CredInsLabel";
 			this.CredInsLabel.Text = "Credit Insurance";
@@ -1234,7 +1239,7 @@ namespace VTransferCorrection
 			this.ReminderByEmailBoolComboBox.SetBounds(553, 110, 220, 22);
 			this.ReminderByEmailBoolComboBox.SelectionChangeCommitted += new System.EventHandler(this.DataChanged);
 			this.LimitPageControl.Name = "LimitPageControl";
-			this.LimitPageControl.SetBounds(398, 136, 370, 230);
+			this.LimitPageControl.SetBounds(398, 136, 400, 300);
 			// 
 			// LimitTabSheet
 			// 

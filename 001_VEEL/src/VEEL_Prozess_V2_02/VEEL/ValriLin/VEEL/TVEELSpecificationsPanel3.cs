@@ -503,6 +503,10 @@ namespace VEEL
     private void Del<T>(T userControl) where T : UserControl
     {
       int i = userControl.Size.Height;
+      if (Controls.Contains(userControl))
+        foreach (Control c in Controls)
+          if (c.Top > userControl.Top)
+            c.Top -= i;
       mCountTest=this.Controls.Count;
       this.Controls.Remove(userControl);
       mCountTest=this.Controls.Count;

@@ -522,13 +522,14 @@ namespace VTransferCorrection
     		mFrame.TaxGrid.Columns[DISCOUNTABLE_COL].Visible = discountable;
     	}
 
-    	// Input tax codes for ASSET, output tax codes for LIABILITY, all tax codes else.
+    	// The side of the posting (as the invoice sets it): ASSET (receivables, sales) takes the output tax codes,
+    	// LIABILITY (payables, purchases) the input tax codes, else all tax codes.
     	public void SetTaxType(TaxTypeEnum taxType) {
     		mTaxType = taxType;
     		if (mTaxType == TaxTypeEnum.ASSET)
-    			mTaxStringList = mInputTaxStringList;
-    		else if (mTaxType == TaxTypeEnum.LIABILITY)
     			mTaxStringList = mOutputTaxStringList;
+    		else if (mTaxType == TaxTypeEnum.LIABILITY)
+    			mTaxStringList = mInputTaxStringList;
     		else
     			mTaxStringList = mAllTaxStringList;
     	}
