@@ -395,24 +395,36 @@ namespace BaseWrapper
         public string Name { get; private set; }
     }
 
-    // A country of the master data (<Country Code ImportCode Name/>); an empty Country has empty codes.
-    public class Country : BWObjectStruct
+    // A master data row with Code, ImportCode and Name; an empty one has empty codes.
+    public class MasterCodeRow : BWObjectStruct
     {
-        public Country()
+        public MasterCodeRow()
         {
             ObjectID = Code = ImportCode = Name = "";
         }
 
-        public Country(XElement row)
+        public MasterCodeRow(XElement row)
         {
             ObjectID = Code = Store.Get(row, "Code");
             ImportCode = Store.Get(row, "ImportCode");
             Name = Store.Get(row, "Name");
         }
 
-        public string Code { get; private set; }
-        public string ImportCode { get; private set; }
-        public string Name { get; private set; }
+        public string Code { get; protected set; }
+        public string ImportCode { get; protected set; }
+        public string Name { get; protected set; }
+    }
+
+    // A country of the master data (<Country Code ImportCode Name/>).
+    public class Country : MasterCodeRow
+    {
+        public Country()
+        {
+        }
+
+        public Country(XElement row) : base(row)
+        {
+        }
 
         public CountryShort CountryShort
         {
@@ -426,24 +438,16 @@ namespace BaseWrapper
         }
     }
 
-    // A language of the master data (<Language Code ImportCode Name/>); an empty Language has empty codes.
-    public class Language : BWObjectStruct
+    // A language of the master data (<Language Code ImportCode Name/>).
+    public class Language : MasterCodeRow
     {
         public Language()
         {
-            ObjectID = Code = ImportCode = Name = "";
         }
 
-        public Language(XElement row)
+        public Language(XElement row) : base(row)
         {
-            ObjectID = Code = Store.Get(row, "Code");
-            ImportCode = Store.Get(row, "ImportCode");
-            Name = Store.Get(row, "Name");
         }
-
-        public string Code { get; private set; }
-        public string ImportCode { get; private set; }
-        public string Name { get; private set; }
 
         public static Language GetLanguageByImportCode(string importCode)
         {

@@ -152,11 +152,10 @@ namespace FrameworkWrapper
 
     // A currency of the master data (<Currency Code ImportCode Name Decimals/>). DecimalPlaces is the backend's
     // scale: minus the number of decimals (EUR: -2).
-    public class VCurrency : BWObjectStruct, IDisposable
+    public class VCurrency : MasterCodeRow, IDisposable
     {
         public VCurrency()
         {
-            ObjectID = Code = ImportCode = Name = "";
         }
 
         public VCurrency(VCurrency other)
@@ -172,17 +171,11 @@ namespace FrameworkWrapper
             }
         }
 
-        public VCurrency(XElement row)
+        public VCurrency(XElement row) : base(row)
         {
-            ObjectID = Code = Store.Get(row, "Code");
-            ImportCode = Store.Get(row, "ImportCode");
-            Name = Store.Get(row, "Name");
             DecimalPlaces = -int.Parse(Store.Get(row, "Decimals"), CultureInfo.InvariantCulture);
         }
 
-        public string Code { get; private set; }
-        public string ImportCode { get; private set; }
-        public string Name { get; private set; }
         public int DecimalPlaces { get; set; }
 
         public bool IsNew()

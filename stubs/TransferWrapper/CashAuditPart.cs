@@ -11,91 +11,29 @@ using CashbookWrapper;
 
 namespace TransferWrapper
 {
-	public class CashAuditPart : IDisposable
+	// Cash records keep zero amounts and false flags as values.
+	public class CashAuditPart : NLAuditValues
 	{
-		protected Dictionary<string, string> mValues = new Dictionary<string, string>();
-
 		public CashAuditPart()
 		{
 		}
 
-		public CashAuditPart(XElement element)
+		public CashAuditPart(XElement element) : base(element)
 		{
-			if (element != null)
-			{
-				foreach (XAttribute a in element.Attributes())
-					mValues[a.Name.LocalName] = a.Value;
-			}
 		}
 
-		public CashAuditPart(CashAuditPart other)
+		public CashAuditPart(CashAuditPart other) : base(other)
 		{
-			if (other != null)
-				mValues = new Dictionary<string, string>(other.mValues);
 		}
 
-		public string Get(string name)
-		{
-			string v;
-			return mValues.TryGetValue(name, out v) ? v : "";
-		}
-
-		public void Set(string name, string value)
-		{
-			if (string.IsNullOrEmpty(value))
-				mValues.Remove(name);
-			else
-				mValues[name] = value;
-		}
-
-		public decimal GetDecimal(string name)
-		{
-			decimal d;
-			return decimal.TryParse(Get(name), NumberStyles.Number, CultureInfo.InvariantCulture, out d) ? d : 0m;
-		}
-
-		public void SetDecimal(string name, decimal value)
+		public override void SetDecimal(string name, decimal value)
 		{
 			Set(name, value.ToString(CultureInfo.InvariantCulture));
 		}
 
-		public DateTime GetDate(string name)
-		{
-			DateTime d;
-			return DateTime.TryParseExact(Get(name), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : DateTime.MinValue;
-		}
-
-		public void SetDate(string name, DateTime value)
-		{
-			Set(name, value == DateTime.MinValue ? "" : value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-		}
-
-		public bool GetBool(string name)
-		{
-			return Get(name) == "true";
-		}
-
-		public void SetBool(string name, bool value)
+		public override void SetBool(string name, bool value)
 		{
 			Set(name, value ? "true" : "false");
-		}
-
-		public XElement ToXml(string elementName)
-		{
-			XElement e = new XElement(elementName);
-			foreach (KeyValuePair<string, string> kv in mValues)
-				e.SetAttributeValue(kv.Key, kv.Value);
-			return e;
-		}
-
-		// Exception kept by an audit that failed to import; null if none.
-		protected VException GetException()
-		{
-			if (Get("ExceptionNumber") == "")
-				return null;
-			int number;
-			int.TryParse(Get("ExceptionNumber"), out number);
-			return new VException("Transfer", number, Get("ExceptionText"));
 		}
 
 		// Writes a booking made by an accepted import into the cash master data (after the cash rows).
@@ -125,9 +63,51 @@ namespace TransferWrapper
 		{
 			return !string.IsNullOrEmpty(currencyId) && Store.FindMaster("Currency", "ImportCode", currencyId) != null;
 		}
+	}
 
-		public void Dispose()
+	// What cash transactions and cash transfers have in common.
+	public abstract class CashAudit : CashAuditPart
+	{
+		protected CashAudit()
 		{
+		}
+
+		protected CashAudit(XElement element) : base(element)
+		{
+			ReadChildren(element);
+		}
+
+		protected CashAudit(CashAudit other) : base(other)
+		{
+		}
+
+		protected virtual void ReadChildren(XElement element)
+		{
+			Set("Session", (string)element.Parent.Attribute("Id"));
+		}
+
+		protected static List<T> Load<T>(string sessionId, bool withImported, string name, Func<XElement, T> create)
+		{
+			return Store.Audits(sessionId, withImported).Where(e => e.Name == name).Select(create).ToList();
+		}
+
+		public string AuditID { get { return Get("Id"); } }
+		public string CompanyID { get { return Get("Company"); } set { Set("Company", value); } }
+		public string DocumentType { get { return Get("DocumentType"); } set { Set("DocumentType", value); } }
+		public string ReferenceNumber { get { return Get("ReferenceNumber"); } set { Set("ReferenceNumber", value); } }
+		public string SequenceNumber { get { return Get("SequenceNumber"); } set { Set("SequenceNumber", value); } }
+		public string CurrencyID { get { return Get("Currency"); } set { Set("Currency", value); } }
+		public DateTime DocumentDate { get { return GetDate("DocumentDate"); } set { SetDate("DocumentDate", value); } }
+		public DateTime TransactionDate { get { return GetDate("TransactionDate"); } set { SetDate("TransactionDate", value); } }
+		public bool Imported { get { return GetBool("Imported"); } }
+		public bool HasException { get { return GetException() != null; } }
+		public VException Exception { get { return GetException(); } }
+
+		public void Reload()
+		{
+			XElement e = ReloadValues();
+			if (e != null)
+				ReadChildren(e);
 		}
 	}
 }

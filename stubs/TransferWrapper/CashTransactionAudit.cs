@@ -18,7 +18,7 @@ namespace TransferWrapper
 	// PKDescription, TaxCode, DownPayment, DiscountAmount, Name, Address, Town, PostalCode, County, Country, Language,
 	// Phone, Fax, Email; AllocationNote, RemainderNote, AssociationId; Imported, ExceptionNumber, ExceptionText.
 	// Children: <Entry> (N/L split), <Allocation>, <Remainder>, <Adjustment> (with its own <Entry> split).
-	public class CashTransactionAudit : CashAuditPart, IBo
+	public class CashTransactionAudit : CashAudit, IBo
 	{
 		private List<NominalLedgerSplitAudit> mEntries = new List<NominalLedgerSplitAudit>();
 		private List<CashAllocationAudit> mAllocations = new List<CashAllocationAudit>();
@@ -31,7 +31,6 @@ namespace TransferWrapper
 
 		public CashTransactionAudit(XElement element) : base(element)
 		{
-			ReadChildren(element);
 		}
 
 		public CashTransactionAudit(CashTransactionAudit other) : base(other)
@@ -42,33 +41,22 @@ namespace TransferWrapper
 			mAdjustments = other.mAdjustments.Select(x => new CashAdjustmentAudit(x)).ToList();
 		}
 
-		private void ReadChildren(XElement element)
+		protected override void ReadChildren(XElement element)
 		{
-			Set("Session", (string)element.Parent.Attribute("Id"));
+			base.ReadChildren(element);
 			mEntries = element.Elements("Entry").Select(x => new NominalLedgerSplitAudit(x)).ToList();
 			mAllocations = element.Elements("Allocation").Select(x => new CashAllocationAudit(x)).ToList();
 			mRemainders = element.Elements("Remainder").Select(x => new CashRemainderAudit(x)).ToList();
 			mAdjustments = element.Elements("Adjustment").Select(x => new CashAdjustmentAudit(x)).ToList();
 		}
 
-		public string AuditID { get { return Get("Id"); } }
 		public CashTransactionAuditShort ShortData { get { return new CashTransactionAuditShort(this); } }
 
-		public string CompanyID { get { return Get("Company"); } set { Set("Company", value); } }
 		public string BankAccountID { get { return Get("BankAccount"); } set { Set("BankAccount", value); } }
-		public string DocumentType { get { return Get("DocumentType"); } set { Set("DocumentType", value); } }
-		public string ReferenceNumber { get { return Get("ReferenceNumber"); } set { Set("ReferenceNumber", value); } }
-		public string SequenceNumber { get { return Get("SequenceNumber"); } set { Set("SequenceNumber", value); } }
-		public string CurrencyID { get { return Get("Currency"); } set { Set("Currency", value); } }
 		public string Ledger { get { return Get("Ledger"); } set { Set("Ledger", value); } }
 		public bool IsPersonalAccountLedger { get { return Ledger == "PK"; } }
-		public DateTime DocumentDate { get { return GetDate("DocumentDate"); } set { SetDate("DocumentDate", value); } }
-		public DateTime TransactionDate { get { return GetDate("TransactionDate"); } set { SetDate("TransactionDate", value); } }
 		public decimal Amount { get { return GetDecimal("Amount"); } set { SetDecimal("Amount", value); } }
 		public decimal BaseAmount { get { return GetDecimal("BaseAmount"); } set { SetDecimal("BaseAmount", value); } }
-		public bool Imported { get { return GetBool("Imported"); } }
-		public bool HasException { get { return GetException() != null; } }
-		public VException Exception { get { return GetException(); } }
 
 		public List<NominalLedgerSplitAudit> Entries { get { return mEntries; } set { mEntries = value ?? new List<NominalLedgerSplitAudit>(); } }
 		public List<CashAllocationAudit> Allocations { get { return mAllocations; } }
@@ -77,41 +65,24 @@ namespace TransferWrapper
 
 		public static CashTransactionAuditCallback GetCashTransactionsForSession(string sessionId)
 		{
-			return new CashTransactionAuditCallback(Load(sessionId, true));
+			return new CashTransactionAuditCallback(Load(sessionId, true, "CashTransaction", e => new CashTransactionAudit(e)));
 		}
 
 		public static CashTransactionAuditCallback GetCashTransactionsNotImported(string sessionId)
 		{
-			return new CashTransactionAuditCallback(Load(sessionId, false));
-		}
-
-		private static List<CashTransactionAudit> Load(string sessionId, bool withImported)
-		{
-			return Store.Audits(sessionId, withImported).Where(e => e.Name == "CashTransaction").Select(e => new CashTransactionAudit(e)).ToList();
+			return new CashTransactionAuditCallback(Load(sessionId, false, "CashTransaction", e => new CashTransactionAudit(e)));
 		}
 
 		public static void DeleteCashTransactionAudits(List<CashTransactionAudit> audits)
 		{
-			foreach (CashTransactionAudit audit in audits)
-				Store.DeleteAudit(audit.AuditID);
-			Store.Save();
+			DeleteAudits(audits);
 		}
 
 		// Writes the values and the child records back into the store (the import state stays as it is).
 		public void Save()
 		{
-			XElement e = Store.Audit(AuditID);
-			if (e == null)
-				throw new VException("Transfer", 1, "The cash transaction no longer exists.");
-			XElement written = ToXml("CashTransaction");
-			foreach (string name in new[] { "Session", "Imported", "ExceptionNumber", "ExceptionText" })
-				written.SetAttributeValue(name, null);
-			foreach (XAttribute a in e.Attributes().ToList())
-				if (a.Name != "Id" && a.Name != "Imported" && a.Name != "ExceptionNumber" && a.Name != "ExceptionText")
-					a.Remove();
-			foreach (XAttribute a in written.Attributes())
-				if (a.Name != "Id")
-					e.SetAttributeValue(a.Name, a.Value);
+			XElement e = AuditElement("cash transaction");
+			WriteValues(e);
 			e.RemoveNodes();
 			foreach (NominalLedgerSplitAudit entry in mEntries)
 				e.Add(entry.ToXml());
@@ -124,30 +95,11 @@ namespace TransferWrapper
 			Store.Save();
 		}
 
-		public void Delete()
-		{
-			Store.DeleteAudit(AuditID);
-			Store.Save();
-		}
-
-		public void Reload()
-		{
-			XElement e = Store.Audit(AuditID);
-			if (e == null)
-				return;
-			mValues.Clear();
-			foreach (XAttribute a in e.Attributes())
-				mValues[a.Name.LocalName] = a.Value;
-			ReadChildren(e);
-		}
-
 		// Checks the transaction against the master data; accepted, it is booked on its bank account and marked
 		// imported, refused, the audit keeps the exception.
 		public void Import()
 		{
-			XElement e = Store.Audit(AuditID);
-			if (e == null)
-				throw new VException("Transfer", 1, "The cash transaction no longer exists.");
+			XElement e = AuditElement("cash transaction");
 			int number = 0;
 			string text = null;
 			BankAccount account = BankAccount.Find(CompanyID, BankAccountID);

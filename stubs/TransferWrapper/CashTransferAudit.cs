@@ -11,7 +11,7 @@ using NomledgerWrapper;
 
 namespace TransferWrapper
 {
-	public class CashTransferAudit : CashAuditPart, IBo
+	public class CashTransferAudit : CashAudit, IBo
 	{
 		public CashTransferAudit()
 		{
@@ -19,30 +19,18 @@ namespace TransferWrapper
 
 		public CashTransferAudit(XElement element) : base(element)
 		{
-			Set("Session", (string)element.Parent.Attribute("Id"));
 		}
 
 		public CashTransferAudit(CashTransferAudit other) : base(other)
 		{
 		}
 
-		public string AuditID { get { return Get("Id"); } }
-		public string CompanyID { get { return Get("Company"); } set { Set("Company", value); } }
 		public string AccountFromID { get { return Get("AccountFrom"); } set { Set("AccountFrom", value); } }
 		public string AccountToID { get { return Get("AccountTo"); } set { Set("AccountTo", value); } }
-		public string DocumentType { get { return Get("DocumentType"); } set { Set("DocumentType", value); } }
-		public string ReferenceNumber { get { return Get("ReferenceNumber"); } set { Set("ReferenceNumber", value); } }
-		public string SequenceNumber { get { return Get("SequenceNumber"); } set { Set("SequenceNumber", value); } }
-		public string CurrencyID { get { return Get("Currency"); } set { Set("Currency", value); } }
 		public string Description { get { return Get("Description"); } set { Set("Description", value); } }
 		public string Note { get { return Get("Note"); } set { Set("Note", value); } }
-		public DateTime TransactionDate { get { return GetDate("TransactionDate"); } set { SetDate("TransactionDate", value); } }
-		public DateTime DocumentDate { get { return GetDate("DocumentDate"); } set { SetDate("DocumentDate", value); } }
 		public decimal AmountForeignCurrency { get { return GetDecimal("Amount"); } set { SetDecimal("Amount", value); } }
 		public decimal AmountBaseCurrency { get { return GetDecimal("BaseAmount"); } set { SetDecimal("BaseAmount", value); } }
-		public bool Imported { get { return GetBool("Imported"); } }
-		public bool HasException { get { return GetException() != null; } }
-		public VException Exception { get { return GetException(); } }
 
 		// The base currency of the audit's company, "" if the company is unknown.
 		public string BaseCurrencyID
@@ -56,62 +44,34 @@ namespace TransferWrapper
 
 		public static CashTransferAuditCallback GetCashTransfersForSession(string sessionId)
 		{
-			return new CashTransferAuditCallback(Load(sessionId, true));
+			return new CashTransferAuditCallback(Load(sessionId, true, "CashTransfer", e => new CashTransferAudit(e)));
 		}
 
 		public static CashTransferAuditCallback GetCashTransfersNotImported(string sessionId)
 		{
-			return new CashTransferAuditCallback(Load(sessionId, false));
-		}
-
-		private static List<CashTransferAudit> Load(string sessionId, bool withImported)
-		{
-			return Store.Audits(sessionId, withImported).Where(e => e.Name == "CashTransfer").Select(e => new CashTransferAudit(e)).ToList();
+			return new CashTransferAuditCallback(Load(sessionId, false, "CashTransfer", e => new CashTransferAudit(e)));
 		}
 
 		public static void DeleteCashTransferAudits(List<CashTransferAudit> audits)
 		{
-			foreach (CashTransferAudit audit in audits)
-				Store.DeleteAudit(audit.AuditID);
-			Store.Save();
+			DeleteAudits(audits);
 		}
 
 		// Writes the values back into the store.
 		public void Save()
 		{
-			XElement e = Store.Audit(AuditID);
-			if (e == null)
-				throw new VException("Transfer", 1, "The cash transfer no longer exists.");
+			XElement e = AuditElement("cash transfer");
 			foreach (string name in new[] { "Company", "AccountFrom", "AccountTo", "DocumentType", "ReferenceNumber", "SequenceNumber", "Currency",
 				"Description", "Note", "TransactionDate", "DocumentDate", "Amount", "BaseAmount" })
 				Store.Set(e, name, Get(name));
 			Store.Save();
 		}
 
-		public void Delete()
-		{
-			Store.DeleteAudit(AuditID);
-			Store.Save();
-		}
-
-		public void Reload()
-		{
-			XElement e = Store.Audit(AuditID);
-			if (e == null)
-				return;
-			mValues.Clear();
-			foreach (XAttribute a in e.Attributes())
-				mValues[a.Name.LocalName] = a.Value;
-			Set("Session", (string)e.Parent.Attribute("Id"));
-		}
-
 		// Checks the transfer against the master data; accepted, it is booked on both accounts and marked imported,
 		// refused, the audit keeps the exception.
 		public void Import()
 		{
-			XElement e = Store.Audit(AuditID);
-			if (e == null)
-				throw new VException("Transfer", 1, "The cash transfer no longer exists.");
+			XElement e = AuditElement("cash transfer");
 			int number = 0;
 			string text = null;
 			BankAccount from = BankAccount.Find(CompanyID, AccountFromID);

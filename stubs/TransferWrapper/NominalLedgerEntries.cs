@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
+using Backend;
+using BaseWrapper;
 
 namespace TransferWrapper
 {
@@ -40,13 +42,13 @@ namespace TransferWrapper
                 mValues = new Dictionary<string, string>(other.mValues);
         }
 
-        protected string Get(string name)
+        public string Get(string name)
         {
             string v;
             return mValues.TryGetValue(name, out v) ? v : "";
         }
 
-        protected void Set(string name, string value)
+        public void Set(string name, string value)
         {
             if (string.IsNullOrEmpty(value))
                 mValues.Remove(name);
@@ -54,34 +56,34 @@ namespace TransferWrapper
                 mValues[name] = value;
         }
 
-        protected decimal GetDecimal(string name)
+        public decimal GetDecimal(string name)
         {
             decimal d;
             return decimal.TryParse(Get(name), NumberStyles.Number, CultureInfo.InvariantCulture, out d) ? d : 0m;
         }
 
-        protected void SetDecimal(string name, decimal value)
+        public virtual void SetDecimal(string name, decimal value)
         {
             Set(name, value == 0m ? "" : value.ToString(CultureInfo.InvariantCulture));
         }
 
-        protected DateTime GetDate(string name)
+        public DateTime GetDate(string name)
         {
             DateTime d;
             return DateTime.TryParseExact(Get(name), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : DateTime.MinValue;
         }
 
-        protected void SetDate(string name, DateTime value)
+        public void SetDate(string name, DateTime value)
         {
             Set(name, value == DateTime.MinValue ? "" : value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
         }
 
-        protected bool GetBool(string name)
+        public bool GetBool(string name)
         {
             return Get(name) == "true";
         }
 
-        protected void SetBool(string name, bool value)
+        public virtual void SetBool(string name, bool value)
         {
             Set(name, value ? "true" : null);
         }
@@ -103,6 +105,59 @@ namespace TransferWrapper
             foreach (KeyValuePair<string, string> v in mValues)
                 e.SetAttributeValue(v.Key, v.Value);
             return e;
+        }
+
+        // The exception kept by an audit that failed to import; null if none.
+        protected VException GetException()
+        {
+            int number;
+            return Get("ExceptionNumber") == "" ? null : new VException("Transfer", int.TryParse(Get("ExceptionNumber"), out number) ? number : 0, Get("ExceptionText"));
+        }
+
+        // The audit element in the store; throws if it is gone.
+        protected XElement AuditElement(string what)
+        {
+            XElement e = Store.Audit(Get("Id"));
+            if (e == null)
+                throw new VException("Transfer", 1, "The " + what + " no longer exists.");
+            return e;
+        }
+
+        // Replaces the element's values (not its id and import state) by this audit's.
+        protected void WriteValues(XElement e)
+        {
+            string[] kept = { "Id", "Session", "Imported", "ExceptionNumber", "ExceptionText" };
+            foreach (XAttribute a in e.Attributes().ToList())
+                if (!kept.Contains(a.Name.LocalName))
+                    a.Remove();
+            foreach (KeyValuePair<string, string> v in mValues)
+                if (!kept.Contains(v.Key))
+                    e.SetAttributeValue(v.Key, v.Value);
+        }
+
+        // Re-reads the values from the store; null (values unchanged) if the audit is gone.
+        protected XElement ReloadValues()
+        {
+            XElement e = Store.Audit(Get("Id"));
+            if (e != null)
+            {
+                mValues.Clear();
+                foreach (XAttribute a in e.Attributes())
+                    mValues[a.Name.LocalName] = a.Value;
+            }
+            return e;
+        }
+
+        public void Delete()
+        {
+            DeleteAudits(new[] { this });
+        }
+
+        public static void DeleteAudits(IEnumerable<NLAuditValues> audits)
+        {
+            foreach (NLAuditValues audit in audits)
+                Store.DeleteAudit(audit.Get("Id"));
+            Store.Save();
         }
 
         public void Dispose()

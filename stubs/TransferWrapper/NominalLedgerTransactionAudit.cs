@@ -172,10 +172,7 @@ namespace TransferWrapper
         public bool IsImported { get { return GetBool("Imported"); } }
         public bool HasException { get { return Get("ExceptionNumber").Length > 0; } }
         public string ExceptionShortText { get { return HasException ? Get("ExceptionNumber") + ": " + Get("ExceptionText") : ""; } }
-        public VException Exception
-        {
-            get { return HasException ? new VException("Transfer", int.Parse(Get("ExceptionNumber"), CultureInfo.InvariantCulture), Get("ExceptionText")) : null; }
-        }
+        public VException Exception { get { return GetException(); } }
 
         public static NominalLedgerTransactionAuditCallback GetNominalLedgerTransactionsForSession(string sessionOid, TransactionFilter filter)
         {
@@ -183,24 +180,11 @@ namespace TransferWrapper
             return new NominalLedgerTransactionAuditCallback(elements, filter);
         }
 
-        private XElement Element()
-        {
-            XElement e = Store.Audit(AuditID);
-            if (e == null)
-                throw new VException("Transfer", 1, "The N/L transaction no longer exists.");
-            return e;
-        }
-
         // Writes the values, entries and tax entries back into the store (the import state stays as it is).
         public void Save()
         {
-            XElement e = Element();
-            foreach (XAttribute a in e.Attributes().ToList())
-                if (a.Name != "Id" && a.Name != "Imported" && a.Name != "ExceptionNumber" && a.Name != "ExceptionText")
-                    a.Remove();
-            foreach (KeyValuePair<string, string> v in mValues)
-                if (v.Key != "Id" && v.Key != "Imported" && v.Key != "ExceptionNumber" && v.Key != "ExceptionText")
-                    e.SetAttributeValue(v.Key, v.Value);
+            XElement e = AuditElement("N/L transaction");
+            WriteValues(e);
             e.RemoveNodes();
             foreach (NominalLedgerEntryAudit entry in mEntries)
                 e.Add(entry.ToXml());
@@ -209,21 +193,11 @@ namespace TransferWrapper
             Store.Save();
         }
 
-        public void Delete()
-        {
-            Store.DeleteAudit(AuditID);
-            Store.Save();
-        }
-
         public void Reload()
         {
-            XElement e = Store.Audit(AuditID);
-            if (e == null)
-                return;
-            mValues.Clear();
-            foreach (XAttribute a in e.Attributes())
-                mValues[a.Name.LocalName] = a.Value;
-            ReadChildren(e);
+            XElement e = ReloadValues();
+            if (e != null)
+                ReadChildren(e);
         }
 
         // The first reason why the store refuses the transaction, or 0.
@@ -273,7 +247,7 @@ namespace TransferWrapper
         // and marked imported; refused, the audit keeps the exception.
         public void Import()
         {
-            XElement e = Element();
+            XElement e = AuditElement("N/L transaction");
             string text;
             int number = Check(out text);
             if (number != 0)

@@ -33,6 +33,18 @@ namespace VFrameworkComponents
             InitializeComponent();
         }
 
+        private static void Place(Control c, string name, string text, int x, int y, int width, int height, int tabIndex)
+        {
+            if (name != null)
+                c.Name = name;
+            if (text != null)
+                c.Text = text;
+            c.Location = new Point(x, y);
+            c.Size = new Size(width, height);
+            if (tabIndex >= 0)
+                c.TabIndex = tabIndex;
+        }
+
         private void InitializeComponent()
         {
             FilterPanel = new Panel();
@@ -52,55 +64,26 @@ namespace VFrameworkComponents
             ((System.ComponentModel.ISupportInitialize)Grid).BeginInit();
             SuspendLayout();
 
-            DateFromLabel.Text = "Date from";
-            DateFromLabel.Location = new Point(8, 10);
-            DateFromLabel.Size = new Size(70, 16);
-            DateFromPicker.Name = "DateFromPicker";
-            DateFromPicker.Format = DateTimePickerFormat.Short;
-            DateFromPicker.ShowCheckBox = true;
-            DateFromPicker.Checked = false;
-            DateFromPicker.Location = new Point(80, 6);
-            DateFromPicker.Size = new Size(120, 20);
-            DateFromPicker.TabIndex = 0;
-            DateFromPicker.ValueChanged += FilterChanged;
-            DateUntilLabel.Text = "until";
-            DateUntilLabel.Location = new Point(210, 10);
-            DateUntilLabel.Size = new Size(40, 16);
-            DateUntilPicker.Name = "DateUntilPicker";
-            DateUntilPicker.Format = DateTimePickerFormat.Short;
-            DateUntilPicker.ShowCheckBox = true;
-            DateUntilPicker.Checked = false;
-            DateUntilPicker.Location = new Point(252, 6);
-            DateUntilPicker.Size = new Size(120, 20);
-            DateUntilPicker.TabIndex = 1;
-            DateUntilPicker.ValueChanged += FilterChanged;
-            WithErrorsCheckBox.Name = "WithErrorsCheckBox";
-            WithErrorsCheckBox.Text = "With errors only";
-            WithErrorsCheckBox.Location = new Point(390, 6);
-            WithErrorsCheckBox.Size = new Size(140, 20);
-            WithErrorsCheckBox.TabIndex = 2;
+            Place(DateFromLabel, null, "Date from", 8, 10, 70, 16, -1);
+            Place(DateFromPicker, "DateFromPicker", null, 80, 6, 120, 20, 0);
+            Place(DateUntilLabel, null, "until", 210, 10, 40, 16, -1);
+            Place(DateUntilPicker, "DateUntilPicker", null, 252, 6, 120, 20, 1);
+            foreach (DateTimePicker picker in new[] { DateFromPicker, DateUntilPicker })
+            {
+                picker.Format = DateTimePickerFormat.Short;
+                picker.ShowCheckBox = true;
+                picker.Checked = false;
+                picker.ValueChanged += FilterChanged;
+            }
+            Place(WithErrorsCheckBox, "WithErrorsCheckBox", "With errors only", 390, 6, 140, 20, 2);
             WithErrorsCheckBox.CheckedChanged += FilterChanged;
-            ReferenceNumberLabel.Text = "Reference number";
-            ReferenceNumberLabel.Location = new Point(8, 38);
-            ReferenceNumberLabel.Size = new Size(100, 16);
-            ReferenceNumberEdit.Name = "ReferenceNumberEdit";
-            ReferenceNumberEdit.Location = new Point(110, 34);
-            ReferenceNumberEdit.Size = new Size(120, 20);
-            ReferenceNumberEdit.TabIndex = 3;
+            Place(ReferenceNumberLabel, null, "Reference number", 8, 38, 100, 16, -1);
+            Place(ReferenceNumberEdit, "ReferenceNumberEdit", null, 110, 34, 120, 20, 3);
             ReferenceNumberEdit.KeyDown += FilterKeyDown;
-            SequenceNumberLabel.Text = "Sequence number";
-            SequenceNumberLabel.Location = new Point(240, 38);
-            SequenceNumberLabel.Size = new Size(100, 16);
-            SequenceNumberEdit.Name = "SequenceNumberEdit";
-            SequenceNumberEdit.Location = new Point(342, 34);
-            SequenceNumberEdit.Size = new Size(120, 20);
-            SequenceNumberEdit.TabIndex = 4;
+            Place(SequenceNumberLabel, null, "Sequence number", 240, 38, 100, 16, -1);
+            Place(SequenceNumberEdit, "SequenceNumberEdit", null, 342, 34, 120, 20, 4);
             SequenceNumberEdit.KeyDown += FilterKeyDown;
-            SearchButton.Name = "SearchButton";
-            SearchButton.Text = "Search";
-            SearchButton.Location = new Point(474, 32);
-            SearchButton.Size = new Size(80, 23);
-            SearchButton.TabIndex = 5;
+            Place(SearchButton, "SearchButton", "Search", 474, 32, 80, 23, 5);
             SearchButton.Click += FilterChanged;
             FilterPanel.Name = "FilterPanel";
             FilterPanel.Dock = DockStyle.Top;

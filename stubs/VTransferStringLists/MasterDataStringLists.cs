@@ -1,5 +1,6 @@
 // Stand-in for the maker's VTransferStringLists library: the lists of the transfer screens over the backend
 // store's master data (languages, countries, companies allowed for transfer sessions) and the yes/no list.
+using System;
 using System.Linq;
 using System.Xml.Linq;
 using Backend;
@@ -9,8 +10,23 @@ using VarCom10;
 
 namespace VTransferStringLists
 {
-    // The languages by import code (<Language ImportCode/>); with an empty entry unless told otherwise.
-    public class LanguageCodeStringList : MasterStringList<Language>
+    // Master data rows by import code (<Language|Country ImportCode/>); with an empty entry unless told otherwise.
+    public class ImportCodeStringList<T> : MasterStringList<T> where T : MasterCodeRow, new()
+    {
+        protected ImportCodeStringList(bool withEmpty, string element, Func<XElement, T> create)
+            : base(withEmpty, new T())
+        {
+            foreach (XElement row in Store.Master(element))
+                AddObject(Store.Get(row, "ImportCode"), create(row));
+        }
+
+        public int GetIndex(T value)
+        {
+            return GetIndex(value == null ? "" : value.ImportCode);
+        }
+    }
+
+    public class LanguageCodeStringList : ImportCodeStringList<Language>
     {
         public LanguageCodeStringList()
             : this(true)
@@ -18,20 +34,12 @@ namespace VTransferStringLists
         }
 
         public LanguageCodeStringList(bool withEmpty)
-            : base(withEmpty, new Language())
+            : base(withEmpty, "Language", row => new Language(row))
         {
-            foreach (XElement row in Store.Master("Language"))
-                AddObject(Store.Get(row, "ImportCode"), new Language(row));
-        }
-
-        public int GetIndex(Language language)
-        {
-            return GetIndex(language == null ? "" : language.ImportCode);
         }
     }
 
-    // The countries by import code (<Country ImportCode/>); with an empty entry unless told otherwise.
-    public class CountryCodeStringList : MasterStringList<Country>
+    public class CountryCodeStringList : ImportCodeStringList<Country>
     {
         public CountryCodeStringList()
             : this(true)
@@ -39,15 +47,8 @@ namespace VTransferStringLists
         }
 
         public CountryCodeStringList(bool withEmpty)
-            : base(withEmpty, new Country())
+            : base(withEmpty, "Country", row => new Country(row))
         {
-            foreach (XElement row in Store.Master("Country"))
-                AddObject(Store.Get(row, "ImportCode"), new Country(row));
-        }
-
-        public int GetIndex(Country country)
-        {
-            return GetIndex(country == null ? "" : country.ImportCode);
         }
     }
 

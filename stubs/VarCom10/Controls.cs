@@ -10,62 +10,60 @@ namespace VarCom10
 	/// <summary>Text edit; a required field is painted in RequiredColor.</summary>
 	public class TVEdit : TextBox
 	{
+		private RequiredColoring mRequired;
+
+		public TVEdit()
+		{
+			mRequired = new RequiredColoring(this, this);
+		}
+
+		public bool Required { get { return mRequired.Required; } set { mRequired.Required = value; } }
+		public Color RequiredColor { get { return mRequired.Color; } set { mRequired.Color = value; } }
+	}
+
+	/// <summary>Paints an edit control in its RequiredColor while it is required and its owner enabled.</summary>
+	internal class RequiredColoring
+	{
+		private Control mOwner;
+		private Control mTarget;
 		private bool mRequired;
-		private Color mRequiredColor = SystemColors.ActiveCaption;
+		private Color mColor = SystemColors.ActiveCaption;
 
-		public bool Required
+		public RequiredColoring(Control owner, Control target)
 		{
-			get { return mRequired; }
-			set { mRequired = value; UpdateRequiredColor(); }
+			mOwner = owner;
+			mTarget = target;
+			owner.EnabledChanged += delegate { Update(); };
 		}
 
-		public Color RequiredColor
-		{
-			get { return mRequiredColor; }
-			set { mRequiredColor = value; UpdateRequiredColor(); }
-		}
+		public bool Required { get { return mRequired; } set { mRequired = value; Update(); } }
+		public Color Color { get { return mColor; } set { mColor = value; Update(); } }
 
-		protected override void OnEnabledChanged(EventArgs e)
+		private void Update()
 		{
-			base.OnEnabledChanged(e);
-			UpdateRequiredColor();
-		}
-
-		protected void UpdateRequiredColor()
-		{
-			if (mRequired && Enabled)
-				BackColor = mRequiredColor;
+			if (mRequired && mOwner.Enabled)
+				mTarget.BackColor = mColor;
 			else
-				ResetBackColor();
+				mTarget.ResetBackColor();
 		}
 	}
 
 	/// <summary>Multi-line edit; MaxLines &gt; 0 limits the number of lines the user can enter.</summary>
 	public class TVMemo : TVEdit
 	{
-		private int mMaxLines = -1;
-		private bool mUseMaxDBSize;
 
 		public TVMemo()
 		{
 			Multiline = true;
 		}
 
-		public int MaxLines
-		{
-			get { return mMaxLines; }
-			set { mMaxLines = value; }
-		}
+		public int MaxLines { get; set; } = -1;
 
-		public bool UseMaxDBSize
-		{
-			get { return mUseMaxDBSize; }
-			set { mUseMaxDBSize = value; }
-		}
+		public bool UseMaxDBSize { get; set; }
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
-			if (e.KeyChar == '\r' && mMaxLines > 0 && Lines.Length >= mMaxLines)
+			if (e.KeyChar == '\r' && MaxLines > 0 && Lines.Length >= MaxLines)
 				e.Handled = true;
 			base.OnKeyPress(e);
 		}
@@ -75,13 +73,7 @@ namespace VarCom10
 	public class TVComboBox : ComboBox
 	{
 		private object mVItems;
-		private bool mRequired;
-		private Color mRequiredColor = SystemColors.ActiveCaption;
-		private Color mAdditionalColor = SystemColors.Info;
-		private char mDelimiter = '|';
-		private int mDropDownColumns = 1;
-		private string mLicenseCode;
-		private int mOldIndex;
+		private RequiredColoring mRequired;
 		private int mCurrentIndex = -1;
 
 		public object VItems
@@ -144,83 +136,38 @@ namespace VarCom10
 			set { SelectedIndex = value; }
 		}
 
-		public int OldIndex
-		{
-			get { return mOldIndex; }
-			set { mOldIndex = value; }
-		}
+		public int OldIndex { get; set; }
 
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
-			mOldIndex = mCurrentIndex;
+			OldIndex = mCurrentIndex;
 			mCurrentIndex = SelectedIndex;
 			base.OnSelectedIndexChanged(e);
 		}
 
-		public bool Required
+		public TVComboBox()
 		{
-			get { return mRequired; }
-			set { mRequired = value; UpdateRequiredColor(); }
+			mRequired = new RequiredColoring(this, this);
 		}
 
-		public Color RequiredColor
-		{
-			get { return mRequiredColor; }
-			set { mRequiredColor = value; UpdateRequiredColor(); }
-		}
+		public bool Required { get { return mRequired.Required; } set { mRequired.Required = value; } }
+		public Color RequiredColor { get { return mRequired.Color; } set { mRequired.Color = value; } }
 
-		public Color AdditionalColor
-		{
-			get { return mAdditionalColor; }
-			set { mAdditionalColor = value; }
-		}
+		public Color AdditionalColor { get; set; } = SystemColors.Info;
 
-		public char Delimiter
-		{
-			get { return mDelimiter; }
-			set { mDelimiter = value; }
-		}
+		public char Delimiter { get; set; } = '|';
 
-		public int DropDownColumns
-		{
-			get { return mDropDownColumns; }
-			set { mDropDownColumns = value; }
-		}
+		public int DropDownColumns { get; set; } = 1;
 
-		public string LicenseCode
-		{
-			get { return mLicenseCode; }
-			set { mLicenseCode = value; }
-		}
-
-		protected override void OnEnabledChanged(EventArgs e)
-		{
-			base.OnEnabledChanged(e);
-			UpdateRequiredColor();
-		}
-
-		private void UpdateRequiredColor()
-		{
-			if (mRequired && Enabled)
-				BackColor = mRequiredColor;
-			else
-				ResetBackColor();
-		}
+		public string LicenseCode { get; set; }
 	}
 
 	/// <summary>Label; clicking it toggles its CheckBox or focuses its FocusControl.</summary>
 	public class TVLabel : Label
 	{
-		private AutoSizeMode mAutoSizeMode = AutoSizeMode.GrowOnly;
 		private bool mAutoTruncate;
-		private TVCheckBox mCheckBox;
-		private Control mFocusControl;
 
-		public AutoSizeMode AutoSizeMode
-		{
-			get { return mAutoSizeMode; }
-			set { mAutoSizeMode = value; }
-		}
+		public AutoSizeMode AutoSizeMode { get; set; } = AutoSizeMode.GrowOnly;
 
 		public bool AutoTruncate
 		{
@@ -228,41 +175,28 @@ namespace VarCom10
 			set { mAutoTruncate = value; AutoEllipsis = value; }
 		}
 
-		public TVCheckBox CheckBox
-		{
-			get { return mCheckBox; }
-			set { mCheckBox = value; }
-		}
+		public TVCheckBox CheckBox { get; set; }
 
-		public Control FocusControl
-		{
-			get { return mFocusControl; }
-			set { mFocusControl = value; }
-		}
+		public Control FocusControl { get; set; }
 
 		protected override void OnClick(EventArgs e)
 		{
 			base.OnClick(e);
-			if (mCheckBox != null && mCheckBox.Enabled && mCheckBox.Visible)
+			if (CheckBox != null && CheckBox.Enabled && CheckBox.Visible)
 			{
-				mCheckBox.Focus();
-				mCheckBox.ClickFromLabel();
+				CheckBox.Focus();
+				CheckBox.ClickFromLabel();
 			}
-			else if (mFocusControl != null && mFocusControl.CanFocus)
-				mFocusControl.Focus();
+			else if (FocusControl != null && FocusControl.CanFocus)
+				FocusControl.Focus();
 		}
 	}
 
 	/// <summary>Check box with an attached caption label (VLabel).</summary>
 	public class TVCheckBox : CheckBox
 	{
-		private TVLabel mVLabel;
 
-		public TVLabel VLabel
-		{
-			get { return mVLabel; }
-			set { mVLabel = value; }
-		}
+		public TVLabel VLabel { get; set; }
 
 		internal void ClickFromLabel()
 		{
@@ -274,7 +208,6 @@ namespace VarCom10
 	public class TVPanel : Panel
 	{
 		private string mCaption;
-		private bool mShouldTranslate = true;
 
 		public string Caption
 		{
@@ -282,11 +215,7 @@ namespace VarCom10
 			set { mCaption = value; Invalidate(); }
 		}
 
-		public bool ShouldTranslate
-		{
-			get { return mShouldTranslate; }
-			set { mShouldTranslate = value; }
-		}
+		public bool ShouldTranslate { get; set; } = true;
 
 		protected override void OnPaint(PaintEventArgs e)
 		{

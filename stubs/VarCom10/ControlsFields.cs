@@ -14,14 +14,9 @@ namespace VarCom10
 	/// <summary>Date entry; the text is a short date of the current culture. An empty field gives DateTime.MinValue.</summary>
 	public class TVDateField : TVEdit
 	{
-		private bool mVEmptyDateAllowed = true;
 		private string mSetText = "";
 
-		public bool VEmptyDateAllowed
-		{
-			get { return mVEmptyDateAllowed; }
-			set { mVEmptyDateAllowed = value; }
-		}
+		public bool VEmptyDateAllowed { get; set; } = true;
 
 		public void SetDate(DateTime date)
 		{
@@ -83,60 +78,25 @@ namespace VarCom10
 	/// <summary>Number entry, right aligned, formatted with DecimalPlaces (negative: up to that many decimals).</summary>
 	public class TVNumberField : TVEdit
 	{
-		private int mDecimalPlaces = 2;
-		private bool mEmptyValueAllowed = true;
-		private bool mIntegerOnly;
-		private int mMinDigits;
-		private bool mPositiveValuesOnly;
-		private bool mShowThousandSeparator = true;
-		private bool mShowZero = true;
 
 		public TVNumberField()
 		{
 			TextAlign = HorizontalAlignment.Right;
 		}
 
-		public int DecimalPlaces
-		{
-			get { return mDecimalPlaces; }
-			set { mDecimalPlaces = value; }
-		}
+		public int DecimalPlaces { get; set; } = 2;
 
-		public bool EmptyValueAllowed
-		{
-			get { return mEmptyValueAllowed; }
-			set { mEmptyValueAllowed = value; }
-		}
+		public bool EmptyValueAllowed { get; set; } = true;
 
-		public bool IntegerOnly
-		{
-			get { return mIntegerOnly; }
-			set { mIntegerOnly = value; }
-		}
+		public bool IntegerOnly { get; set; }
 
-		public int MinDigits
-		{
-			get { return mMinDigits; }
-			set { mMinDigits = value; }
-		}
+		public int MinDigits { get; set; }
 
-		public bool PositiveValuesOnly
-		{
-			get { return mPositiveValuesOnly; }
-			set { mPositiveValuesOnly = value; }
-		}
+		public bool PositiveValuesOnly { get; set; }
 
-		public bool ShowThousandSeparator
-		{
-			get { return mShowThousandSeparator; }
-			set { mShowThousandSeparator = value; }
-		}
+		public bool ShowThousandSeparator { get; set; } = true;
 
-		public bool ShowZero
-		{
-			get { return mShowZero; }
-			set { mShowZero = value; }
-		}
+		public bool ShowZero { get; set; } = true;
 
 		public void SetInt(int value)
 		{
@@ -169,12 +129,12 @@ namespace VarCom10
 
 		private string Format(decimal value)
 		{
-			if (value == 0m && !mShowZero)
+			if (value == 0m && !ShowZero)
 				return "";
-			int decimals = mIntegerOnly ? 0 : Math.Abs(mDecimalPlaces);
-			string format = (mShowThousandSeparator ? "#,##0" : "0") + (decimals > 0 ? "." + new string(mDecimalPlaces < 0 ? '#' : '0', decimals) : "");
+			int decimals = IntegerOnly ? 0 : Math.Abs(DecimalPlaces);
+			string format = (ShowThousandSeparator ? "#,##0" : "0") + (decimals > 0 ? "." + new string(DecimalPlaces < 0 ? '#' : '0', decimals) : "");
 			string text = value.ToString(format, CultureInfo.CurrentCulture);
-			return mMinDigits > 0 && text.Length < mMinDigits ? text.PadLeft(mMinDigits, '0') : text;
+			return MinDigits > 0 && text.Length < MinDigits ? text.PadLeft(MinDigits, '0') : text;
 		}
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
@@ -182,8 +142,8 @@ namespace VarCom10
 			NumberFormatInfo nf = CultureInfo.CurrentCulture.NumberFormat;
 			string c = e.KeyChar.ToString();
 			if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar)
-				&& !(c == nf.NegativeSign && !mPositiveValuesOnly)
-				&& !(c == nf.NumberDecimalSeparator && !mIntegerOnly)
+				&& !(c == nf.NegativeSign && !PositiveValuesOnly)
+				&& !(c == nf.NumberDecimalSeparator && !IntegerOnly)
 				&& c != nf.NumberGroupSeparator)
 				e.Handled = true;
 			base.OnKeyPress(e);
@@ -194,7 +154,7 @@ namespace VarCom10
 			if (Text.Trim().Length != 0)
 			{
 				decimal value = GetValue();
-				if (mPositiveValuesOnly && value < 0)
+				if (PositiveValuesOnly && value < 0)
 					value = -value;
 				Text = Format(value);
 			}
@@ -207,8 +167,7 @@ namespace VarCom10
 	{
 		protected TextBox mEdit;
 		protected Button mButton;
-		private bool mRequired;
-		private Color mRequiredColor = SystemColors.ActiveCaption;
+		private RequiredColoring mRequired;
 		private Image mBitmap;
 		private bool mChanged;
 		private bool mSetting;
@@ -221,6 +180,7 @@ namespace VarCom10
 		{
 			mEdit = new TextBox();
 			mButton = new Button();
+			mRequired = new RequiredColoring(this, mEdit);
 			SuspendLayout();
 			mButton.Dock = DockStyle.Right;
 			mButton.Width = 21;
@@ -289,31 +249,8 @@ namespace VarCom10
 			}
 		}
 
-		public bool Required
-		{
-			get { return mRequired; }
-			set { mRequired = value; UpdateRequiredColor(); }
-		}
-
-		public Color RequiredColor
-		{
-			get { return mRequiredColor; }
-			set { mRequiredColor = value; UpdateRequiredColor(); }
-		}
-
-		protected override void OnEnabledChanged(EventArgs e)
-		{
-			base.OnEnabledChanged(e);
-			UpdateRequiredColor();
-		}
-
-		private void UpdateRequiredColor()
-		{
-			if (mRequired && Enabled)
-				mEdit.BackColor = mRequiredColor;
-			else
-				mEdit.ResetBackColor();
-		}
+		public bool Required { get { return mRequired.Required; } set { mRequired.Required = value; } }
+		public Color RequiredColor { get { return mRequired.Color; } set { mRequired.Color = value; } }
 
 		private void EditTextChanged(object sender, EventArgs e)
 		{

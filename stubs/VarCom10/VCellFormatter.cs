@@ -30,19 +30,25 @@ namespace VarCom10
 
         internal static string Default(object value, bool showMaxMinDate)
         {
-            if (value == null)
-                return "";
-            if (value is DateTime)
-                return FormatDate((DateTime)value, showMaxMinDate);
-            VDate vDate = value as VDate;
-            if (vDate != null)
-                return FormatDate(vDate.ToDateTime(), showMaxMinDate);
+            string text = FormatDateOrNull(value, showMaxMinDate);
+            if (text != null)
+                return text;
             VFixed vFixed = value as VFixed;
             if (vFixed != null)
                 return vFixed.ToDecimal().ToString("N2", CultureInfo.CurrentCulture);
             if (value is bool)
                 return (bool)value ? "Yes" : "No";
             return value.ToString();
+        }
+
+        internal static string FormatDateOrNull(object value, bool showMaxMinDate)
+        {
+            if (value == null)
+                return "";
+            if (value is DateTime)
+                return FormatDate((DateTime)value, showMaxMinDate);
+            VDate vDate = value as VDate;
+            return vDate == null ? null : FormatDate(vDate.ToDateTime(), showMaxMinDate);
         }
 
         internal static string FormatDate(DateTime date, bool showMaxMinDate)
@@ -90,14 +96,7 @@ namespace VarCom10
     {
         public override string Format(object value, bool showZero, bool showMaxMinDate)
         {
-            if (value == null)
-                return "";
-            if (value is DateTime)
-                return FormatDate((DateTime)value, showMaxMinDate);
-            VDate vDate = value as VDate;
-            if (vDate != null)
-                return FormatDate(vDate.ToDateTime(), showMaxMinDate);
-            return value.ToString();
+            return FormatDateOrNull(value, showMaxMinDate) ?? value.ToString();
         }
     }
 

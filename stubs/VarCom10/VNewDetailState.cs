@@ -51,21 +51,6 @@ namespace VarCom10
             mDocumentController.UpdateActions();
         }
 
-        public override bool IsReloadable()
-        {
-            return true;
-        }
-
-        public override bool IsFirstItem()
-        {
-            return true;
-        }
-
-        public override bool IsLastItem()
-        {
-            return true;
-        }
-
         /// <summary>Leaving with unsaved changes asks whether to save them.</summary>
         public override void Leave()
         {
