@@ -26,7 +26,7 @@ namespace VPersonalAccountDialogs
 		{
 			mEdit = new TextBox();
 			mButton = new Button();
-			mButton.Text = "...";
+			mButton.Image = TVEditPanel.DotsImage();
 			mButton.Width = 22;
 			mButton.Dock = DockStyle.Right;
 			mEdit.Dock = DockStyle.Fill;

@@ -215,7 +215,7 @@ namespace VarCom10
 		}
 
 		/// <summary>The "..." glyph of the button when no Bitmap is set.</summary>
-		private static Image DotsImage()
+		internal static Image DotsImage()
 		{
 			Bitmap bitmap = new Bitmap(12, 12);
 			using (Graphics g = Graphics.FromImage(bitmap))
