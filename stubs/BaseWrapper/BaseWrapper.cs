@@ -97,11 +97,6 @@ namespace BaseWrapper
             return ToDateTime().Month;
         }
 
-        public int GetDay()
-        {
-            return ToDateTime().Day;
-        }
-
         public VDate GetFirstDayOfMonth()
         {
             return mDate.HasValue ? new VDate(new DateTime(mDate.Value.Year, mDate.Value.Month, 1)) : new VDate();
@@ -157,16 +152,6 @@ namespace BaseWrapper
         public decimal ToDecimal()
         {
             return mValue;
-        }
-
-        public double ToDouble()
-        {
-            return (double)mValue;
-        }
-
-        public int GetDecimals()
-        {
-            return mDecimals;
         }
 
         // The DB form (invariant culture).
@@ -449,11 +434,6 @@ namespace BaseWrapper
         {
         }
 
-        public static Language GetLanguageByImportCode(string importCode)
-        {
-            XElement row = Store.FindMaster("Language", "ImportCode", importCode);
-            return row == null ? new Language() : new Language(row);
-        }
     }
 
     // The user's language: the master data language of the current UI culture, else the first one.

@@ -72,11 +72,6 @@ namespace FrameworkWrapper
         // records not imported that keep an exception
         public int ItemsWithErrors { get; private set; }
 
-        public int ErrorCount
-        {
-            get { return ItemsWithErrors; }
-        }
-
         public bool HasErrors
         {
             get { return ItemsWithErrors > 0; }
@@ -188,14 +183,6 @@ namespace FrameworkWrapper
             XElement row = Store.FindMaster("Currency", "Code", code);
             if (row == null)
                 throw new VException("Currency", 1, "Currency '" + code + "' does not exist.");
-            return new VCurrency(row);
-        }
-
-        public static VCurrency GetCurrencyByImportCode(string importCode)
-        {
-            XElement row = Store.FindMaster("Currency", "ImportCode", importCode);
-            if (row == null)
-                throw new VException("Currency", 2, "Currency '" + importCode + "' does not exist.");
             return new VCurrency(row);
         }
 

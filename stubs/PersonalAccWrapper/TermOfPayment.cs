@@ -67,11 +67,6 @@ namespace PersonalAccWrapper
             return mDescription;
         }
 
-        public int GetDueDays()
-        {
-            return mDueDays;
-        }
-
         public PaymentConditionTypeEnum GetPaymentConditionType()
         {
             return mPaymentCondition;

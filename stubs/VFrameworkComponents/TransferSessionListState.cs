@@ -43,11 +43,6 @@ namespace VFrameworkComponents
             mApplication = application;
         }
 
-        public ApplicationEnum GetApplication()
-        {
-            return mApplication;
-        }
-
         public virtual SortableBindingList<TransferSession> GetTransferSessions(ref SessionTypeEnum sessionType,
             VDate from, VDate until, bool withError, string referenceNumber, string sequenceNumber)
         {

@@ -147,9 +147,5 @@ namespace VNomledgerDialogs
             mIsImport = isImport;
         }
 
-        public bool IsImport()
-        {
-            return mIsImport;
-        }
     }
 }

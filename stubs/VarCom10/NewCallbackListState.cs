@@ -38,11 +38,6 @@ namespace VarCom10
             mLoaded = loaded;
         }
 
-        public bool IsLoaded()
-        {
-            return mLoaded;
-        }
-
         public bool IsLoading()
         {
             return mLoading;

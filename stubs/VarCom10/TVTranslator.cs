@@ -31,12 +31,6 @@ namespace VarCom10
                 mLists[name] = list;
         }
 
-        public object GetRegistered(string name)
-        {
-            object list;
-            return name != null && mLists.TryGetValue(name, out list) ? list : null;
-        }
-
         public void BeginInit()
         {
         }

@@ -110,11 +110,6 @@ namespace VarCom10
             mDecimalPlaces = Math.Abs(decimalPlaces);
         }
 
-        public int GetDecimalPlaces()
-        {
-            return mDecimalPlaces;
-        }
-
         public override string Format(object value, bool showZero, bool showMaxMinDate)
         {
             if (value == null || (value is string && ((string)value).Length == 0))

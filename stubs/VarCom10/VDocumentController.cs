@@ -26,11 +26,6 @@ namespace VarCom10
             mDocument = document;
         }
 
-        public TVDocument GetDocument()
-        {
-            return mDocument;
-        }
-
         // ---- string lists shared by the states
         public void AddStringList(ref string name, object list)
         {
@@ -48,11 +43,6 @@ namespace VarCom10
         {
             if (!mStates.Contains(state))
                 mStates.Add(state);
-        }
-
-        public List<VState> GetStates()
-        {
-            return mStates;
         }
 
         public VState GetCurrentState()
@@ -219,11 +209,6 @@ namespace VarCom10
         public void SetBoInterface(object bo)
         {
             mBoInterface = bo as IBoInterface;
-        }
-
-        public IBoInterface GetBoInterface()
-        {
-            return mBoInterface;
         }
 
         public void ShowException(VException ex)

@@ -67,11 +67,6 @@ namespace VarCom10
             mNavigator = navigator;
         }
 
-        public VState GetNavigator()
-        {
-            return mNavigator;
-        }
-
         public void SetPageIndex(int index)
         {
             mPageIndex = index;

@@ -360,7 +360,6 @@ namespace VarCom10
         public int ViewToCellColumnIndex(int col) { return col; }
         public int ViewToDataRowIndex(int row) { return row; }
         public int CellToDataRowIndex(int row) { return row; }
-        public int DataToViewRowIndex(int row) { return row; }
 
         // ---- the state's view
         private VCellFormatter GetFormatter(int col, int row)
@@ -443,15 +442,6 @@ namespace VarCom10
                 EndUpdate();
             }
             mState.EnableSave();
-        }
-
-        /// <summary>The editor a cell uses (OnGetEditorType); normal text unless a handler says otherwise.</summary>
-        public TEditorType GetEditorType(int col, int row)
-        {
-            TEditorType editor = TEditorType.edNormal;
-            if (OnGetEditorType != null)
-                OnGetEditorType(col, row, ref editor);
-            return editor;
         }
 
         protected override void OnCurrentCellChanged(EventArgs e)
