@@ -2,6 +2,7 @@
 // and drives it through the shell's actions.
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Backend;
@@ -101,6 +102,23 @@ namespace VTransferCorrection.Tests
             Store.DataFile = DataFile;
             Form = Program.Start(Shell);
             Pump();
+        }
+
+        /// <summary>Raises a control's event as the user's input does, through its protected On... method.</summary>
+        public static void Raise(Control c, string method, EventArgs e = null)
+        {
+            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { (e ?? EventArgs.Empty).GetType() }, null)
+                .Invoke(c, new object[] { e ?? EventArgs.Empty });
+        }
+
+        /// <summary>Types text into a grid cell and leaves it.</summary>
+        public static void EditCell(DataGridView grid, int col, int row, string text)
+        {
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
         }
 
         public void Dispose()

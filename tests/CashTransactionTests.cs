@@ -29,9 +29,7 @@ namespace VTransferCorrection.Tests
             return app.Form.VTransferAuditCashTransactionDetailFrame1;
         }
 
-        static void Raise(Control c, string m) { c.GetType().GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null).Invoke(c, new object[] { EventArgs.Empty }); }
-
-        static void Choose(ComboBox combo, string item) { combo.SelectedIndex = combo.Items.IndexOf(item); Raise(combo, "OnSelectionChangeCommitted"); }
+        static void Choose(ComboBox combo, string item) { combo.SelectedIndex = combo.Items.IndexOf(item); App.Raise(combo, "OnSelectionChangeCommitted"); }
 
         static void Import(App app, int row)
         {
@@ -51,15 +49,6 @@ namespace VTransferCorrection.Tests
             grid.Focus();
             grid.CurrentCell = grid.Rows[row].Cells[0];
             app.Pump();
-        }
-
-        static void EditCell(DataGridView grid, int col, int row, string text)
-        {
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[row].Cells[col];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = text;
-            grid.EndEdit();
         }
 
         [Fact]
@@ -138,13 +127,13 @@ namespace VTransferCorrection.Tests
                 app.OpenSession("CASH-2025-01");
                 Import(app, 0);
                 TVCheckBox box = app.Form.VTransferAuditCashTransactionListFrame1.ErroneusRecordsOnlyCheckBox;
-                Raise(box, "OnClick");
-                Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
                 Assert.False(box.Checked);
                 Assert.Equal(3, List(app).GetGrid().RowCount);
                 app.Run("ReloadAction");
                 Assert.Equal(4, List(app).GetGrid().RowCount);
-                Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
                 app.Run("ReloadAction");
                 Assert.Equal(3, List(app).GetGrid().RowCount);
             }
@@ -279,7 +268,7 @@ namespace VTransferCorrection.Tests
                 Import(app, 2);
                 Assert.Equal("N/L account '4400' does not exist in company 200.", Cell(app, 5, 2));
                 f = Detail(app, 2);
-                EditCell(f.VTransferEntryListFrame_1.Grid, 0, 0, "4000");
+                App.EditCell(f.VTransferEntryListFrame_1.Grid, 0, 0, "4000");
                 app.Run("SaveAction");
                 app.Run("BackAction");
                 Import(app, 2);

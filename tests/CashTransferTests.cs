@@ -25,11 +25,6 @@ namespace VTransferCorrection.Tests
 
         static string Cell(App app, int col, int row) { return List(app).GetGrid().GetCellValueAsString(col, row); }
 
-        static void Raise(Control c, string method)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
         static void Import(App app, int row)
         {
             List(app).SetSelected(row);
@@ -45,7 +40,7 @@ namespace VTransferCorrection.Tests
             TextBox edit = field.Controls.OfType<TextBox>().First();
             edit.Text = code;
             edit.Modified = true;
-            Raise(edit, "OnLeave");
+            App.Raise(edit, "OnLeave");
         }
 
         [Fact]
@@ -115,13 +110,13 @@ namespace VTransferCorrection.Tests
                 app.OpenSession("CTRF-2025-01");
                 Import(app, 0);
                 TVCheckBox box = app.Form.VTransferAuditCashTransferListFrame1.ErroneusRecordsOnlyCheckBox;
-                Raise(box, "OnClick");
-                Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
                 Assert.False(box.Checked);
                 Assert.Equal(2, List(app).GetGrid().RowCount);
                 app.Run("ReloadAction");
                 Assert.Equal(3, List(app).GetGrid().RowCount);
-                Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
                 Assert.True(box.Checked);
                 app.Run("ReloadAction");
                 Assert.Equal(2, List(app).GetGrid().RowCount);
@@ -188,7 +183,7 @@ namespace VTransferCorrection.Tests
                 app.OpenSession("CTRF-2025-01");
                 var f = Detail(app, 0);
                 f.CompanyComboBox.SelectedIndex = f.CompanyComboBox.Items.IndexOf("200");
-                Raise(f.CompanyComboBox, "OnSelectionChangeCommitted");
+                App.Raise(f.CompanyComboBox, "OnSelectionChangeCommitted");
                 Assert.True(app.Enabled("SaveAction"));
                 Assert.Equal(new[] { "", "BK - Bankauszug" }, f.DocumentTypeComboBox.Items.Cast<string>());
                 Assert.Equal("200", f.AccountEditPanel.GetFilter().Company.Code);
@@ -229,7 +224,7 @@ namespace VTransferCorrection.Tests
                 app.Run("SaveAction");
                 Assert.Equal("CB", Store.Get(Store.Audit("CX3"), "DocumentType"));
                 f.DocumentTypeComboBox.SelectedIndex = f.DocumentTypeComboBox.Items.IndexOf("BT - Bank transfer");
-                Raise(f.DocumentTypeComboBox, "OnSelectionChangeCommitted");
+                App.Raise(f.DocumentTypeComboBox, "OnSelectionChangeCommitted");
                 app.Run("SaveAction");
                 app.Run("BackAction");
                 Import(app, 2);

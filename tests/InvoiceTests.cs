@@ -50,24 +50,10 @@ namespace VTransferCorrection.Tests
             app.Pump();
         }
 
-        static void Raise(Control c, string method)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null).Invoke(c, new[] { EventArgs.Empty });
-        }
-
         static void ErroneousOnly(App app)
         {
             ListFrame(app).ErroneusRecordsOnlyCheckBox.Checked = false;
-            Raise(ListFrame(app).ErroneusRecordsOnlyCheckBox, "OnClick");
-        }
-
-        static void EditCell(DataGridView grid, int col, int row, string text)
-        {
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[row].Cells[col];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = text;
-            grid.EndEdit();
+            App.Raise(ListFrame(app).ErroneusRecordsOnlyCheckBox, "OnClick");
         }
 
         [Fact]
@@ -221,8 +207,8 @@ namespace VTransferCorrection.Tests
                 f.NoteMemo.Text = "Checked by phone";
                 f.DeliveryNameMemo.Text = "Hansen Werk 3";
                 f.PageControl2.SelectedTab = f.InstalmentTabSheet;
-                EditCell(f.InstalmentGrid, 0, 1, "600");
-                EditCell(f.VTransferEntryListFrame_1.Grid, f.VTransferEntryListFrame_1.Grid.ColumnCount - 1, 0, "Spare parts, corrected");
+                App.EditCell(f.InstalmentGrid, 0, 1, "600");
+                App.EditCell(f.VTransferEntryListFrame_1.Grid, f.VTransferEntryListFrame_1.Grid.ColumnCount - 1, 0, "Spare parts, corrected");
                 app.Run("SaveAction");
                 app.Restart();
                 Open(app, "INV-2025-01", "RE-2025-0201");
@@ -243,7 +229,7 @@ namespace VTransferCorrection.Tests
             {
                 Open(app, "INV-2025-03", "AT-2025-0031");
                 var grid = Frame(app).VTransferEntryListFrame_1.Grid;
-                EditCell(grid, grid.ColumnCount - 1, 0, "Beratung, korrigiert");
+                App.EditCell(grid, grid.ColumnCount - 1, 0, "Beratung, korrigiert");
                 app.Run("SaveAction");
                 var entry = Store.Audit("IA301").Element("Entry");
                 Assert.Equal(new[] { "Beratung, korrigiert", "U20" }, new[] { "Description", "TaxCode" }.Select(a => Store.Get(entry, a)));
@@ -260,21 +246,21 @@ namespace VTransferCorrection.Tests
                 Assert.False(f.PageControl2.TabPages.Contains(f.JpkVatTabSheet));
                 Assert.Equal(new[] { "V19", "V7" }, Items(f.DownpaymentTaxCodeComboBox));
                 f.AccountTypeComboBox.SelectedIndex = 1;
-                Raise(f.AccountTypeComboBox, "OnLeave");
+                App.Raise(f.AccountTypeComboBox, "OnLeave");
                 Assert.Equal(new[] { "VSt19", "VSt7" }, Items(f.DownpaymentTaxCodeComboBox));
 
                 f.TaxDateDateField.Text = "2025-03-05";
-                Raise(f.TaxDateDateField, "OnLeave");
+                App.Raise(f.TaxDateDateField, "OnLeave");
                 f.TransactionTypeComboBox.SelectedIndex = (int)InvoiceTypeEnum.DOWNPAYMENT_FINAL_DEBIT;
                 Assert.False(f.TransactionDateField.Enabled);
                 Assert.True(f.DownpaymentTaxCodeComboBox.Visible);
 
                 f.CompanyComboBox.SelectedIndex = Array.FindIndex(Items(f.CompanyComboBox), o => o.StartsWith("400"));
-                Raise(f.CompanyComboBox, "OnSelectionChangeCommitted");
+                App.Raise(f.CompanyComboBox, "OnSelectionChangeCommitted");
                 Assert.True(f.PageControl2.TabPages.Contains(f.JpkVatTabSheet));
                 Assert.Empty(f.DownpaymentTaxCodeComboBox.Items);
                 f.ForeignCurrencyComboBox.SelectedIndex = Array.FindIndex(Items(f.ForeignCurrencyComboBox), o => o.StartsWith("GBP"));
-                Raise(f.ForeignCurrencyComboBox, "OnLeave");
+                App.Raise(f.ForeignCurrencyComboBox, "OnLeave");
                 app.Run("SaveAction");
                 Assert.Equal(new[] { "400", "TRANSACTIONTYPE_PAYABLE", "DOWNPAYMENT_FINAL_DEBIT", "GBP", "2025-03-05" },
                     Stored("IA101", "Company", "Type", "InvoiceType", "CurrencyID", "TaxDate"));

@@ -40,8 +40,6 @@ namespace VTransferCorrection.Tests
         static void Call(object o, string method, params object[] args) =>
             o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o, args);
 
-        static void EditCell(DataGridView grid, int col, int row, string text) { grid.Focus(); grid.CurrentCell = grid.Rows[row].Cells[col]; grid.BeginEdit(true); grid.EditingControl.Text = text; grid.EndEdit(); }
-
         // a lookup dialog the action opens picks the row of code (else cancels); returns the codes it offered
         static string[] Lookup(string code, Action action)
         {
@@ -207,14 +205,14 @@ namespace VTransferCorrection.Tests
             f.NominalLedgerDetailReferenceEdit.Text = "ER-2025-33K";
             var grid = f.VTransferEntryListFrame_1.Grid;
             VGrid tax = f.VTransferEntryListFrame_1.TaxGrid;
-            Assert.Equal(new[] { "VSt20" }, Lookup("VSt20", () => EditCell(grid, 16, 0, "VSt9")));
-            EditCell(grid, 21, 0, "Hotel Messe");
-            EditCell(grid, 19, 0, "2");
-            EditCell(grid, 14, 1, "119");
-            EditCell(grid, 12, 1, "119");
-            EditCell(tax, 16, 0, "VSt20");
-            EditCell(tax, 13, 0, "19");
-            EditCell(tax, 11, 0, "19");
+            Assert.Equal(new[] { "VSt20" }, Lookup("VSt20", () => App.EditCell(grid, 16, 0, "VSt9")));
+            App.EditCell(grid, 21, 0, "Hotel Messe");
+            App.EditCell(grid, 19, 0, "2");
+            App.EditCell(grid, 14, 1, "119");
+            App.EditCell(grid, 12, 1, "119");
+            App.EditCell(tax, 16, 0, "VSt20");
+            App.EditCell(tax, 13, 0, "19");
+            App.EditCell(tax, 11, 0, "19");
             app.Run("SaveAction");
             app.Restart();
             var a = Audit("NL13");
@@ -232,14 +230,14 @@ namespace VTransferCorrection.Tests
         {
             var f = Open("NL-2025-001", "UM-0042");
             var grid = f.VTransferEntryListFrame_1.Grid;
-            string[] offered = Lookup("6800", () => EditCell(grid, 0, 0, "99"));
+            string[] offered = Lookup("6800", () => App.EditCell(grid, 0, 0, "99"));
             Assert.True(offered.Contains("4930") && !offered.Contains("2800"));
             Assert.Equal("6800 - Postage and office costs", f.VTransferEntryListFrame_1.NLAccountInfoPanel.Text);
             Assert.True(grid.Columns[1].Visible);
             f.CompanyComboBox.SelectedIndex = f.CompanyComboBox.Items.IndexOf("200");
             Call(f.CompanyComboBox, "OnSelectionChangeCommitted", EventArgs.Empty);
             Assert.False(grid.Columns[1].Visible);
-            offered = Lookup("2800", () => EditCell(grid, 0, 1, "9999"));
+            offered = Lookup("2800", () => App.EditCell(grid, 0, 1, "9999"));
             Assert.Equal(new[] { "2500", "2800", "3500", "4000", "6800" }, offered.OrderBy(c => c));
             app.Run("SaveAction");
             Assert.Equal(new[] { "200", "6800", "2800" }, new[] { Audit("NL3").CompanyID }.Concat(Audit("NL3").Entries.Select(e => e.NominalAccountID)));

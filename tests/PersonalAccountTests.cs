@@ -41,16 +41,11 @@ namespace VTransferCorrection.Tests
         }
 
         // Raises a control's protected On... method as the user's action does.
-        static void Raise(Control c, string method, EventArgs e = null)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { (e ?? EventArgs.Empty).GetType() }, null)
-                .Invoke(c, new object[] { e ?? EventArgs.Empty });
-        }
 
         // Types into an edit panel and leaves it; its lookup takes the code without a dialog.
         static void Type(TVEditPanel panel, string text)
         {
-            Assert.False(Answering(DialogResult.Cancel, -1, () => { panel.Controls.OfType<TextBox>().First().Text = text; Raise(panel, "OnLeave"); }));
+            Assert.False(Answering(DialogResult.Cancel, -1, () => { panel.Controls.OfType<TextBox>().First().Text = text; App.Raise(panel, "OnLeave"); }));
         }
 
         // Clicks an edit panel's button and answers its dialog (OK with row pick).
@@ -95,13 +90,13 @@ namespace VTransferCorrection.Tests
                 Assert.Equal("Company '999' does not exist.", Cell(app, 8, "D99001"));
 
                 CheckBox erroneousOnly = app.Form.VTransferAuditPersonalAccountListFrame1.ErroneusRecordsOnlyCheckBox;
-                Raise(erroneousOnly, "OnClick");
-                Raise(erroneousOnly, "OnClick");
+                App.Raise(erroneousOnly, "OnClick");
+                App.Raise(erroneousOnly, "OnClick");
                 Assert.False(erroneousOnly.Checked);
                 Assert.Equal(3, Grid(app).RowCount);
                 app.Run("ReloadAction");
                 Assert.Contains("D20001", Codes(app));
-                Raise(erroneousOnly, "OnClick");
+                App.Raise(erroneousOnly, "OnClick");
                 app.Run("ReloadAction");
                 Assert.DoesNotContain("D20001", Codes(app));
 
@@ -215,9 +210,9 @@ namespace VTransferCorrection.Tests
                 app.Run("SaveAction");
                 // Back by the tool button: the list keeps its rows, so Save must have refreshed it
                 MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, app.Form.BackToolButton.Bounds.X + 2, app.Form.BackToolButton.Bounds.Y + 2, 0);
-                Raise(app.Form.ClientToolBar, "OnMouseDown", e);
+                App.Raise(app.Form.ClientToolBar, "OnMouseDown", e);
                 app.Form.BackToolButton.PerformClick();
-                Raise(app.Form.ClientToolBar, "OnMouseUp", e);
+                App.Raise(app.Form.ClientToolBar, "OnMouseUp", e);
                 app.Pump();
                 Assert.True(List(app).IsCurrentState());
                 Assert.Equal("Nordlicht Handel AG", Cell(app, 3, "D10010"));
@@ -237,12 +232,12 @@ namespace VTransferCorrection.Tests
                 Func<string[]> reasons = () => d.DeliveryRefusalReasonComboBox.Items.Cast<object>().Select(o => o.ToString().Split(' ')[0]).ToArray();
                 Assert.Equal(new[] { "", "DS1" }, reasons());
                 d.CompanyComboBox.SelectedIndex = d.CompanyComboBox.FindStringExact("100");
-                Raise(d.CompanyComboBox, "OnSelectionChangeCommitted");
+                App.Raise(d.CompanyComboBox, "OnSelectionChangeCommitted");
                 Assert.Equal(new[] { "", "DS1", "DS2" }, reasons());
                 Assert.Contains("EXP", d.PresetComboBox.Items.Cast<object>());
                 Assert.True(app.Enabled("SaveAction"));
 
-                Raise(d.OneOffAccountCheckBox, "OnClick");
+                App.Raise(d.OneOffAccountCheckBox, "OnClick");
                 Assert.False(d.AddressMemo.Enabled || d.TownEdit.Enabled || d.CountryComboBox.Enabled || d.DataPhoneEdit.Enabled);
                 app.Run("SaveAction");
                 Assert.Equal(new[] { "100", "true", "", "", "" }, Audit("PAA8", "Company", "SundryAccount", "Address", "Town", "Country"));

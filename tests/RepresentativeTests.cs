@@ -16,11 +16,6 @@ namespace VTransferCorrection.Tests
 
         static string Cell(App app, int col, int row) { return List(app).GetGrid().GetCellValueAsString(col, row); }
 
-        static void Raise(Control c, string method)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
         static TVTransferAuditRepresentativeDetailFrame Detail(App app, int row)
         {
             List(app).SetSelected(row);
@@ -78,8 +73,8 @@ namespace VTransferCorrection.Tests
             {
                 app.OpenSession("REP-2025-02");
                 TVCheckBox box = app.Form.VTransferAuditRepresentativeListFrame1.ErroneusRecordsOnlyCheckBox;
-                Raise(box, "OnClick");
-                Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
                 Assert.False(box.Checked);
                 Assert.Equal(4, List(app).GetGrid().RowCount);
                 app.Run("ReloadAction");
@@ -93,7 +88,7 @@ namespace VTransferCorrection.Tests
                 Import(app, 0);
                 Assert.Equal("Import succeed!", TVMessageDialog.Shown.Last());
                 Assert.Equal(5, List(app).GetGrid().RowCount);
-                Raise(box, "OnClick");
+                App.Raise(box, "OnClick");
                 app.Run("ReloadAction");
                 Assert.Equal(3, List(app).GetGrid().RowCount);
             }
@@ -222,26 +217,26 @@ namespace VTransferCorrection.Tests
                 app.OpenSession("REP-2025-01");
                 TVTransferAuditRepresentativeDetailFrame f = Detail(app, 4);
                 f.CompanyComboBox.SelectedIndex = f.CompanyComboBox.Items.IndexOf(f.CompanyComboBox.Items.Cast<object>().First(i => i.ToString().StartsWith("200")));
-                Raise(f.CompanyComboBox, "OnSelectionChangeCommitted");
+                App.Raise(f.CompanyComboBox, "OnSelectionChangeCommitted");
                 Assert.Equal("200", app.Form.mTransferAuditRepresentativeDetailState.GetStateHelper().GetCompanyShort().Code);
                 f.SupplierCodeFieldPanel.Controls.OfType<TextBox>().First().Text = "K20001";
-                Raise(f.SupplierCodeFieldPanel, "OnLeave");
+                App.Raise(f.SupplierCodeFieldPanel, "OnLeave");
                 Assert.Equal("Tiroler Stahl AG", f.DataNameMemo.Text);
                 app.Run("SaveAction");
                 Assert.Equal(new[] { "200", "K20001" }, new[] { "Company", "SupplierCode" }.Select(a => Store.Get(Store.Audit("RA105"), a)));
 
                 // unchecked: a free address; checked again: the code is required
-                Raise(f.SupplierCodeCheckBox, "OnClick");
+                App.Raise(f.SupplierCodeCheckBox, "OnClick");
                 Assert.False(f.SupplierCodeFieldPanel.Enabled);
                 Assert.True(f.DataNameMemo.Enabled);
                 Assert.Equal("", f.DataNameMemo.Text);
-                Raise(f.SupplierCodeCheckBox, "OnClick");
+                App.Raise(f.SupplierCodeCheckBox, "OnClick");
                 Assert.Equal("", f.SupplierCodeFieldPanel.Text);
                 app.Run("SaveAction");
                 Assert.Equal("If checked Supplier Code - Fill out the Supplier!", TVMessageDialog.Shown.Last());
                 Assert.Equal("K20001", Store.Get(Store.Audit("RA105"), "SupplierCode"));
 
-                Raise(f.SupplierCodeCheckBox, "OnClick");
+                App.Raise(f.SupplierCodeCheckBox, "OnClick");
                 f.DataNameMemo.Text = "Agentur Papier";
                 f.DataCountryComboBox.SelectedIndex = 0;
                 app.Run("SaveAction");
