@@ -37,6 +37,15 @@ namespace VTransferCorrection.Tests
 
         static string Cell(VGrid grid, int col, int row) => grid.GetCellValueAsString(col, row);
 
+        // F4 in the editing box of a grid cell: its lookup
+        static void F4(VGrid grid, int col, int row)
+        {
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            grid.BeginEdit(true);
+            App.Raise(grid.EditingControl, "OnKeyDown", new KeyEventArgs(Keys.F4));
+        }
+
         static void Call(object o, string method, params object[] args) =>
             o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o, args);
 
@@ -105,7 +114,8 @@ namespace VTransferCorrection.Tests
             Import("AR-0815", "Import succeed!");
             Assert.Equal(new[] { "ER-4711", "UM-0042", "UM-0043" }, Refs());
             Assert.True(Audit("NL2").IsImported);
-            Assert.Equal(2, Store.Master("NominalLedgerPosting").Count(p => (string)p.Attribute("Audit") == "NL2"));
+            Assert.Equal(new[] { "1200 1190", "8400 -1000", "1776 -190" }, Store.Master("NominalLedgerPosting")
+                .Where(p => (string)p.Attribute("Audit") == "NL2").Select(p => Store.Get(p, "Account") + " " + Store.Get(p, "Amount")));
 
             app.Run("BackAction");
             Store.Audit("NL13").SetAttributeValue("ExceptionNumber", null);
@@ -210,7 +220,7 @@ namespace VTransferCorrection.Tests
             App.EditCell(grid, 19, 0, "2");
             App.EditCell(grid, 14, 1, "119");
             App.EditCell(grid, 12, 1, "119");
-            App.EditCell(tax, 16, 0, "VSt20");
+            Assert.Equal(new[] { "VSt20" }, Lookup("VSt20", () => F4(tax, 16, 0)));
             App.EditCell(tax, 13, 0, "19");
             App.EditCell(tax, 11, 0, "19");
             app.Run("SaveAction");
@@ -253,9 +263,9 @@ namespace VTransferCorrection.Tests
             VStateGrid splits = frame.Grid;
             frame.NewAction.DoExecute();
             Assert.Equal(3, splits.RowCount);
-            Assert.Equal(new[] { "100", "200", "300" }, Lookup("300", () => Call(frame, "GridCellDoubleClick", splits, new DataGridViewCellEventArgs(1, 2))));
+            Assert.Equal(new[] { "100", "200", "300" }, Lookup("300", () => F4(splits, 1, 2)));
             Assert.Contains("Warehouse", frame.CostingAccountInfoPanel.Text);
-            Assert.Equal(new[] { "P-ALPHA", "P-BETA" }, Lookup("P-BETA", () => Call(frame, "GridCellDoubleClick", splits, new DataGridViewCellEventArgs(2, 2))));
+            Assert.Equal(new[] { "P-ALPHA", "P-BETA" }, Lookup("P-BETA", () => F4(splits, 2, 2)));
 
             splits.Focus();
             splits.CurrentCell = splits.Rows[0].Cells[0];

@@ -256,6 +256,8 @@ namespace VTransferCorrection.Tests
                 Assert.Equal("DG2", d.DunningGroupEditPanel.Text);
                 app.Run("SaveAction");
                 Lookup(d.ControlAccountIDEditPanel, DialogResult.Cancel, -1);
+                Assert.Equal("", d.ControlAccountIDEditPanel.Text);
+                Lookup(d.ControlAccountIDEditPanel, DialogResult.OK, 0);
                 Assert.Equal("1400", d.ControlAccountIDEditPanel.Text);
                 Lookup(d.DunningGroupEditPanel, DialogResult.OK, 0);
                 Lookup(d.AdvisorField1, DialogResult.OK, 1);

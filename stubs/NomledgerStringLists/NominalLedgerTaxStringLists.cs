@@ -20,13 +20,16 @@ namespace NomledgerStringLists
         }
     }
 
-    // The tax codes of a company of one type (NONE: all), valid at the set date; Strings are their import codes.
+    // The tax codes of a company of one type (NONE: all), valid at the set date (or all of them when not only the active
+    // ones), after an empty entry when asked for; Strings are their import codes.
     public class NominalLedgerTaxAccountStringList : TTntStringList
     {
         private string mCompany;
         private TaxTypeEnum mType;
         private DateTime mDate = DateTime.MinValue;
         private List<TaxCode> mTaxCodes = new List<TaxCode>();
+        private bool mWithEmpty;
+        private bool mOnlyActive = true;
 
         public NominalLedgerTaxAccountStringList(CompanyShort company, TaxTypeEnum type)
         {
@@ -35,9 +38,11 @@ namespace NomledgerStringLists
             Reload();
         }
 
-        public NominalLedgerTaxAccountStringList(CompanyShort company, TaxTypeEnum type, VDate date)
+        public NominalLedgerTaxAccountStringList(CompanyShort company, TaxTypeEnum type, VDate date, bool withEmpty, bool onlyActive)
             : this(company, type)
         {
+            mWithEmpty = withEmpty;
+            mOnlyActive = onlyActive;
             SetDate(date);
         }
 
@@ -65,23 +70,30 @@ namespace NomledgerStringLists
 
         public void Reload()
         {
-            mTaxCodes = TaxCode.GetTaxCodes(mCompany, mType, mDate)
+            mTaxCodes = TaxCode.GetTaxCodes(mCompany, mType, mOnlyActive ? mDate : DateTime.MinValue)
                 .Where(t => (mWithEcPurchase || t.Ec != "PURCHASE") && (mWithEcSale || t.Ec != "SALE")).ToList();
             Strings.Clear();
+            if (mWithEmpty)
+                Strings.Add("");
             foreach (TaxCode t in mTaxCodes)
                 Strings.Add(t.Code);
         }
 
         public new int IndexOf(string importCode)
         {
+            if (mWithEmpty && string.IsNullOrEmpty(importCode))
+                return 0;
             for (int i = 0; i < mTaxCodes.Count; i++)
                 if (string.Equals(mTaxCodes[i].Code, importCode ?? "", StringComparison.OrdinalIgnoreCase))
-                    return i;
+                    return mWithEmpty ? i + 1 : i;
             return -1;
         }
 
+        // The tax code of an entry; the empty entry has none.
         public void GetTaxCodeShort(ref TaxCodeShort taxCode, int index)
         {
+            if (mWithEmpty)
+                index--;
             if (index < 0 || index >= mTaxCodes.Count)
                 throw new InternalException("No tax code at index " + index + ".");
             taxCode = mTaxCodes[index].GetTaxCodeShort();

@@ -20,7 +20,6 @@ namespace Shell
 
         public ToolStrip MainToolBar;
         public TTntActionList ActionList;
-        public StatusStrip StatusBar;
 
         public ShellForm()
         {
@@ -31,7 +30,6 @@ namespace Shell
         {
             MainToolBar = new ToolStrip();
             ActionList = new TTntActionList();
-            StatusBar = new StatusStrip();
             SuspendLayout();
             string[] texts = { "Save", "Back", "Detail", "New", "Delete", "Print", "First", "Up", "Down", "Last", "Reload" };
             Keys[] keys = { Keys.Control | Keys.S, Keys.Alt | Keys.Left, Keys.Alt | Keys.Right, Keys.Control | Keys.N, Keys.Control | Keys.Delete,
@@ -59,17 +57,15 @@ namespace Shell
             MainToolBar.Name = "MainToolBar";
             MainToolBar.Dock = DockStyle.Top;
             ActionList.Name = "ActionList";
-            StatusBar.Name = "StatusBar";
-            StatusBar.Items.Add(new ToolStripStatusLabel(Backend.Store.DataFile));
-            ClientSize = new Size(1100, 760);
             Controls.Add(MainToolBar);
-            Controls.Add(StatusBar);
             Controls.Add(ActionList);
             IsMdiContainer = true;
             KeyPreview = true;
             Name = "ShellForm";
-            Text = "Accounting";
-            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Accounting - " + Backend.Store.DataFile;
+            // as large as the screen, as an ERP main window opens
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             ResumeLayout(false);
             PerformLayout();
         }

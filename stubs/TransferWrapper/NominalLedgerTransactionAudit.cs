@@ -243,7 +243,7 @@ namespace TransferWrapper
             return 0;
         }
 
-        // Checks the transaction against the master data; accepted, it is posted (a <NominalLedgerPosting> row per entry)
+        // Checks the transaction against the master data; accepted, it is posted (a <NominalLedgerPosting> row per entry and tax entry)
         // and marked imported; refused, the audit keeps the exception.
         public void Import()
         {
@@ -257,16 +257,20 @@ namespace TransferWrapper
             else
             {
                 XElement session = e.Parent;
+                Action<string, decimal, string> post = (account, amount, description) => NLMaster.Add(new XElement("NominalLedgerPosting",
+                    new XAttribute("Company", CompanyID),
+                    new XAttribute("Account", account),
+                    new XAttribute("Date", TransactionDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)),
+                    new XAttribute("Reference", ReferenceNumber),
+                    new XAttribute("Amount", amount.ToString(CultureInfo.InvariantCulture)),
+                    new XAttribute("Description", description),
+                    new XAttribute("Audit", AuditID),
+                    new XAttribute("Session", (string)session.Attribute("Id") ?? "")));
                 foreach (NominalLedgerEntryAudit entry in mEntries)
-                    NLMaster.Add(new XElement("NominalLedgerPosting",
-                        new XAttribute("Company", CompanyID),
-                        new XAttribute("Account", entry.NominalAccountID),
-                        new XAttribute("Date", TransactionDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)),
-                        new XAttribute("Reference", ReferenceNumber),
-                        new XAttribute("Amount", (entry.Debit ? entry.AmountBaseCurrency : -entry.AmountBaseCurrency).ToString(CultureInfo.InvariantCulture)),
-                        new XAttribute("Description", entry.Description),
-                        new XAttribute("Audit", AuditID),
-                        new XAttribute("Session", (string)session.Attribute("Id") ?? "")));
+                    post(entry.NominalAccountID, entry.Debit ? entry.AmountBaseCurrency : -entry.AmountBaseCurrency, entry.Description);
+                // the tax entries on their tax code's account
+                foreach (NominalLedgerTaxAudit tax in mTaxEntries)
+                    post(Store.Get(NLMaster.Find("TaxCode", CompanyID, tax.TaxCodeID), "Account"), tax.Debit ? tax.TaxAmountBaseCurrency : -tax.TaxAmountBaseCurrency, "Tax " + tax.TaxCodeID);
                 Store.SetImported(e);
             }
             Store.Save();

@@ -20,7 +20,7 @@ namespace VTransferStringLists
         }
 
         public ImportNominalLedgerInputTaxAccountStringList(Ledger ledger, VDate date, bool withEmpty, CompanyShort company, bool onlyActive)
-            : base(company, TaxTypeEnum.ASSET, date)
+            : base(ledger == null ? company : ledger.Company, TaxTypeEnum.ASSET, date, withEmpty, onlyActive)
         {
         }
     }
@@ -32,7 +32,7 @@ namespace VTransferStringLists
         }
 
         public ImportNominalLedgerOutputTaxAccountStringList(Ledger ledger, VDate date, bool withEmpty, CompanyShort company, bool onlyActive)
-            : base(company, TaxTypeEnum.LIABILITY, date)
+            : base(ledger == null ? company : ledger.Company, TaxTypeEnum.LIABILITY, date, withEmpty, onlyActive)
         {
         }
     }

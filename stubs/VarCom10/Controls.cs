@@ -217,11 +217,19 @@ namespace VarCom10
 
 		public bool ShouldTranslate { get; set; } = true;
 
+		// shows the caption, else the text (as the account info panels are given it)
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			if (!string.IsNullOrEmpty(mCaption))
-				TextRenderer.DrawText(e.Graphics, mCaption, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+			string caption = string.IsNullOrEmpty(mCaption) ? Text : mCaption;
+			if (!string.IsNullOrEmpty(caption))
+				TextRenderer.DrawText(e.Graphics, caption, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			Invalidate();
 		}
 	}
 

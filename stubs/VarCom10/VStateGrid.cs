@@ -15,6 +15,7 @@ namespace VarCom10
     public delegate void OnGetEditorTypeEvent(int ACol, int ARow, ref TEditorType AEditor);
     public delegate void VGridRowChangingEvent(object Sender, int OldRow, int NewRow, ref bool Allow);
     public delegate void VGridGetFormatTypeEvent(int ACol, int ARow, ref VCostCentreBase.VFormatType vFormat, ref int DecimalPlaces);
+    public delegate void OnCellLookupEvent(object Sender, int ACol, int ARow);
 
     public enum TEditorType
     {
@@ -40,7 +41,9 @@ namespace VarCom10
     ///   with SetCellValue and shown through cell formatters (VOnFormatCell, OnGetFormatType, or a
     ///   list state's GridGetCellFormatter/GridGetFormat). Bound to a list state (VStateGrid.SetState),
     ///   row r shows the state's BO r: row changes go to the state (SetSelected), edits are checked
-    ///   (GridIsCellEditable, GridEditorExit) and mark it changed (EnableSave).
+    ///   (GridIsCellEditable, GridEditorExit) and mark it changed (EnableSave). A lookup cell (editor type edLookup,
+    ///   a VDetailCellFormatter or the format FORMAT_VLOOKUP) offers its lookup (OnCellLookup) by the "..." button
+    ///   of its editing box or by F4.
     /// </summary>
     public class VGrid : DataGridView
     {
@@ -49,12 +52,14 @@ namespace VarCom10
         private int mUpdateCount;
         private int mCurrentRow = -1;
         private string mEditValue;
+        private Label mLookupButton;
 
         public event OnFormatCellEvent VOnFormatCell;
         public event OnCanEditCellEvent OnCanEditCell;
         public event OnGetEditorTypeEvent OnGetEditorType;
         public event VGridRowChangingEvent OnRowChanging;
         public event VGridGetFormatTypeEvent OnGetFormatType;
+        public event OnCellLookupEvent OnCellLookup;
 
         public VGrid()
         {
@@ -90,6 +95,7 @@ namespace VarCom10
                 BeginUpdate();
                 try
                 {
+                    LeaveRows(mRowsCount, int.MaxValue);
                     while (Rows.Count > mRowsCount)
                         Rows.RemoveAt(Rows.Count - 1);
                     if (Rows.Count < mRowsCount)
@@ -224,6 +230,7 @@ namespace VarCom10
             BeginUpdate();
             try
             {
+                LeaveRows(0, int.MaxValue);
                 Rows.Clear();
                 mRowsCount = 0;
             }
@@ -240,6 +247,7 @@ namespace VarCom10
             BeginUpdate();
             try
             {
+                LeaveRows(row, row);
                 Rows.RemoveAt(row);
                 mRowsCount = Rows.Count;
             }
@@ -247,6 +255,17 @@ namespace VarCom10
             {
                 EndUpdate();
             }
+        }
+
+        // Leaves a current cell in rows about to be removed, without moving the focus: Mono keeps a current cell
+        // whose edit does not end, and its focus events then fail on a cell that no longer belongs to the grid.
+        private void LeaveRows(int first, int last)
+        {
+            if (CurrentCell == null || CurrentCell.RowIndex < first || CurrentCell.RowIndex > last)
+                return;
+            if (IsCurrentCellInEditMode && !EndEdit(DataGridViewDataErrorContexts.LeaveControl))
+                CancelEdit();
+            CurrentCell = null;
         }
 
         public void SelectRow(int row)
@@ -382,6 +401,69 @@ namespace VarCom10
                 formatter = VCellFormatter.ForFormat(format, decimals);
             }
             return formatter;
+        }
+
+        // ---- lookup cells
+        public bool IsLookupCell(int col, int row)
+        {
+            TEditorType editor = TEditorType.edNormal;
+            if (OnGetEditorType != null)
+                OnGetEditorType(col, row, ref editor);
+            if (editor == TEditorType.edLookup || GetFormatter(col, row) is VDetailCellFormatter)
+                return true;
+            VFormatType format = VFormatType.FORMAT_VTEXT;
+            int decimals = 0;
+            if (mState != null)
+                mState.GridGetFormat(col, row, ref format, ref decimals);
+            return format == VFormatType.FORMAT_VLOOKUP;
+        }
+
+        // Opens the lookup of the current cell; what was typed in it is its value first.
+        private void Lookup()
+        {
+            if (CurrentCell == null || OnCellLookup == null || !IsLookupCell(CurrentCell.ColumnIndex, CurrentCell.RowIndex))
+                return;
+            if (IsCurrentCellInEditMode && CommitEdit(DataGridViewDataErrorContexts.Commit))
+                mEditValue = Convert.ToString(CurrentCell.Value);
+            OnCellLookup(this, CurrentCell.ColumnIndex, CurrentCell.RowIndex);
+        }
+
+        protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+        {
+            base.OnEditingControlShowing(e);
+            if (mLookupButton == null || mLookupButton.IsDisposed)
+            {
+                mLookupButton = new Label();
+                mLookupButton.Image = TVEditPanel.DotsImage();
+                mLookupButton.Dock = DockStyle.Right;
+                mLookupButton.Width = 20;
+                mLookupButton.Cursor = Cursors.Default;
+                mLookupButton.Click += delegate { Lookup(); };
+            }
+            bool lookup = OnCellLookup != null && IsLookupCell(CurrentCell.ColumnIndex, CurrentCell.RowIndex);
+            mLookupButton.Parent = lookup ? e.Control : null;
+            e.Control.KeyDown -= EditingControlKeyDown;
+            e.Control.KeyDown += EditingControlKeyDown;
+        }
+
+        private void EditingControlKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F4 && EditingControl == sender)
+            {
+                e.Handled = true;
+                Lookup();
+            }
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F4)
+            {
+                e.Handled = true;
+                Lookup();
+                return;
+            }
+            base.OnKeyDown(e);
         }
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)

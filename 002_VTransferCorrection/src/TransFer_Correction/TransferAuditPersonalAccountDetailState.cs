@@ -1427,7 +1427,7 @@ namespace VTransferCorrection
                 }
                 else
                 {
-                    this.mFrame.ControlAccountIDEditPanel.Text = this.mBo.PersonalAccountAuditAObject.ControlAccountID;
+                    this.mFrame.ControlAccountIDEditPanel.Text = "";
                 }
             }
             catch (BaseWrapper.VException mException1)
@@ -1469,7 +1469,7 @@ namespace VTransferCorrection
                 }
                 else
                 {
-                    this.mFrame.DefaultAccountIDEditPanel.Text = this.mBo.PersonalAccountAuditAObject.DefaultAccountID;
+                    this.mFrame.DefaultAccountIDEditPanel.Text = "";
                 }
             }
             catch (BaseWrapper.VException mException1)

@@ -88,7 +88,7 @@ namespace VTransferCorrection
       Grid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
       Grid.TabIndex = 0;
       Grid.CurrentCellChanged += new System.EventHandler(GridCurrentCellChanged);
-      Grid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(GridCellDoubleClick);
+      Grid.OnCellLookup += new VarCom10.OnCellLookupEvent(GridCellLookup);
       Grid_column_costtype.HeaderText = "Cost Type";
       Grid_column_costtype.Name = "Grid_column_costtype";
       Grid_column_costtype.Width = 70;
@@ -175,11 +175,11 @@ namespace VTransferCorrection
     }
 
     // the cost centre and cost unit lookups
-    void GridCellDoubleClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
+    void GridCellLookup(object sender, int ACol, int ARow)
     {
-      if (mState == null || e.RowIndex < 0)
+      if (mState == null)
         return;
-      int col = Grid.CellToDataColumnIndex(e.ColumnIndex);
+      int col = Grid.CellToDataColumnIndex(ACol);
       if (col == 1)
         mState.SearchCostCentre(true);
       else if (col == 2)

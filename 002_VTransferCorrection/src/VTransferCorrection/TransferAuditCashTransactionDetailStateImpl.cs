@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Backend;
 using BaseWrapper;
 using CashbookWrapper;
 using FrameworkStringLists;
@@ -467,11 +466,13 @@ namespace VTransferCorrection
 				lPanel.SetAnalysisCodeCategory(mShadowBo.GetBool("IsCustomer") ? AnalysisCodeCategoryEnum.CUSTOMER_OPEN_ITEM : AnalysisCodeCategoryEnum.SUPPLIER_OPEN_ITEM);
 				lPanel.SetCompanyShort(mStateHelper.GetCompanyShort());
 			}
-			string[] lTaxCodes = Store.Master("TaxCode").Where(x => Store.Get(x, "Company") == mStateHelper.GetCompanyShort().Code).Select(x => Store.Get(x, "Code")).ToArray();
-			foreach (ComboBox lCombo in new ComboBox[] { mFrame.TaxCodeComboBox, mFrame.TaxCodeIdComboBox })
+			using (ImportNominalLedgerTaxAccountStringList lTaxCodes = new ImportNominalLedgerTaxAccountStringList(mStateHelper.GetCompanyShort()))
 			{
-				lCombo.Items.Clear();
-				lCombo.Items.AddRange(lTaxCodes);
+				foreach (ComboBox lCombo in new ComboBox[] { mFrame.TaxCodeComboBox, mFrame.TaxCodeIdComboBox })
+				{
+					lCombo.Items.Clear();
+					lCombo.Items.AddRange(lTaxCodes.Strings.ToArray());
+				}
 			}
 			ChangeDocumentTypeCombobox();
 			ChangeAdjDocumentTypeCombobox();

@@ -108,7 +108,8 @@ namespace VTransferCorrection
             mAccountSelectionDialog = new TVSelectAccountForm();
             mSelectTaxRatesDialog = new TSelectTaxRatesDialog();
             mGrid.SetState(this);
-            mGrid.CellDoubleClick += new DataGridViewCellEventHandler(GridCellDoubleClick);
+            mGrid.OnCellLookup += new OnCellLookupEvent(GridCellLookup);
+            mFrame.TaxGrid.OnCellLookup += new OnCellLookupEvent(TaxGridCellLookup);
         }
 		
     	private void hs() {
@@ -621,9 +622,21 @@ namespace VTransferCorrection
     		EnableSave();
     	}
 
-    	private void GridCellDoubleClick(object sender, DataGridViewCellEventArgs e) {
-    		if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
-    			GridLookup(mGrid.CellToDataColumnIndex(e.ColumnIndex), mGrid.CellToDataRowIndex(e.RowIndex), true);
+    	private void GridCellLookup(object sender, int col, int row) {
+    		GridLookup(mGrid.CellToDataColumnIndex(col), mGrid.CellToDataRowIndex(row), true);
+    	}
+
+    	// The lookup of the tax code of a tax entry: one tax code.
+    	private void TaxGridCellLookup(object sender, int col, int row) {
+    		VGrid taxGrid = mFrame.TaxGrid;
+    		if (taxGrid.CellToDataColumnIndex(col) != TAXCODE_COL)
+    			return;
+    		string code = taxGrid.GetCellValueAsString(col, row);
+    		string picked = SearchTaxCodes(code, true).Split(',')[0].Trim();
+    		if (picked == code)
+    			return;
+    		taxGrid.SetCellValue(col, row, picked);
+    		EnableSave();
     	}
 
     	#region Pubilc members
