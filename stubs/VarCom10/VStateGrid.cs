@@ -404,7 +404,7 @@ namespace VarCom10
         }
 
         // ---- lookup cells
-        public bool IsLookupCell(int col, int row)
+        private bool IsLookupCell(int col, int row)
         {
             TEditorType editor = TEditorType.edNormal;
             if (OnGetEditorType != null)
@@ -418,14 +418,15 @@ namespace VarCom10
             return format == VFormatType.FORMAT_VLOOKUP;
         }
 
-        // Opens the lookup of the current cell; what was typed in it is its value first.
-        private void Lookup()
+        // Opens the lookup of the current cell, if it is a lookup cell; what was typed in it is its value first.
+        private bool Lookup()
         {
             if (CurrentCell == null || OnCellLookup == null || !IsLookupCell(CurrentCell.ColumnIndex, CurrentCell.RowIndex))
-                return;
+                return false;
             if (IsCurrentCellInEditMode && CommitEdit(DataGridViewDataErrorContexts.Commit))
                 mEditValue = Convert.ToString(CurrentCell.Value);
             OnCellLookup(this, CurrentCell.ColumnIndex, CurrentCell.RowIndex);
+            return true;
         }
 
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
@@ -449,21 +450,15 @@ namespace VarCom10
         private void EditingControlKeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F4 && EditingControl == sender)
-            {
-                e.Handled = true;
-                Lookup();
-            }
+                e.Handled = Lookup();
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.F4)
-            {
+            if (e.KeyCode == Keys.F4 && Lookup())
                 e.Handled = true;
-                Lookup();
-                return;
-            }
-            base.OnKeyDown(e);
+            else
+                base.OnKeyDown(e);
         }
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
