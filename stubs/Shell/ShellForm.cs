@@ -1,6 +1,5 @@
 // Stand-in for the ERP shell: the MDI main window whose shared actions (Save, Back, Detail, ...) drive the active document.
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Burkovsky.Controls;
 using VarCom10;
