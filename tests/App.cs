@@ -2,6 +2,7 @@
 // and drives it through the shell's actions.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -11,6 +12,7 @@ using Shell;
 using VarCom10;
 using VTransferCorrection;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -119,6 +121,39 @@ namespace VTransferCorrection.Tests
             grid.BeginEdit(true);
             grid.EditingControl.Text = text;
             grid.EndEdit();
+        }
+
+        /// <summary>F4 in the editing box of a grid cell: its lookup.</summary>
+        public static void F4(VGrid grid, int col, int row)
+        {
+            grid.Focus();
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            grid.BeginEdit(true);
+            Raise(grid.EditingControl, "OnKeyDown", new KeyEventArgs(Keys.F4));
+        }
+
+        /// <summary>A lookup dialog the action opens picks the row of code (else cancels); returns the codes it offered.</summary>
+        public static string[] Lookup(string code, Action action)
+        {
+            string[] offered = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(d => d.Modal).ToArray())
+                    {
+                        DataGridView grid = (DataGridView)dialog.Controls["Grid"];
+                        offered = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
+                        int row = Array.IndexOf(offered, code);
+                        if (row >= 0)
+                            grid.CurrentCell = grid.Rows[row].Cells[0];
+                        dialog.DialogResult = row >= 0 ? DialogResult.OK : DialogResult.Cancel;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return offered;
         }
 
         public void Dispose()

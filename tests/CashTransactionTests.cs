@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Timer = System.Windows.Forms.Timer;
 using Loader = VarCom10.NewCallbackListStateBase<TransferWrapper.CashTransactionAudit, TransferWrapper.CashTransactionAuditCallback, VarCom10.EmptyData>;
 using Backend;
 using BaseWrapper;
@@ -219,22 +218,7 @@ namespace VTransferCorrection.Tests
                 var f = Detail(app, 2);
                 f.ReferenceNumberEdit.Text = "BK-0309-9";
                 f.DataNameMemo.Text = "Becker Elektro OHG";
-                string[] offered = null;
-                Timer timer = new Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    foreach (Form d in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToArray())
-                    {
-                        DataGridView g = (DataGridView)d.Controls["Grid"];
-                        offered = g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
-                        g.CurrentCell = g.Rows[g.RowCount - 1].Cells[0];
-                        d.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                f.PersonalAccountShortField1.Controls.OfType<Button>().First().PerformClick();
-                timer.Stop();
-                Assert.Equal(new[] { "10001", "D10001", "D10002" }, offered);
+                Assert.Equal(new[] { "10001", "D10001", "D10002" }, App.Lookup("D10002", () => f.PersonalAccountShortField1.Controls.OfType<Button>().First().PerformClick()));
                 Choose(f.ModeOfPaymentComboBox, "CHEQUE");
                 f.IbanVEdit.Text = "DE44500105175407324931";
                 ClickRow(app, f.AdjustmentsTabSheet, f.AdjuGrid, 1);
@@ -269,11 +253,13 @@ namespace VTransferCorrection.Tests
                 Assert.Equal("N/L account '4400' does not exist in company 200.", Cell(app, 5, 2));
                 f = Detail(app, 2);
                 App.EditCell(f.VTransferEntryListFrame_1.Grid, 0, 0, "4000");
+                // the entry grid's tax codes are the company's
+                Assert.Equal(new[] { "U20", "VSt20" }, App.Lookup("U20", () => App.EditCell(f.VTransferEntryListFrame_1.Grid, 16, 0, "X")));
                 app.Run("SaveAction");
                 app.Run("BackAction");
                 Import(app, 2);
                 Assert.Equal("Import succeed!", TVMessageDialog.Shown.Last());
-                Assert.Equal("200", Store.Get(A("CT7"), "Company"));
+                Assert.Equal(new[] { "200", "U20" }, new[] { Store.Get(A("CT7"), "Company"), Store.Get(A("CT7").Element("Entry"), "TaxCode") });
             }
         }
     }

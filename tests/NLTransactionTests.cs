@@ -8,7 +8,6 @@ using BaseWrapper;
 using TransferWrapper;
 using VarCom10;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 using Loading = VarCom10.NewCallbackListStateBase<TransferWrapper.NominalLedgerTransactionAudit, TransferWrapper.NominalLedgerTransactionAuditCallback, VarCom10.EmptyData>;
 
 namespace VTransferCorrection.Tests
@@ -37,41 +36,8 @@ namespace VTransferCorrection.Tests
 
         static string Cell(VGrid grid, int col, int row) => grid.GetCellValueAsString(col, row);
 
-        // F4 in the editing box of a grid cell: its lookup
-        static void F4(VGrid grid, int col, int row)
-        {
-            grid.Focus();
-            grid.CurrentCell = grid.Rows[row].Cells[col];
-            grid.BeginEdit(true);
-            App.Raise(grid.EditingControl, "OnKeyDown", new KeyEventArgs(Keys.F4));
-        }
-
         static void Call(object o, string method, params object[] args) =>
             o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o, args);
-
-        // a lookup dialog the action opens picks the row of code (else cancels); returns the codes it offered
-        static string[] Lookup(string code, Action action)
-        {
-            string[] offered = null;
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(d => d.Modal).ToArray())
-                    {
-                        DataGridView grid = (DataGridView)dialog.Controls["Grid"];
-                        offered = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
-                        int row = Array.IndexOf(offered, code);
-                        if (row >= 0)
-                            grid.CurrentCell = grid.Rows[row].Cells[0];
-                        dialog.DialogResult = row >= 0 ? DialogResult.OK : DialogResult.Cancel;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return offered;
-        }
 
         [Fact]
         public void ListLoadsInTheBackgroundStopsAndFiltersByItsFieldsOnReload()
@@ -188,6 +154,14 @@ namespace VTransferCorrection.Tests
             VStateGrid splits = f.VTransferAuditCostingSplitListFrame1.Grid;
             Assert.Equal(new[] { "MAT", "100", "P-ALPHA", "120.00", "Administration" }, new[] { 0, 1, 2, 6, 7 }.Select(c => Cell(splits, c, 0)));
             Assert.Contains("Office supplies", f.VTransferAuditCostingSplitListFrame1.CostingAccountInfoPanel.Text);
+            // another row of the costing tab's entries brings up its splits and its account
+            VStateGrid entries = f.VTransferCostingEntryListFrame_1.Grid;
+            entries.Focus();
+            entries.CurrentCell = entries.Rows[1].Cells[0];
+            app.Pump();
+            Assert.Equal(0, splits.RowCount);
+            Assert.Equal(new[] { "1200 - Bank", "1200 - Bank" }, new[] { f.VTransferAuditCostingSplitListFrame1.CostingAccountInfoPanel.Text, f.VTransferCostingEntryListFrame_1.NLAccountInfoPanel.Text });
+            Assert.Equal(1, grid.CurrentCell.RowIndex);
             Assert.Equal("", f.ExceptionMemo.Text);
             Assert.False(app.Enabled("SaveAction"));
 
@@ -201,7 +175,7 @@ namespace VTransferCorrection.Tests
             app.Run("DetailAction");
             Assert.Contains("N/L account '4999' does not exist in company 100.", f.ExceptionMemo.Text);
             Assert.True(grid.IsCurrentCellInEditMode);
-            Assert.Null(Lookup(null, () => { grid.EndEdit(); f.PageControl1.SelectedTab = f.CostingTabSheet; app.Pump(); }));
+            Assert.Null(App.Lookup(null, () => { grid.EndEdit(); f.PageControl1.SelectedTab = f.CostingTabSheet; app.Pump(); }));
             Assert.Equal("4999", Cell(grid, 0, 0));
             Assert.False(app.Enabled("SaveAction"));
         }
@@ -215,12 +189,12 @@ namespace VTransferCorrection.Tests
             f.NominalLedgerDetailReferenceEdit.Text = "ER-2025-33K";
             var grid = f.VTransferEntryListFrame_1.Grid;
             VGrid tax = f.VTransferEntryListFrame_1.TaxGrid;
-            Assert.Equal(new[] { "VSt20" }, Lookup("VSt20", () => App.EditCell(grid, 16, 0, "VSt9")));
+            Assert.Equal(new[] { "VSt20" }, App.Lookup("VSt20", () => App.EditCell(grid, 16, 0, "VSt9")));
             App.EditCell(grid, 21, 0, "Hotel Messe");
             App.EditCell(grid, 19, 0, "2");
             App.EditCell(grid, 14, 1, "119");
             App.EditCell(grid, 12, 1, "119");
-            Assert.Equal(new[] { "VSt20" }, Lookup("VSt20", () => F4(tax, 16, 0)));
+            Assert.Equal(new[] { "VSt20" }, App.Lookup("VSt20", () => App.F4(tax, 16, 0)));
             App.EditCell(tax, 13, 0, "19");
             App.EditCell(tax, 11, 0, "19");
             app.Run("SaveAction");
@@ -240,14 +214,14 @@ namespace VTransferCorrection.Tests
         {
             var f = Open("NL-2025-001", "UM-0042");
             var grid = f.VTransferEntryListFrame_1.Grid;
-            string[] offered = Lookup("6800", () => App.EditCell(grid, 0, 0, "99"));
+            string[] offered = App.Lookup("6800", () => App.EditCell(grid, 0, 0, "99"));
             Assert.True(offered.Contains("4930") && !offered.Contains("2800"));
             Assert.Equal("6800 - Postage and office costs", f.VTransferEntryListFrame_1.NLAccountInfoPanel.Text);
             Assert.True(grid.Columns[1].Visible);
             f.CompanyComboBox.SelectedIndex = f.CompanyComboBox.Items.IndexOf("200");
             Call(f.CompanyComboBox, "OnSelectionChangeCommitted", EventArgs.Empty);
             Assert.False(grid.Columns[1].Visible);
-            offered = Lookup("2800", () => App.EditCell(grid, 0, 1, "9999"));
+            offered = App.Lookup("2800", () => App.EditCell(grid, 0, 1, "9999"));
             Assert.Equal(new[] { "2500", "2800", "3500", "4000", "6800" }, offered.OrderBy(c => c));
             app.Run("SaveAction");
             Assert.Equal(new[] { "200", "6800", "2800" }, new[] { Audit("NL3").CompanyID }.Concat(Audit("NL3").Entries.Select(e => e.NominalAccountID)));
@@ -263,9 +237,9 @@ namespace VTransferCorrection.Tests
             VStateGrid splits = frame.Grid;
             frame.NewAction.DoExecute();
             Assert.Equal(3, splits.RowCount);
-            Assert.Equal(new[] { "100", "200", "300" }, Lookup("300", () => F4(splits, 1, 2)));
+            Assert.Equal(new[] { "100", "200", "300" }, App.Lookup("300", () => App.F4(splits, 1, 2)));
             Assert.Contains("Warehouse", frame.CostingAccountInfoPanel.Text);
-            Assert.Equal(new[] { "P-ALPHA", "P-BETA" }, Lookup("P-BETA", () => F4(splits, 2, 2)));
+            Assert.Equal(new[] { "P-ALPHA", "P-BETA" }, App.Lookup("P-BETA", () => App.F4(splits, 2, 2)));
 
             splits.Focus();
             splits.CurrentCell = splits.Rows[0].Cells[0];

@@ -59,7 +59,7 @@ namespace VPersonalAccountDialogs
 		public Image Bitmap
 		{
 			get { return mButton.Image; }
-			set { mButton.Image = value; }
+			set { mButton.Image = value ?? TVEditPanel.DotsImage(); }
 		}
 
 		public int MaxLength

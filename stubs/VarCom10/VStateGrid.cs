@@ -302,11 +302,15 @@ namespace VarCom10
             }
             catch (InvalidOperationException)
             {
+                return;
             }
             finally
             {
                 EndUpdate();
             }
+            // the cell the program selects is that row's selection for the bound state
+            if (mState != null)
+                mState.SetSelected(ViewToDataRowIndex(row));
         }
 
         private int FirstVisibleColumn()

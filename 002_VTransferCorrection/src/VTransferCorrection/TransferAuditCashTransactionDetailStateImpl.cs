@@ -210,6 +210,7 @@ namespace VTransferCorrection
 				SelectDocumentType(mFrame.DocumentTypeIdComboBox, mDocumentTypeStringList, lBo.DocumentType);
 				mFrame.LedgerComboBox.SelectedIndex = mLedgerStringList.GetIndex(lBo.Ledger);
 				mFrame.TaxTypeComboBox.SelectedIndex = Array.IndexOf(mTaxTypes, lBo.Get("TaxType"));
+				TaxTypeComboBoxChange();
 				mFrame.ExceptionMemo.Text = lBo.HasException ? lBo.Exception.Message : "";
 				ShowLedgerPage();
 
@@ -333,10 +334,8 @@ namespace VTransferCorrection
 
 		public void TaxTypeComboBoxChange()
 		{
-			if (mFrame.TaxTypeComboBox.SelectedIndex >= 0)
-			{
-				mTransferEntryListState.SetTaxType(mFrame.TaxTypeComboBox.SelectedIndex == 0 ? TaxTypeEnum.ASSET : TaxTypeEnum.LIABILITY);
-			}
+			int lIndex = mFrame.TaxTypeComboBox.SelectedIndex;
+			mTransferEntryListState.SetTaxType(lIndex < 0 ? TaxTypeEnum.NONE : lIndex == 0 ? TaxTypeEnum.ASSET : TaxTypeEnum.LIABILITY);
 		}
 
 		public void CompanyChanged()
@@ -474,6 +473,10 @@ namespace VTransferCorrection
 					lCombo.Items.AddRange(lTaxCodes.Strings.ToArray());
 				}
 			}
+			mTransferEntryListState.CompanyChanged();
+			mTransferCostingEntryListState.CompanyChanged();
+			mAdjEntryListState.CompanyChanged();
+			mAdjCostingEntryListState.CompanyChanged();
 			ChangeDocumentTypeCombobox();
 			ChangeAdjDocumentTypeCombobox();
 			return Ret;
