@@ -195,6 +195,8 @@ namespace VTransferCorrection.Tests
             App.EditCell(grid, 14, 1, "119");
             App.EditCell(grid, 12, 1, "119");
             Assert.Equal(new[] { "VSt20" }, App.Lookup("VSt20", () => App.F4(tax, 16, 0)));
+            var entries = (TransferEntryListState)typeof(TVTransferEntryListFrame).GetField("mState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f.VTransferEntryListFrame_1);
+            Assert.Equal("", entries.GetTaxCodesString(new System.Collections.Generic.List<NomledgerWrapper.TaxCode>()));
             App.EditCell(tax, 13, 0, "19");
             App.EditCell(tax, 11, 0, "19");
             app.Run("SaveAction");

@@ -16,9 +16,7 @@ namespace VTransferCorrection.Tests
         // Hosts the panel as the example's window does, on the personnel stand-in's sample data.
         static TVEELSpecificationsPanel3 Show(string reason, string employment, out Form form)
         {
-            string data = Path.Combine(new FileInfo(App.SampleFile()).Directory.Parent.Parent.FullName, "001_VEEL", "example", "Personnel.xml");
-            File.Copy(data, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Personnel.xml"), true);
-            EEEmployment ee = EEEmployment.GetEEEmployment(employment);
+            EEEmployment ee = Employment(employment);
             EEAbsentTimeTP absent = ee.GetAbsentTimes()[0];
             form = new Form();
             form.ClientSize = new Size(640, 560);
@@ -31,6 +29,14 @@ namespace VTransferCorrection.Tests
             form.Show();
             Application.DoEvents();
             return panel;
+        }
+
+        // An employment of the example's personnel data.
+        static EEEmployment Employment(string employment)
+        {
+            string data = Path.Combine(new FileInfo(App.SampleFile()).Directory.Parent.Parent.FullName, "001_VEEL", "example", "Personnel.xml");
+            File.Copy(data, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Personnel.xml"), true);
+            return EEEmployment.GetEEEmployment(employment);
         }
 
         static bool Shown(TVEELSpecificationsPanel3 panel, Control row) { return row != null && panel.Controls.Contains(row) && row.Visible; }
@@ -138,6 +144,21 @@ namespace VTransferCorrection.Tests
                 Assert.Equal(new[] { "true", Month(2024, 1), Month(2024, 1), Month(2024, 2) },
                     new[] { "DauEntgErh", "AbwZeitraumAel", "Monat1", "Monat2" }.Select(n => preset.Get(n)));
                 Assert.Equal(3100m, decimal.Parse(preset.Get("Brutto1"), System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
+
+        [Fact]
+        public void TheExampleWindowClosesOnEscape()
+        {
+            EEEmployment ee = Employment("E1001");
+            using (VEELExample.EelExampleForm form = new VEELExample.EelExampleForm(EELReasonOfDeliveryPresetEnum.EELRODP_03, ee, ee.GetAbsentTimes()[0]))
+            {
+                form.Show();
+                Application.DoEvents();
+                typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { Keys.Escape });
+                Application.DoEvents();
+                Assert.Equal(DialogResult.Cancel, form.DialogResult);
+                Assert.False(form.Visible);
             }
         }
     }

@@ -32,6 +32,7 @@ namespace VEELExample
             Button cancel = new Button();
             cancel.Text = "Abbrechen";
             cancel.DialogResult = DialogResult.Cancel;
+            cancel.Click += (s, e) => Close();
             OkButton = new Button();
             OkButton.Text = "OK";
             OkButton.Click += OkClick;
@@ -71,6 +72,11 @@ namespace VEELExample
             }
             EELReasonOfDeliveryPresetEnum reason = (EELReasonOfDeliveryPresetEnum)Enum.Parse(typeof(EELReasonOfDeliveryPresetEnum), "EELRODP_" + rest[0]);
             EEEmployment employment = EEEmployment.GetEEEmployment(rest[1]);
+            if (rest.Count < 3 && employment.GetAbsentTimes().Count == 0)
+            {
+                Console.Error.WriteLine("usage: VEELExample.exe <reason e.g. 03> <employment e.g. E1001> <absence time period> [--ok]: " + rest[1] + " has no absence times");
+                return 2;
+            }
             EEAbsentTimeTP absentTime = rest.Count > 2 ? EEAbsentTimeTP.GetEEAbsentTimeTP(rest[2]) : employment.GetAbsentTimes()[0];
             Application.EnableVisualStyles();
             using (EelExampleForm form = new EelExampleForm(reason, employment, absentTime))

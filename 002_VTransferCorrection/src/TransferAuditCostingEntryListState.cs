@@ -225,6 +225,7 @@ namespace VTransferCorrection
 				}
 				catch (NullReferenceException)
 				{
+					mFrame.NLAccountInfoPanel.Text = "";
 				}
 			}
 		}

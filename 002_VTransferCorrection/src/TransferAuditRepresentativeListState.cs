@@ -165,8 +165,14 @@ namespace VTransferCorrection
 					if (curr.HasException) return;
 					if (mWithImported) return;
 					mFromImport = true;
-					DoDelete();
-					mFromImport = false;
+					try
+					{
+						DoDelete();
+					}
+					finally
+					{
+						mFromImport = false;
+					}
 				}
 			}
 			catch (VException ex)

@@ -325,6 +325,10 @@ namespace VTransferCorrection
 			{
 				this.mStateHelper.Dispose();
 			}
+			if (this.mAllCompanies != null)
+			{
+				this.mAllCompanies.Dispose();
+			}
 			IDisposable stringListDisposable = this.mStringList as IDisposable;
 			if (stringListDisposable != null)
 			{

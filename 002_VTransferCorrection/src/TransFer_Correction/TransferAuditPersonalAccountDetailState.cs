@@ -154,7 +154,7 @@ namespace VTransferCorrection
             {
                 if (!constructed)
                 {
-                    base.Dispose(true);
+                    this.Dispose(true);
                 }
             }
         }
@@ -327,6 +327,11 @@ namespace VTransferCorrection
                     if (mJPKDocTypeEnumStringList != null)
                     {
                         mJPKDocTypeEnumStringList.Dispose();
+                    }
+                    VTransferStringLists.AllowedCompaniesForSessionTypeStringList mAllCompanies = this.mAllCompanies;
+                    if (mAllCompanies != null)
+                    {
+                        mAllCompanies.Dispose();
                     }
                 }
                 finally
@@ -794,6 +799,11 @@ namespace VTransferCorrection
                 this.mStateHelper.SetCompanyShort(vCompany);
                 this.InitializeTax();
                 this.FillTaxCode();
+                NomledgerStringLists.TaxRegisterStringList mTaxRegisterStringList = this.mTaxRegisterStringList;
+                if (mTaxRegisterStringList != null)
+                {
+                    mTaxRegisterStringList.Dispose();
+                }
                 try
                 {
                     this.mTaxRegisterStringList = new NomledgerStringLists.TaxRegisterStringList(this.mStateHelper.GetCompanyShort(), true);
@@ -1157,9 +1167,12 @@ namespace VTransferCorrection
             }
             this.EnableSave();
             int index = this.mFrame.DeviatingCountryComboBox.SelectedIndex;
-            country = this.mCountryCodeStringList.GetObject(ref index);
-            this.mFrame.DeviatingPostalCodeField.SetCountryShort(country.CountryShort);
-            this.mFrame.DeviatingTownField.SetCountryShort(country.CountryShort);
+            if (index > -1)
+            {
+                country = this.mCountryCodeStringList.GetObject(ref index);
+                this.mFrame.DeviatingPostalCodeField.SetCountryShort(country.CountryShort);
+                this.mFrame.DeviatingTownField.SetCountryShort(country.CountryShort);
+            }
         }
 
         public void FactoringComboBoxChange()
@@ -1481,6 +1494,11 @@ namespace VTransferCorrection
 
         private void InitializeOnce()
         {
+            if (this.mInitializedOnce)
+            {
+                return;
+            }
+            this.mInitializedOnce = true;
             this.mCreditInsuranceShortStringList = new VPersonalAccStringLists.CreditInsuranceShortStringList(true);
             this.mFrame.CreditInsuranceComboBox.VItems = this.mCreditInsuranceShortStringList;
             this.mFrame.CreditInsuranceComboBox.SelectedIndex = 0;

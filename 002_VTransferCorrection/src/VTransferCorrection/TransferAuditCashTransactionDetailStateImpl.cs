@@ -635,6 +635,7 @@ namespace VTransferCorrection
 				if (mDocumentTypeStringList != null) mDocumentTypeStringList.Dispose();
 				if (mAdjDocumentTypeStringList != null) mAdjDocumentTypeStringList.Dispose();
 				if (mStateHelper != null) mStateHelper.Dispose();
+				if (mAllCompanies != null) mAllCompanies.Dispose();
 			}
 		}
 

@@ -166,8 +166,14 @@ namespace VTransferCorrection
 					if (data.HasException()) return;
 					if (mWithImported) return;
 					mFromImport = true;
-					DoDelete();
-					mFromImport = false;
+					try
+					{
+						DoDelete();
+					}
+					finally
+					{
+						mFromImport = false;
+					}
 				}
 			}
 			catch (VException ex)
@@ -211,7 +217,7 @@ namespace VTransferCorrection
 				mBoDeleted = false;
 				dataSource.NotifyState(TransferSessionListState.BoDeletedInBatch);
 			}
-			else
+			else if (dataSource != null)
 			{
 				dataSource.GetSelected().Reload();
 			}

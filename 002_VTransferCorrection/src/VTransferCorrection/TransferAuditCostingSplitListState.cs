@@ -128,7 +128,7 @@ namespace VTransferCorrection
 					NetHelpers.delVec(ref mSplits);
 
 					mCosttypeStrings?.Dispose();
-					mSelectCostcenter?.Dispose();
+					mSearchCostCentreDialog?.Dispose();
 
 					mSearchCostUnitDialog?.Dispose();
 
@@ -420,6 +420,8 @@ namespace VTransferCorrection
 			{
 				BaseWrapper.VException v = e;
 				DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceError("exception caught: " + v.ToString());
+				RemoveAnalysisColumns();
+				mDocumentController.ShowException(v);
 			}
 		}
 

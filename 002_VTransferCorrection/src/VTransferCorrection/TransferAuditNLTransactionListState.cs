@@ -196,8 +196,14 @@ namespace VTransferCorrection
                     {
                         // It will call delete without check what has just been done
                         mFromImported = true;
-                        DoDelete();
-                        mFromImported = false;
+                        try
+                        {
+                            DoDelete();
+                        }
+                        finally
+                        {
+                            mFromImported = false;
+                        }
                     }
                 }
             }
@@ -251,7 +257,7 @@ namespace VTransferCorrection
                 this.mBoDeleted = false;
                 TransfSesListState.NotifyState(TransferSessionListState.BoDeletedInBatch);
             }
-            else
+            else if (TransfSesListState != null)
             {
                 TransfSesListState.GetSelected().Reload();
             }

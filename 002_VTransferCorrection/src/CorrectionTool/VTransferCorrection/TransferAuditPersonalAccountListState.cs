@@ -238,8 +238,14 @@ namespace VTransferCorrection
           else
           {
             this.mFromImport = true;
-            this.DoDelete();
-            this.mFromImport = false;
+            try
+            {
+              this.DoDelete();
+            }
+            finally
+            {
+              this.mFromImport = false;
+            }
             flag = true;
           }
         }
@@ -318,7 +324,7 @@ namespace VTransferCorrection
         this.mBoDeleted = false;
         transferSessionListState.NotifyState(TransferSessionListState.BoDeletedInBatch);
       }
-      else
+      else if (transferSessionListState != null)
         ((DBListState<FrameworkWrapper.TransferSession, EmptyData>) transferSessionListState).GetSelected().Reload();
     }
 

@@ -88,7 +88,7 @@ namespace VTransferCorrection
 			}
 			catch
 			{
-				base.Dispose(true);
+				Dispose(true);
 				throw;
 			}
 		}
@@ -108,6 +108,12 @@ namespace VTransferCorrection
 				mErrorStringList.Dispose();
 			if (mUserStringList != null)
 				mUserStringList.Dispose();
+			if (mSalesInformationStringList != null)
+				mSalesInformationStringList.Dispose();
+			if (mPersonalAccountSelectionDialog != null)
+				mPersonalAccountSelectionDialog.Dispose();
+			if (mAllCompanies != null)
+				mAllCompanies.Dispose();
 			if (mShadowBo != null)
 				mShadowBo.Dispose();
 			mShadowBo = null;
@@ -514,6 +520,7 @@ namespace VTransferCorrection
 				if (mFrame.SupplierCodeCheckBox.Checked)
 				{
 					//clear the code FiledPanel and set default value of the fields
+					SetDefaultFieldsSupplierAddress(false);
 					if (mShadowBo.HasSupplierCode)
 					{
 						mFrame.SupplierCodeFieldPanel.Text = mPersAccShort.GetCode().ToString();
@@ -523,7 +530,6 @@ namespace VTransferCorrection
 					{
 						mFrame.SupplierCodeFieldPanel.Text = "";
 					}
-					SetDefaultFieldsSupplierAddress(false);
 				}
 				else
 				{

@@ -177,6 +177,8 @@ namespace VTransferCorrection
 
 		public void ChangeDocumentTypeCombobox()
 		{
+			if (mDocumentTypeStringList != null)
+				mDocumentTypeStringList.Dispose();
 			mDocumentTypeStringList = new DocumentTypeStringList(mStateHelper.GetCompanyShort(),GetCategory(),true);
 			mFrame.DocumentTypeComboBox.VItems = mDocumentTypeStringList;
 		}
@@ -299,6 +301,10 @@ namespace VTransferCorrection
 			if (mStateHelper != null)
 			{
 				mStateHelper.Dispose();
+			}
+			if (mAllCompanies != null)
+			{
+				mAllCompanies.Dispose();
 			}
 		}
 

@@ -121,7 +121,7 @@ namespace VTransferCorrection
 			finally
 			{
 				if (!ok)
-					base.Dispose(true);
+					Dispose(true);
 			}
 		}
 
@@ -144,6 +144,8 @@ namespace VTransferCorrection
 				mTransferCostingEntryListState.Dispose();
 			if (mStateHelper != null)
 				mStateHelper.Dispose();
+			if (mAllCompanies != null)
+				mAllCompanies.Dispose();
 			IDisposable stringList = mStringList as IDisposable;
 			if (stringList != null)
 				stringList.Dispose();

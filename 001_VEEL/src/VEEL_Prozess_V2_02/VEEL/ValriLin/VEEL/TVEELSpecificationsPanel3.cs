@@ -64,6 +64,8 @@ namespace VEEL
     {
       mDateEEAbsentTimeTP = dateEEAbsentTimeTP;
 
+      for (int i = Controls.Count - 1; i >= 0; i--)
+        Controls[i].Dispose();
       Controls.Clear();
       yPos = 1;
       mHigh = 0;

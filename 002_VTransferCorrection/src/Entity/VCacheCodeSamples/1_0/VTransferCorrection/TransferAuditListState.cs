@@ -141,8 +141,12 @@ namespace VTransferCorrection {
               return;
             
             mFromImport = true;
-            DoDelete();
-            mFromImport = false;
+            try {
+              DoDelete();
+            }
+            finally {
+              mFromImport = false;
+            }
           }
         }
         catch (VException ex) {
@@ -187,7 +191,7 @@ namespace VTransferCorrection {
           mBoDeleted = false;
           transferSessionListState.NotifyState(TransferSessionListState.BoDeletedInBatch);
         }
-        else
+        else if (transferSessionListState != null)
           transferSessionListState.GetSelected().Reload();
 
       }

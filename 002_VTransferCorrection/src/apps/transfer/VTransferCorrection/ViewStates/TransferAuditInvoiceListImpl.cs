@@ -239,8 +239,14 @@ namespace VTransferCorrection
                         if (!this.GetSelected().HasException)
                         {
                             this.mFromImport = true;
-                            this.DoDelete();
-                            this.mFromImport = false;
+                            try
+                            {
+                                this.DoDelete();
+                            }
+                            finally
+                            {
+                                this.mFromImport = false;
+                            }
                         }
                     }
                 }
@@ -296,7 +302,7 @@ namespace VTransferCorrection
                 mBoDeleted = false;
                 transferSessionListState.NotifyState(TransferSessionListState.BoDeletedInBatch);
             }
-            else
+            else if (transferSessionListState != null)
             {
                 transferSessionListState.GetSelected().Reload();
             }

@@ -113,6 +113,8 @@ namespace VTransferCorrection
         }
 		
     	private void hs() {
+    		mGrid.OnCellLookup -= new OnCellLookupEvent(GridCellLookup);
+    		mFrame.TaxGrid.OnCellLookup -= new OnCellLookupEvent(TaxGridCellLookup);
     		mGrid.SetState(null);
     		mFrame.SetState(null);
     		NetHelpers.delVec<TransferTaxEntry>(ref mTaxEntries);
@@ -122,6 +124,7 @@ namespace VTransferCorrection
     		if (mOutputTaxStringList != null) mOutputTaxStringList.Dispose();
     		if (mAccountSelectionDialog != null) mAccountSelectionDialog.Dispose();
     		if (mSelectTaxRatesDialog != null) mSelectTaxRatesDialog.Dispose();
+    		if (mCategoryHelper != null) mCategoryHelper.Dispose();
     	}
 
     	[HandleProcessCorruptedStateExceptions]
@@ -631,11 +634,12 @@ namespace VTransferCorrection
     		VGrid taxGrid = mFrame.TaxGrid;
     		if (taxGrid.CellToDataColumnIndex(col) != TAXCODE_COL)
     			return;
-    		string code = taxGrid.GetCellValueAsString(col, row);
+    		row = taxGrid.CellToDataRowIndex(row);
+    		string code = taxGrid.GetCellValueAsString(TAXCODE_COL, row);
     		string picked = SearchTaxCodes(code, true).Split(',')[0].Trim();
     		if (picked == code)
     			return;
-    		taxGrid.SetCellValue(col, row, picked);
+    		taxGrid.SetCellValue(TAXCODE_COL, row, picked);
     		EnableSave();
     	}
 
@@ -671,7 +675,7 @@ namespace VTransferCorrection
             string taxCodesString = null;
             if (taxCodes == null)
                 return "";
-            taxCodesString = null;
+            taxCodesString = "";
             for ( int i = 0 ; i < taxCodes.Count; ++i ) {
                 taxCodesString += taxCodes[i].GetTaxCodeShort().GetImportCode().ToString();
                 if (i < taxCodes.Count - 1)
@@ -761,6 +765,7 @@ namespace VTransferCorrection
 					}
 				}
 				catch (NullReferenceException) {
+					mFrame.NLAccountInfoPanel.Text = "";
 				}
 			}
 		}
