@@ -207,6 +207,9 @@ namespace VTransferCorrection.Tests
                 d.NameMemo.Text = "Nordlicht Handel AG";
                 d.ReminderByFaxBoolComboBox.SelectedIndex = BoolComboBox.NO;
                 d.ReminderByLetterBoolComboBox.SelectedIndex = BoolComboBox.EMPTY;
+                d.DeviatingCountryComboBox.SelectedIndex = -1;
+                d.DeviatingCountryComboBox.Text = "Atlantis";
+                App.Raise(d.DeviatingCountryComboBox, "OnSelectionChangeCommitted");
                 app.Run("SaveAction");
                 // Back by the tool button: the list keeps its rows, so Save must have refreshed it
                 MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, app.Form.BackToolButton.Bounds.X + 2, app.Form.BackToolButton.Bounds.Y + 2, 0);
@@ -220,6 +223,7 @@ namespace VTransferCorrection.Tests
                 app.Restart();
                 Assert.Equal(new[] { "Nordlicht Handel AG", "No", "", "Yes" }, Audit("PAA1", "Name", "ReminderByFax", "ReminderByLetter", "ReminderByEmail"));
                 Assert.Equal("Foerde Sparkasse", Store.Get(Store.Audit("PAA1").Element("BankAddress"), "Name"));
+                Assert.Equal("Atlantis", Store.Get(Store.Audit("PAA1").Element("CorrespondenceAddress"), "Country"));
             }
         }
 
