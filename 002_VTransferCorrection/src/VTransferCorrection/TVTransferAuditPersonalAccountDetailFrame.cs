@@ -1,271 +1,448 @@
-using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using VarCom10;
+using VFrameworkComponents;
+using VFrameworkDialogs;
+using VPersonalAccountDialogs;
+using VTransferComponents;
+using CostingDialogs;
+
 namespace VTransferCorrection
 {
-	public partial class TVTransferAuditPersonalAccountDetailFrame : ImageListUserControl
+	public partial class TVTransferAuditPersonalAccountDetailFrame : VarCom10.ImageListUserControl
 	{
-		private void RemoveFromCorporateAccountActionExecute(System.Object Sender, System.EventArgs e)
+      public VarCom10.TVPanel VBorderPanel1;
+      public VarCom10.TVPageControl PageControl1;
+      public TabPage AddressTabSheet;
+      public VarCom10.TVLabel DataNameLabel;
+      public VarCom10.TVLabel DataAddressLabel;
+      public VarCom10.TVLabel DataTownLabel;
+      public VarCom10.TVLabel DataPostalCodeLabel;
+      public VarCom10.TVLabel DataCountyLabel;
+      public VarCom10.TVLabel DataCountryLabel;
+      public VarCom10.TVLabel EcTaxNumberLabel;
+      public VarCom10.TVLabel CompanyNumberLabel;
+      public VarCom10.TVLabel VatNumberLabel;
+      public VarCom10.TVLabel GivenNameVLabel;
+      public VarCom10.TVLabel SurnameVLabel;
+      public VarCom10.TVLabel GenderVLabel;
+      public VarCom10.TVLabel PlaceOfBirthVLabel;
+      public VarCom10.TVLabel DateOfBirthVLabel;
+      public VarCom10.TVLabel CountryOfBirthVLabel;
+      public VarCom10.TVLabel CodiceCausaleVLabel;
+      public VarCom10.TVLabel TaxOfficeVLabel;
+      public VarCom10.TVLabel RitenutaTypeLabel;
+      public VarCom10.TVLabel CodiceFiscaleGiuridiceVLabel;
+      public VarCom10.TVLabel TaxRegisterVLabel;
+      public VarCom10.TVLabel StopLabel;
+      public VarCom10.TVLabel StopReasonLabel;
+      public VarCom10.TVLabel PostcodePOBoxLabel;
+      public VarCom10.TVLabel POBoxLabel;
+      public VarCom10.TVMemo NameMemo;
+      public VarCom10.TVMemo AddressMemo;
+      public VarCom10.TVEdit TownEdit;
+      public VarCom10.TVEdit PostalCodeEdit;
+      public VarCom10.TVEdit CountyEdit;
+      public VarCom10.TVEdit TaxNumberEdit;
+      public VarCom10.TVEdit CompanyNumberEdit;
+      public VarCom10.TVComboBox CountryComboBox;
+      public VarCom10.TVEdit VatNumberEdit;
+      public VarCom10.TVEdit GivenNameEdit;
+      public VarCom10.TVEdit SurnameEdit;
+      public VarCom10.TVComboBox GenderComboBox;
+      public VarCom10.TVEdit PlaceOfBirthEdit;
+      public VarCom10.TVEdit DateOfBirthDateField;
+      public VarCom10.TVEdit CodiceCausaleEdit;
+      public VarCom10.TVEdit CountryOfBirthEdit;
+      public VarCom10.TVEdit TaxOfficeEdit;
+      public VarCom10.TVComboBox RitenutaTypeComboBox;
+      public VarCom10.TVEdit CodiceFiscaleGiuridiceEdit;
+      public VarCom10.TVComboBox TaxRegisterComboBox;
+      public VarCom10.TVEdit StopReasonEdit;
+      public BoolComboBox PostingBlockBoolComboBox;
+      public VarCom10.TVEdit PostcodePOBoxEdit;
+      public VarCom10.TVEdit POBoxEdit;
+      public TabPage DefaultTabSheet;
+      public VarCom10.TVLabel TaxCodeLabel;
+      public VarCom10.TVLabel TermsOfPaymentLabel;
+      public VarCom10.TVLabel CurrencyLabel;
+      public VarCom10.TVLabel CorporateAccountLabel;
+      public VarCom10.TVLabel ControlAccountIDLabel;
+      public VarCom10.TVLabel DefaultAccountIDLabel;
+      public VarCom10.TVLabel Label5;
+      public VarCom10.TVLabel DownPaymentControlAccountLabel;
+      public VarCom10.TVLabel AdvisorLabel;
+      public VarCom10.TVLabel RepresentativeLabel;
+      public VarCom10.TVLabel CostCentreLabel;
+      public VarCom10.TVLabel NegExchangeRatesLabel;
+      public VarCom10.TVLabel TermOfPaymBillLabel;
+      public VarCom10.TVLabel ToleranceForBillRiskLabel;
+      public VPersonalAccountDialogs.TermOfPaymentField TermsOfPaymentField;
+      public VarCom10.TVComboBox CurrencyComboBox;
+      public VarCom10.TVComboBox TaxCodeComboBox;
+      public VarCom10.TVEditPanel ControlAccountIDEditPanel;
+      public VarCom10.TVEditPanel DefaultAccountIDEditPanel;
+      public VarCom10.VStateGrid CorporateAccountsStateGrid;
+      public VarCom10.TVEdit OwnNumberAtPartnerEdit;
+      public VarCom10.TVEditPanel DownPaymentControlAccountEditPanel;
+      public RepresentativeShortField RepresentativeShortField1;
+      public VPersonalAccountDialogs.AdvisorField AdvisorField1;
+      public CostCentreBaseField CostCentreBaseField1;
+      public TermOfPaymentField TermsOfPaymentBillField;
+      public VarCom10.TVEdit ToleranceForBillRiskEdit;
+      public BoolComboBox NegExchangeRatesBoolComboBox;
+      public TabPage AnalysisTabSheet;
+      public VarCom10.TVLabel AnalysisLabel;
+      public VarCom10.TVLabel OpenItemAnalyisCodesLabel;
+      public VFrameworkComponents.TAnalysisFilterPanel OpenItemAnalysisFilterPanel;
+      public VFrameworkComponents.TAnalysisFilterPanel AnalysisFilterPanel1;
+      public TabPage BankDataTabSheet;
+      public VarCom10.TVPanel BankTopPanel;
+      public VarCom10.TVLabel TypeOfPaymentLabel;
+      public VarCom10.TVComboBox TypeOfPaymentComboBox;
+      public VarCom10.TVLabel WithholdLabel;
+      public VarCom10.TVLabel WithholdNoteLabel;
+      public VarCom10.TVEdit WithholdNoteEdit;
+      public BoolComboBox WithholdBoolComboBox;
+      public VarCom10.TVLabel ExcludeFromPaymentLabel;
+      public BoolComboBox ExcludeFromPaymentBoolComboBox;
+      public TVPageControl VPageControl1;
+      public TabPage BankAddressTabSheet;
+      public VarCom10.TVLabel BankNameLabel;
+      public VarCom10.TVLabel DeviatingOwnerLabel;
+      public VarCom10.TVLabel SortingCodeLabel;
+      public VarCom10.TVLabel BankAccountNumberLabel;
+      public VarCom10.TVLabel BranchLabel;
+      public VarCom10.TVLabel OtherReferenceLabel;
+      public VarCom10.TVLabel CountryLabel;
+      public VarCom10.TVLabel SwiftLabel;
+      public VarCom10.TVLabel UserNumberLabel;
+      public VarCom10.TVLabel BankAddressLabel;
+      public VarCom10.TVLabel BankPostCodeLabel;
+      public VarCom10.TVLabel BankTownLabel;
+      public VarCom10.TVLabel BankCountyLabel;
+      public VarCom10.TVLabel BankDefaultLabel;
+      public VarCom10.TVLabel PostChequeAccountLabel;
+      public VarCom10.TVLabel AbaNumberLabel;
+      public VarCom10.TVLabel BankCurrencyLabel;
+      public VarCom10.TVEdit BankAccountNumberEdit;
+      public VarCom10.TVEdit BankSortingCodeEdit;
+      public VarCom10.TVEdit DeviatingOwnerEdit;
+      public VarCom10.TVEdit BankNameEdit;
+      public VarCom10.TVEdit BranchEdit;
+      public VarCom10.TVEdit OtherReferenceEdit;
+      public VarCom10.TVComboBox BankCountryComboBox;
+      public VarCom10.TVEdit SwiftEdit;
+      public VarCom10.TVEdit UserNumberEdit;
+      public VarCom10.TVEdit BankAddressEdit;
+      public VarCom10.TVEdit BankPostCodeEdit;
+      public VarCom10.TVEdit BankTownEdit;
+      public VarCom10.TVEdit BankCountyEdit;
+      public BoolComboBox BankDefaultBoolComboBox;
+      public VarCom10.TVEdit PostChequeAccountEdit;
+      public VarCom10.TVEdit AbaNumberEdit;
+      public VarCom10.TVComboBox BankCurrencyComboBox;
+      public TabPage FreeFromPaymentTabSheet;
+      public VarCom10.TVLabel PaymentFreeFromDayLabel;
+      public VarCom10.TVLabel PaymentFreeFromMonthLabel;
+      public VarCom10.TVLabel PaymentFreeUntilDayLabel;
+      public VarCom10.TVLabel PaymentFreeUntilMonthLabel;
+      public VarCom10.TVLabel FreeTermsOfPaymentLabel;
+      public VarCom10.TVEdit PaymentFreeFromDayEdit;
+      public VarCom10.TVComboBox PaymentFreeFromMonthComboBox;
+      public VarCom10.TVEdit PaymentFreeUntilDayEdit;
+      public VarCom10.TVComboBox PaymentFreeUntilMonthComboBox;
+      public VPersonalAccountDialogs.TermOfPaymentField FreeTermsOfPaymentField;
+      public TabPage FactoringTabSheet;
+      public VarCom10.TVLabel FactoringLabel;
+      public VarCom10.TVLabel FactoringNoteLabel;
+      public VarCom10.TVLabel FactoringCessionBankLabel;
+      public VarCom10.TVComboBox FactoringCessionBankComboBox;
+      public VarCom10.TVEdit FactoringNoteEdit;
+      public VarCom10.TVComboBox FactoringComboBox;
+      public TabPage ForeignPaymentTabSheet;
+      public VarCom10.TVLabel PaymExpenseArrangementLabel;
+      public VarCom10.TVLabel PaymDeclarationTypeLabel;
+      public VarCom10.TVLabel PaymCountryShortnameLabel;
+      public VarCom10.TVLabel PaymCountryCodeLabel;
+      public VarCom10.TVLabel PaymDetailsCodeLabel;
+      public VarCom10.TVLabel PaymDetailsLabel;
+      public VarCom10.TVComboBox PaymExpenseArrangementComboBox;
+      public VarCom10.TVComboBox PaymDeclarationTypeComboBox;
+      public VarCom10.TVComboBox PaymCountryCodeComboBox;
+      public VarCom10.TVEdit PaymCountryShortnameEdit;
+      public VarCom10.TVEdit PaymDetailsCodeEdit;
+      public VarCom10.TVMemo PaymDetailsMemo;
+      public TabPage BusinessReferenceTabSheet;
+      public VarCom10.TVLabel ReferenceDateLabel;
+      public VarCom10.TVLabel ReferenceInformantLabel;
+      public VarCom10.TVLabel ReferencePhoneLabel;
+      public VarCom10.TVLabel ReferenceTypeLabel;
+      public VarCom10.TVLabel ReferenceShortAddressLabel;
+      public VarCom10.TVLabel ReferenceDetailsLabel;
+      public VarCom10.TVEdit ReferenceDateField;
+      public VarCom10.TVComboBox ReferenceTypeComboBox;
+      public VarCom10.TVEdit ReferenceInformantEdit;
+      public VarCom10.TVEdit ReferenceShortAddressEdit;
+      public VarCom10.TVEdit ReferenceDetailsEdit;
+      public VarCom10.TVEdit ReferencePhoneEdit;
+      public TabPage CreditControlTabSheet;
+      public VarCom10.TVLabel DunningGroupLabel;
+      public VarCom10.TVLabel CreditInsuranceLabel;
+      public VarCom10.TVLabel ContractNumberLabel;
+      public VarCom10.TVLabel RetentionPercentLabel;
+      public VarCom10.TVLabel CreditControlReminderByLabel;
+      public VarCom10.TVLabel ReminderByPhoneLabel;
+      public VarCom10.TVLabel ReminderByLetterLabel;
+      public VarCom10.TVLabel ReminderByFaxLabel;
+      public VarCom10.TVLabel ReminderByEmailLabel;
+      public VarCom10.TVLabel DeliveryStopLabel;
+      public VarCom10.TVLabel DeliveryStopNoteLabel;
+      public VarCom10.TVLabel InsuranceCustomerNumberLabel;
+      public VarCom10.TVLabel DeliveryRefusalReasonLabel;
+      public VarCom10.TVEditPanel DunningGroupEditPanel;
+      public VarCom10.TVComboBox CreditInsuranceComboBox;
+      public VarCom10.TVComboBox ContractNumberComboBox;
+      public VarCom10.TVNumberField RetentionPercentNumberField;
+      public VarCom10.TVMemo DeliveryStopNoteMemo;
+      public VarCom10.TVEdit InsuranceCustomerNumberEdit;
+      public BoolComboBox ReminderByPhoneBoolComboBox;
+      public BoolComboBox ReminderByLetterBoolComboBox;
+      public BoolComboBox ReminderByFaxBoolComboBox;
+      public BoolComboBox ReminderByEmailBoolComboBox;
+      public BoolComboBox DeliveryStopBoolComboBox;
+      public VarCom10.TVComboBox DeliveryRefusalReasonComboBox;
+      public TabPage InformationTabSheet;
+      public VarCom10.TVLabel RecipientValidFromLabel;
+      public VarCom10.TVLabel RecipientValidUntilLabel;
+      public VarCom10.TVLabel RecipientEventTypeLabel;
+      public VarCom10.TVLabel RecipientDispatchTypeLabel;
+      public VarCom10.TVLabel RecipientNameLabel;
+      public VarCom10.TVLabel RecipientAddressLabel;
+      public VarCom10.TVLabel RecipientNoteLabel;
+      public VarCom10.TVEdit RecipientValidFromDateField;
+      public VarCom10.TVEdit RecipientValidUntilDateField;
+      public VarCom10.TVComboBox RecipientEventTypeComboBox;
+      public VarCom10.TVComboBox RecipientDispatchTypeComboBox;
+      public VarCom10.TVEdit RecipientNameEdit;
+      public VarCom10.TVEdit RecipientAddressEdit;
+      public VarCom10.TVEdit RecipientNoteEdit;
+      public TabPage AgreementTabSheet;
+      public VarCom10.TVLabel AgreeContactLabel;
+      public VarCom10.TVLabel AgreePaymentTypeLabel;
+      public VarCom10.TVLabel AgreeCurrencyLabel;
+      public VarCom10.TVLabel AgreeOpenAmountLabel;
+      public VarCom10.TVLabel AgreePromisedAmountLabel;
+      public VarCom10.TVLabel AgreePromisedDateLabel;
+      public VarCom10.TVLabel AgreeTaskReminderLabel;
+      public VarCom10.TVLabel AgreeStateLabel;
+      public VarCom10.TVLabel AgreeNoteLabel;
+      public VarCom10.TVEdit AgreeContactEdit;
+      public VarCom10.TVComboBox AgreePaymentTypeComboBox;
+      public VarCom10.TVComboBox AgreeCurrencyComboBox;
+      public VarCom10.TVNumberField AgreeOpenAmountNumberField;
+      public VarCom10.TVNumberField AgreePromisedAmountNumberField;
+      public VarCom10.TVEdit AgreePromisedDateDateField;
+      public VarCom10.TVComboBox AgreeStateComboBox;
+      public VarCom10.TVMemo AgreeNoteMemo;
+      public BoolComboBox AgreeTaskReminderBoolComboBox;
+      public TabPage ContactTabSheet;
+      public VarCom10.TVLabel ContactNameLabel;
+      public VarCom10.TVLabel ContactTownLabel;
+      public VarCom10.TVLabel ContactPhoneLabel;
+      public VarCom10.TVLabel ContactFaxLabel;
+      public VarCom10.TVLabel ContactEmailLabel;
+      public VarCom10.TVLabel ContactProfessionLabel;
+      public VarCom10.TVLabel ContactLanguageLabel;
+      public VarCom10.TVLabel ContactNotesLabel;
+      public VarCom10.TVLabel ContactReminderDefaultLabel;
+      public VarCom10.TVLabel DataPhoneLabel;
+      public VarCom10.TVLabel DataFaxLabel;
+      public VarCom10.TVLabel DataEmailLabel;
+      public VarCom10.TVLabel DataURLLabel;
+      public VarCom10.TVLabel CorrespondenceLanguageLabel;
+      public VarCom10.TVLabel ContactLabel;
+      public VarCom10.TVEdit ContactNameEdit;
+      public VarCom10.TVEdit ContactTownEdit;
+      public VarCom10.TVEdit ContactPhoneEdit;
+      public VarCom10.TVEdit ContactFaxEdit;
+      public VarCom10.TVEdit ContactProfessionEdit;
+      public VarCom10.TVComboBox ContactLanguageComboBox;
+      public VFrameworkComponents.TVEmailEditPanel ContactEmailEditPanel;
+      public VarCom10.TVMemo ContactNotesMemo;
+      public VarCom10.TVEdit DataPhoneEdit;
+      public VarCom10.TVEdit DataFaxEdit;
+      public VarCom10.TVComboBox DataDefaultLanguageComboBox;
+      public VFrameworkComponents.TVEmailEditPanel DataEmailEdit;
+      public VFrameworkComponents.TVHomepageEditPanel DataURLEdit;
+      public BoolComboBox ContactReminderDefaultBoolComboBox;
+      public TabPage NoteTabSheet;
+      public VarCom10.TVLabel NoteNameLabel;
+      public VarCom10.TVLabel NoteSubjectLabel;
+      public VarCom10.TVLabel NoteTextLabel;
+      public VarCom10.TVLabel NotePrioLabel;
+      public VarCom10.TVLabel NoteNextPrioLabel;
+      public VarCom10.TVLabel NoteDateNextContactLabel;
+      public VarCom10.TVEdit NoteNameEdit;
+      public VarCom10.TVEdit NoteSubjectEdit;
+      public VarCom10.TVEdit NoteTextEdit;
+      public VarCom10.TVComboBox NotePrioComboBox;
+      public VarCom10.TVComboBox NoteNextPrioComboBox;
+      public VarCom10.TVEdit NoteDateNextContactDateField;
+      public TabPage DeviatingAddressTabSheet;
+      public VarCom10.TVLabel DeviatingShortAddressLabel;
+      public VarCom10.TVLabel DeviatingNameLabel;
+      public VarCom10.TVLabel DeviatingAddressLabel;
+      public VarCom10.TVLabel DeviatingPostCodeLabel;
+      public VarCom10.TVLabel DeviatingTownLabel;
+      public VarCom10.TVLabel DeviatingCountyLabel;
+      public VarCom10.TVLabel DeviatingCountryLabel;
+      public VarCom10.TVLabel DeviatingPostcodePOBoxLabel;
+      public VarCom10.TVLabel DeviatingPOBoxLabel;
+      public VarCom10.TVLabel DeviatingPhoneLabel;
+      public VarCom10.TVLabel DeviatingFaxLabel;
+      public VarCom10.TVLabel DeviatingEmailLabel;
+      public VarCom10.TVLabel DeviatingLanguageLabel;
+      public VarCom10.TVLabel DeviatingCompanyNumberLabel;
+      public VarCom10.TVEdit DeviatingShortAddressEdit;
+      public VarCom10.TVEdit DevatingCountyEdit;
+      public VarCom10.TVMemo DeviatingNameMemo;
+      public VarCom10.TVMemo DeviatingAddressMemo;
+      public VarCom10.TVComboBox DeviatingCountryComboBox;
+      public PostalCodeField DeviatingPostalCodeField;
+      public TownField DeviatingTownField;
+      public VarCom10.TVEdit DeviatingPostcodePOBoxEdit;
+      public VarCom10.TVEdit DeviatingPOBoxEdit;
+      public VarCom10.TVEdit DeviatingPhoneEdit;
+      public VarCom10.TVEdit DeviatingFaxEdit;
+      public VarCom10.TVComboBox DeviatingLanguageComboBox;
+      public VFrameworkComponents.TVEmailEditPanel DeviatingEmailEditPanel;
+      public VarCom10.TVEdit DeviatingCompanyNumberEdit;
+      public TabPage ErrorTabSheet;
+      public VarCom10.TVMemo ExceptionMemo;
+      public VarCom10.TVPanel VBorderPanel2;
+      public VarCom10.TVLabel CodeLabel;
+      public VarCom10.TVLabel ShortaddressLabel;
+      public VarCom10.TVLabel PresetLabel;
+      public VarCom10.TVLabel OneOffAccountLabel;
+      public VarCom10.TVLabel CompanyLabel;
+      public VarCom10.TVLabel PersonalAccountLabel;
+      public VarCom10.TVLabel IsSubAccountLabel;
+      public VarCom10.TVComboBox PresetComboBox;
+      public VarCom10.TVCheckBox OneOffAccountCheckBox;
+      public VarCom10.TVEdit ShortAddressEdit;
+      public VarCom10.TVEdit CodeEdit;
+      public VarCom10.TVComboBox CompanyComboBox;
+      public VarCom10.TVCheckBox IsSubAccountCheckBox;
+      public VarCom10.TVTranslator DetailTranslator;
+      public ContextMenuStrip CorporateAccountsPopupMenu;
+      public ToolStripMenuItem AddToAssociationAction1;
+      public ToolStripMenuItem RemovefromCorporateAccount1;
+      public VarCom10.TTntActionList ActionList1;
+      public Burkovsky.Controls.TTntAction AddToAssociationAction;
+      public Burkovsky.Controls.TTntAction RemoveFromCorporateAccountAction;
+      public VarCom10.VDataGridEditColumn CorporateAccountsStateGrid_column_0;
+      public VarCom10.TVLabel AdjustmentAccountIDLabel;
+      public VarCom10.TVLabel DiscountAccountIDLabel;
+      public VarCom10.TVComboBox LimitRefusalReasonComboBox;
+      public VarCom10.TVLabel ToleranceForOverduePaymentsLabel;
+      public VarCom10.TVEdit ToleranceForOverduePaymentsEdit;
+      public VarCom10.TVLabel SepaLastUsageLabel;
+      public VarCom10.TVEdit SepaLastUsageDateField;
+      public VarCom10.TVLabel BankDataSepaMandateDateLabel;
+      public VarCom10.TVEdit BankDataSepaMandateDateField;
+      public VarCom10.TVLabel SepaMandateLabel;
+      public VarCom10.TVEdit SepaMandateEdit;
+      public VarCom10.TVLabel BankDataValidUntilLabel;
+      public VarCom10.TVEdit BankDataValidUntilDateField;
+      public VarCom10.TVLabel BankDataValidFromLabel;
+      public VarCom10.TVEdit BankDataValidFromDateField;
+      public VarCom10.TVLabel CrefoNumberLabel;
+      public VarCom10.TVEdit CrefoNumberEdit;
+      public VarCom10.TVEditPanel DiscountAccountIDEditPanel;
+      public VarCom10.TVEditPanel AdjustmentAccountIDEditPanel;
+      public TabPage LimitTabSheet;
+      public VarCom10.TVLabel ChequeDepositDetailAmountLabel;
+      public VarCom10.TVEdit CreditLimitNumberField;
+      public VarCom10.TVLabel LimitFromDateLabel;
+      public VarCom10.TVLabel LimitUntilLabel;
+      public VarCom10.TVLabel LimitTypeLabel;
+      public VarCom10.TVLabel LimitStatusLabel;
+      public VarCom10.TVLabel LimitRefusalReasonmLabel;
+      public VarCom10.TVLabel LimitNoteLabel;
+      public VarCom10.TVEdit LimitFromDateField;
+      public VarCom10.TVEdit LimitUntilDateField;
+      public VarCom10.TVComboBox LimitTypeComboBox;
+      public VarCom10.TVComboBox LimitStatusComboBox;
+      public VarCom10.TVEdit LimitNoteEdit;
+      public VarCom10.TVLabel LimitMaxDayOverdueLabel;
+      public VarCom10.TVEdit LimitMaxDayOverdueEdit;
+      public VarCom10.TVLabel CredInsLabel;
+      public VarCom10.TVComboBox StopReasonIDComboBox;
+      public VarCom10.TVLabel StopReasonIDLabel;
+      public TVPageControl LimitPageControl;
+      public VarCom10.VDataGridEditColumn CorporateAccountsStateGrid_column_1;
+      public VarCom10.TVLabel BankDataOneOffDirectDebitBoolLabel;
+      public BoolComboBox BankDataOneOffDirectDebitBoolComboBox;
+      public VarCom10.TVLabel DirectDebitTypeLabel;
+      public VarCom10.TVComboBox DirectDebitTypeComboBox;
+      public VarCom10.TVComboBox BalanceStatementSendTypeComboBox;
+      public VarCom10.TVLabel BalanceStatementSendTypeLabel;
+      public VarCom10.TVComboBox RemittanceSendTypeComboBox;
+      public VarCom10.TVLabel RemittanceSendTypeLabel;
+      public VarCom10.TVLabel ContactEmailCCLabel;
+      public VFrameworkComponents.TVEmailEditPanel ContactEmailCCEditPanel;
+      public VarCom10.TVLabel IsSplitPaymentLabel;
+      public VarCom10.TVCheckBox IsSplitPaymentCheckBox;
+      public VarCom10.TVLabel IsJPKTPLabel;
+      public VarCom10.TVCheckBox IsJPKTPCheckBox;
+      public VarCom10.TVLabel JPKDocTypeLabel;
+      public VarCom10.TVComboBox JPKDocTypeComboBox;
+      public VarCom10.TVLabel IsSplitPaymentBankLabel;
+      public VarCom10.TVCheckBox IsSplitPaymentBankCheckBox;
+
+      public TransferAuditPersonalAccountDetailState mState;
+
+		private System.ComponentModel.IContainer components;
+		
+		private string mOldCellValue;
+
+    
+		public TVTransferAuditPersonalAccountDetailFrame()
 		{
-			if (mState != null)
+			bool success = false;
+			try
 			{
-				mState.RemoveFromCorporateAccount();
+				InitializeComponent();
+				success = true;
+			}
+			finally
+			{
+				if (!success) base.Dispose(true);
 			}
 		}
 
-		private void AddToAssociationActionExecute(System.Object Sender, System.EventArgs e)
+
+      public void SetState(TransferAuditPersonalAccountDetailState state)
+      {
+         this.mState = state;
+		}
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		private void DisposeComponents()
 		{
-			if (mState != null)
+			if(components != null)
 			{
-				mState.AddToAssociation();
+				components.Dispose();
 			}
 		}
 
-		private void CompanyChanged(System.Object Sender, System.EventArgs e)
+		private void hj()
 		{
-			if (mState != null)
-			{
-				mState.EnableSave();
-				mState.CompanyChanged();
-			}
+			DisposeComponents();
 		}
-
-		private void SundryChanged(System.Object Sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				mState.EnableSave();
-				mState.SundryChanged();
-			}
-		}
-
-		private void DeviatingCountryComboBoxChange(System.Object Sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				mState.DeviatingCountryComboBoxChange();
-			}
-		}
-
-		private void DeliveryStopBoolComboBoxChange(System.Object sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				mState.DeliveryStopBoolComboBoxChange();
-			}
-		}
-
-		private void ContractNumberComboBoxChange(System.Object Sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				mState.ContractNumberComboBoxChanged();
-			}
-		}
-
-		private void CreditInsuranceComboBoxExit(System.Object Sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				mState.CreditInsuranceComboBoxExit();
-			}
-		}
-
-		private void DunningGroupEditPanelPanelExit(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.SearchDunningGroup(false);
-			}
-		}
-
-
-		private void DunningGroupEditPanelButtonClick(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.SearchDunningGroup(true);
-			}
-		}
-
-		private void FactoringComboBoxChange(System.Object Sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				mState.FactoringComboBoxChange();
-			}
-		}
-
-		private void DownPaymentControlAccountEditPanelPanelExit(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.SearchDownPaymentAccount(false);
-			}
-		}
-
-		private void DownPaymentControlAccountEditPanelButtonClick(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.SearchDownPaymentAccount(true);
-			}
-		}
-
-		private void DefaultAccountIDEditPanelPanelExit(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.DefaultAccountExit();
-			}
-		}
-
-		private void DefaultAccountIDEditPanelButtonClick(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.DefaultAccountClick();
-			}
-		}
-
-		private void ControlAccountIDEditPanelPanelExit(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.ControlAccountExit();
-			}
-		}
-
-		private void DataChanged(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				((VState)mState).EnableSave();
-			}
-		}
-		private void DataChanged(System.Object Sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				((VState)mState).EnableSave();
-			}
-		}
-
-
-
-		private void ControlAccountIDEditPanelButtonClick(System.Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.ControlAccountClick();
-			}
-		}
-
-
-		private void CurrencyChanged(System.Object Sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				((VState)mState).EnableSave();
-			}
-		}
-
-		private void PostingBlockBoolComboBoxChange(System.Object sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				mState.PostingBlockBoolComboBoxChange();
-			}
-		}
-
-
-
-		private void WithholdCheckBoxClick(System.Object sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				mState.WithholdCheckBoxClick();
-			}
-		}
-
-		private void BankNameEdit_TextChanged(System.Object sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				((VState)mState).EnableSave();
-			}
-		}
-
-		private void ExcludeFromPaymentBoolComboBox_SelectionChangeCommitted(System.Object sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				((VState)mState).EnableSave();
-			}
-		}
-
-		private void WithholdBoolComboBox_SelectedIndexChanged(System.Object sender, System.EventArgs e)
-		{
-		}
-
-		private void PaymCountryCodeComboBox_TextUpdate(System.Object sender, System.EventArgs e)
-		{
-			if (mState != null)
-			{
-				((VState)mState).EnableSave();
-			}
-		}
-
-		private void DiscountAccountIDEditPanel_OnButtonClick(Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.SearchDiscountAccount(true);
-			}
-		}
-
-		private void DiscountAccountIDEditPanel_OnPanelExit(Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.SearchDiscountAccount(false);
-			}
-		}
-
-		private void AdjustmentAccountIDEditPanel_OnButtonClick(Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.SearchAdjustmentAccount(true);
-			}
-		}
-
-		private void AdjustmentAccountIDEditPanel_OnPanelExit(Object Sender)
-		{
-			if (mState != null)
-			{
-				mState.SearchAdjustmentAccount(false);
-			}
-		}
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				try
-				{
-					hj();
-				}
-				finally
-				{
-					base.Dispose(true);
-				}
-			}
-			else
-			{
-				base.Dispose(false);
-			}
-		}
-
+		
 	}
 }
