@@ -215,8 +215,8 @@ namespace VEEL
     public EelPreset GetEelPreset ()
     {
       var result = new EelPreset();
-      result.SetResponseEel(((CheckBox) ResponseEel.VCheckBox).Checked);
-      result.SetWorkDisease(((CheckBox) WorkDisease.VCheckBox).Checked);
+      result.SetResponseEel(ResponseEel.VCheckBox.Checked);
+      result.SetWorkDisease(WorkDisease.VCheckBox.Checked);
       result.SetOidStatValue0(StatisticalValue0 == null ? "" : StatisticalValue0.GetObjectId());
       result.SetOidStatValue1(StatisticalValue1 == null ? "" : StatisticalValue1.GetObjectId());
       result.SetOidStatValue2(StatisticalValue2 == null ? "" : StatisticalValue2.GetObjectId());
@@ -224,7 +224,7 @@ namespace VEEL
       result.SetOidStatValue4(StatisticalValue4 == null ? "" : StatisticalValue4.GetObjectId());
       result.SetOidStatValue5(StatisticalValue5 == null ? "" : StatisticalValue5.GetObjectId());
       result.SetOidStatValue6(StatisticalValue6 == null ? "" : StatisticalValue6.GetObjectId());
-      result.SetKeineFreiSt((int) KeineFreiSt.GetInt());
+      result.SetKeineFreiSt(KeineFreiSt.GetInt());
       if (BegrzFreiSt.VNumberField.GetInt() > 0)
       {
         result.SetBegrzFreiSt(BegrzFreiSt.VNumberField.GetInt());
@@ -233,14 +233,14 @@ namespace VEEL
       {
         result.SetBegrzFreiSt(0);
       }
-      result.SetUnfallAz(((TextBox) UnfallAz.VEdit).Text);
+      result.SetUnfallAz(UnfallAz.VEdit.Text);
       result.SetVtag(Vtag.VDateField.GetVDate());
       result.SetIkuv(Ikuv.GetIKNr());
       result.SetFreistZuschl(FreistZuschl.VNumberField.GetFixed());
-      result.SetGrundAv((int) GrundAv.GetInt());
+      result.SetGrundAv(GrundAv.GetInt());
       result.SetOidValueType(Wertart.GetOidValueType());
-      result.SetEntgeltart((int) Entgeltart.GetInt());
-      result.SetBruttoAbw(BruttoAbw == null ? false : ((CheckBox) BruttoAbw.VCheckBox).Checked);
+      result.SetEntgeltart(Entgeltart.GetInt());
+      result.SetBruttoAbw(BruttoAbw == null ? false : BruttoAbw.VCheckBox.Checked);
 
       if (VereinbBrutto == null || Entgeltart.GetInt() != 2 )
       {
@@ -254,13 +254,13 @@ namespace VEEL
         result.SetVereinbBrutto(VereinbBrutto.VNumberField.GetFixed());
       }
       result.SetAbwZeitraumAel(AbwZeitraumAel.VDateField.GetVDate().GetFirstDayOfMonth());
-      result.SetOnlyPeriodsBefore(((CheckBox) OnlyPeriodsBefore.VCheckBox).Checked);
-      result.SetRecipient((int) RecipientSW.GetInt());
-      result.SetAnrVorErk(((CheckBox) AnrVorErk.VCheckBox).Checked);
+      result.SetOnlyPeriodsBefore(OnlyPeriodsBefore.VCheckBox.Checked);
+      result.SetRecipient(RecipientSW.GetInt());
+      result.SetAnrVorErk(AnrVorErk.VCheckBox.Checked);
       // Abgabegrund03
-      result.SetDauEntgErh(((CheckBox) DauEntgErh.VCheckBox).Checked);
+      result.SetDauEntgErh(DauEntgErh.VCheckBox.Checked);
 
-      if (((CheckBox) DauEntgErh.VCheckBox).Checked)
+      if (DauEntgErh.VCheckBox.Checked)
       {
         result.SetMonat1(DreiMonate.GetDate1());
         result.SetMonat2(DreiMonate.GetDate2());
@@ -299,7 +299,7 @@ namespace VEEL
 
     private void EntgeltartVComboBoxChange (object Sender, EventArgs e)
     {
-      if (mEntgeltartig && mVorherigeEntgeltart != (int)Entgeltart.GetInt())
+      if (mEntgeltartig && mVorherigeEntgeltart != Entgeltart.GetInt())
       {
         switch (mVorherigeEntgeltart)
         {
@@ -398,7 +398,7 @@ namespace VEEL
             break;
         }
       }
-      mVorherigeEntgeltart = (int)Entgeltart.GetInt();
+      mVorherigeEntgeltart = Entgeltart.GetInt();
     }
 
     //Bei Abgabegrund03
@@ -465,7 +465,7 @@ namespace VEEL
     // Bei Abgabegrund03: die Monate des Bemessungszeitraums der Fehlzeit übernehmen bzw. leeren
     private void DauEntgErhChecked (object sender, EventArgs e)
     {
-      if (((CheckBox) DauEntgErh.VCheckBox).Checked)
+      if (DauEntgErh.VCheckBox.Checked)
       {
         SetDauEntgErhFields(EEAbsentTimeTP.GetEEAbsentTimeTP(mOidEEAbsentTimeTP).GetAssessmentMonths(mEmployment, GetAbwZeitraumAel()));
       }
@@ -478,44 +478,42 @@ namespace VEEL
     private void AbwZeitraumAelChanged (object sender, EventArgs e)
     {
       // Zurücksetzen der Checkbox.
-      if (((CheckBox) DauEntgErh.VCheckBox).Checked)
+      if (DauEntgErh.VCheckBox.Checked)
       {
-        ((CheckBox) DauEntgErh.VCheckBox).Checked = false;
+        DauEntgErh.VCheckBox.Checked = false;
       }
     }
 
     // Generische Methode: Fügt das Control hinzu und rückt die Position um seine Höhe weiter
-    private T Add<T>(T userControl, bool b) where T : UserControl
+    private T Add<T>(T userControl, bool visible) where T : UserControl
     {
-      T result;
-      if (b)
+      if (visible)
       {
         userControl.Location = new System.Drawing.Point(-180, yPos);
-        userControl.Anchor = (AnchorStyles)(AnchorStyles.Top|AnchorStyles.Left|AnchorStyles.Right);
-        int a = userControl.Size.Height;
-        userControl.Size = new System.Drawing.Size(this.Size.Width + 120, a);
+        userControl.Anchor = AnchorStyles.Top|AnchorStyles.Left|AnchorStyles.Right;
+        int height = userControl.Size.Height;
+        userControl.Size = new System.Drawing.Size(this.Size.Width + 120, height);
         Controls.Add(userControl);
-        yPos += a+mHigh;
+        yPos += height+mHigh;
       }
-      result = userControl;
-      return result;
+      return userControl;
     }
 
     // Generische Methode: Entfernt die entsprechenden Bereiche des gelöschten Controls
     private void Del<T>(T userControl) where T : UserControl
     {
-      int i = userControl.Size.Height;
+      int height = userControl.Size.Height;
       if (Controls.Contains(userControl))
         foreach (Control c in Controls)
           if (c.Top > userControl.Top)
-            c.Top -= i;
+            c.Top -= height;
       mCountTest=this.Controls.Count;
       this.Controls.Remove(userControl);
       mCountTest=this.Controls.Count;
-      yPos -= i;
+      yPos -= height;
     }
 
-    public void pt()
+    public void ReleaseResources()
     {
     }
 
@@ -525,7 +523,7 @@ namespace VEEL
       {
         try
         {
-          pt();
+          ReleaseResources();
         }
         finally
         {
@@ -535,7 +533,7 @@ namespace VEEL
           }
           finally
           {
-            ((IDisposable)mEmployment).Dispose();
+            mEmployment.Dispose();
           }
         }
       }
