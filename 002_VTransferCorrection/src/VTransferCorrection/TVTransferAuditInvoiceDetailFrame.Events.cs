@@ -6,7 +6,7 @@ namespace VTransferCorrection
    using System.Runtime.InteropServices;
    
    using VarCom10;
-   using SelreRen.Windows.Forms.SharedImageLists;
+   using ForwardSoftware.Windows.Forms.SharedImageLists;
    using vc.cppcli.attributes.at;
 
 

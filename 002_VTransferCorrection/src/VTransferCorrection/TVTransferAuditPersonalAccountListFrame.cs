@@ -1,4 +1,4 @@
-using Dalvador.Controls;
+using Burkovsky.Controls;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -125,9 +125,9 @@ namespace VTransferCorrection
 			this.ErroneusRecordsOnlyCheckBox = new VarCom10.TVCheckBox();
 			this.ErroneusRecordsOnlyLabel = new VarCom10.TVLabel();
 			this.ActionList1 = new VarCom10.TTntActionList(this.components);
-			this.DetailAction = new Dalvador.Controls.TTntAction();
-			this.DeleteAction = new Dalvador.Controls.TTntAction();
-			this.ImportAction = new Dalvador.Controls.TTntAction();
+			this.DetailAction = new Burkovsky.Controls.TTntAction();
+			this.DeleteAction = new Burkovsky.Controls.TTntAction();
+			this.ImportAction = new Burkovsky.Controls.TTntAction();
 			this.ListTranslator = new VarCom10.TVTranslator();
 			this.Panel_Aligner.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)this.Grid).BeginInit();

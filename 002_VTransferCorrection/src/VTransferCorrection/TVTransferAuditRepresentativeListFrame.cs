@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using Dalvador.Controls;
+using Burkovsky.Controls;
 using VarCom10;
 
 namespace VTransferCorrection
