@@ -140,14 +140,14 @@ namespace VTransferCorrection
 		{
 			if (mState != null)
 			{
-				((VState)mState).EnableSave();
+				mState.EnableSave();
 			}
 		}
 		private void DataChanged(System.Object Sender, System.EventArgs e)
 		{
 			if (mState != null)
 			{
-				((VState)mState).EnableSave();
+				mState.EnableSave();
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace VTransferCorrection
 		{
 			if (mState != null)
 			{
-				((VState)mState).EnableSave();
+				mState.EnableSave();
 			}
 		}
 
@@ -192,7 +192,7 @@ namespace VTransferCorrection
 		{
 			if (mState != null)
 			{
-				((VState)mState).EnableSave();
+				mState.EnableSave();
 			}
 		}
 
@@ -200,7 +200,7 @@ namespace VTransferCorrection
 		{
 			if (mState != null)
 			{
-				((VState)mState).EnableSave();
+				mState.EnableSave();
 			}
 		}
 
@@ -212,7 +212,7 @@ namespace VTransferCorrection
 		{
 			if (mState != null)
 			{
-				((VState)mState).EnableSave();
+				mState.EnableSave();
 			}
 		}
 
@@ -254,7 +254,7 @@ namespace VTransferCorrection
 			{
 				try
 				{
-					hj();
+					DisposeManagedResources();
 				}
 				finally
 				{

@@ -439,7 +439,7 @@ namespace VTransferCorrection
 			}
 		}
 
-		private void hj()
+		private void DisposeManagedResources()
 		{
 			DisposeComponents();
 		}

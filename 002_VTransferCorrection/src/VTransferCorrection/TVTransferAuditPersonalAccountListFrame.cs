@@ -100,8 +100,6 @@ namespace VTransferCorrection
 			System.Windows.Forms.ToolStripItem[] menuItems = null;
 			System.ComponentModel.ComponentResourceManager resources = null;
 
-			columns = null;
-			menuItems = null;
 			this.components = new System.ComponentModel.Container();
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
 			resources = new System.ComponentModel.ComponentResourceManager(typeof(TVTransferAuditPersonalAccountListFrame));

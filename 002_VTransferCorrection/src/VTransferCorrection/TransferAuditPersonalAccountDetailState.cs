@@ -79,17 +79,17 @@ namespace VTransferCorrection
                 this.mFrame.CompanyComboBox.VItems = this.mAllCompanies;
                 this.mFrame.CompanyComboBox.SelectedIndex = -1;
                 string name = "LanguageCodeStringList";
-                this.mAllLanguages = (VTransferStringLists.LanguageCodeStringList)(object)mController.GetStringList(ref name);
+                this.mAllLanguages = (VTransferStringLists.LanguageCodeStringList)mController.GetStringList(ref name);
                 this.mFrame.DataDefaultLanguageComboBox.VItems = this.mAllLanguages;
                 this.mFrame.DataDefaultLanguageComboBox.SelectedIndex = -1;
-                string str2 = "CurrencyImportStringList";
-                this.mAllCurrencies = (FrameworkStringLists.CurrencyImportStringList)(object)mController.GetStringList(ref str2);
+                string currencyListName = "CurrencyImportStringList";
+                this.mAllCurrencies = (FrameworkStringLists.CurrencyImportStringList)mController.GetStringList(ref currencyListName);
                 this.mFrame.CurrencyComboBox.VItems = this.mAllCurrencies;
                 this.mFrame.CurrencyComboBox.SelectedIndex = -1;
                 this.mPersonalAccountTypeStringList = new VTransferStringLists.TransferPersonalAccountTypeStringList();
                 this.GetTranslator().Register(this.mPersonalAccountTypeStringList, "PersonalAccountTypeStringList");
-                string str3 = "CountryCodeStringList";
-                this.mCountryCodeStringList = (VTransferStringLists.CountryCodeStringList)(object)mController.GetStringList(ref str3);
+                string countryListName = "CountryCodeStringList";
+                this.mCountryCodeStringList = (VTransferStringLists.CountryCodeStringList)mController.GetStringList(ref countryListName);
                 this.mFrame.CountryComboBox.VItems = this.mCountryCodeStringList;
                 this.mFrame.BankCountryComboBox.VItems = this.mCountryCodeStringList;
                 this.mFrame.TermsOfPaymentField.SetTermOfPayment(null);
@@ -345,9 +345,7 @@ namespace VTransferCorrection
         
         public override TVTranslator GetTranslator()
         {
-            TVTranslator translator;
-            TVTranslator all = this.mFrame.DetailTranslator;
-            translator = all; return translator;
+            return this.mFrame.DetailTranslator;
         }
         
 		#endregion
@@ -355,21 +353,18 @@ namespace VTransferCorrection
 
 		public override string GetId()
 		{
-            string iD;
-            string sTATE_ID = STATE_ID;
-            iD = sTATE_ID; return iD;
+            return STATE_ID;
 		}
 
 		public override void Initialize()
         {
-            TransferWrapper.PersonalAccountAudit vPersonalAccountAuditObject = null;
+            TransferWrapper.PersonalAccountAudit previousBo = null;
             this.mFrame.SetState(this);
             this.InitializeOnce();
-            this.mBo = (TransferWrapper.PersonalAccountAudit)(this.mDataSource.GetSelected());
+            this.mBo = this.mDataSource.GetSelected();
             this.mDocumentController.SetBoInterface(this.mBo);
-            vPersonalAccountAuditObject = (TransferWrapper.PersonalAccountAudit)(this.mLastBo);
-            bool flag2 = this.CheckBo();
-            if (flag2 && (this.IsCustomerType(vPersonalAccountAuditObject) != this.IsCustomerType(this.mBo)))
+            previousBo = this.mLastBo;
+            if (this.CheckBo() && (this.IsCustomerType(previousBo) != this.IsCustomerType(this.mBo)))
             {
                 this.InitializeTax();
                 this.FillTaxCode();
@@ -921,12 +916,12 @@ namespace VTransferCorrection
 
         public void GetStateHelper(ref VAccountingStateHelper stateHelper)
         {
-            uint num = 0;
+            uint constructedFlags = 0;
             VAccountingStateHelper result = new VAccountingStateHelper(mStateHelper);
             bool flag = false;
             try
             {
-                num |= 1;
+                constructedFlags |= 1;
                 stateHelper = result;
                 flag = true;
             }
@@ -934,9 +929,9 @@ namespace VTransferCorrection
             {
                 if (!flag)
                 {
-                    if ((num & 1) != 0)
+                    if ((constructedFlags & 1) != 0)
                     {
-                        num &= 4294967294;
+                        constructedFlags &= 4294967294;
                         result.Dispose();
                     }
                 }
@@ -1273,16 +1268,12 @@ namespace VTransferCorrection
 
 		private bool IsCustomerType()
 		{
-			bool flag;
-			bool result = this.IsCustomerType(this.mBo);
-			flag = result; return flag;
+			return this.IsCustomerType(this.mBo);
 		}
 
 		private bool IsCustomerType(TransferWrapper.PersonalAccountAudit bo)
 		{
-            bool flag;
-            bool result = bo.PersonalAccountAuditAObject.PersonalAccountType == (TransferWrapper.PersonalAccountTypeEnum.CUSTOMER);
-            flag = result; return flag;
+            return bo.PersonalAccountAuditAObject.PersonalAccountType == (TransferWrapper.PersonalAccountTypeEnum.CUSTOMER);
         }
 
         private void InitializeTax()
@@ -1405,7 +1396,6 @@ namespace VTransferCorrection
         private void SearchControlAccount(bool showForced)
         {
             System.Windows.Forms.DialogResult dialogResult;
-            BaseWrapper.VException mException = null;
             if (!this.mCompanyExists || !showForced && (string.IsNullOrEmpty(this.mFrame.ControlAccountIDEditPanel.Text)
                 || !this.mFrame.ControlAccountIDEditPanel.IsChanged()))
             {
@@ -1443,17 +1433,15 @@ namespace VTransferCorrection
                     this.mFrame.ControlAccountIDEditPanel.Text = "";
                 }
             }
-            catch (BaseWrapper.VException mException1)
+            catch (BaseWrapper.VException exception)
             {
-                mException = mException1;
-                base.mDocumentController.ShowException(mException);
+                base.mDocumentController.ShowException(exception);
             }
         }
 
         private void SearchDefaultAccount(bool showForced)
         {
             System.Windows.Forms.DialogResult dialogResult;
-            BaseWrapper.VException mException = null;
             if (!this.mCompanyExists || !showForced && (string.IsNullOrEmpty(this.mFrame.DefaultAccountIDEditPanel.Text)
                 || !this.mFrame.DefaultAccountIDEditPanel.IsChanged()))
             {
@@ -1485,10 +1473,9 @@ namespace VTransferCorrection
                     this.mFrame.DefaultAccountIDEditPanel.Text = "";
                 }
             }
-            catch (BaseWrapper.VException mException1)
+            catch (BaseWrapper.VException exception)
             {
-                mException = mException1;
-                base.mDocumentController.ShowException(mException);
+                base.mDocumentController.ShowException(exception);
             }
         }
 

@@ -38,7 +38,7 @@ namespace VTransferCorrection
       this.GetTranslator().Register(this.mPersonalAccountTypeStringList, "PersonalAccountTypeStringList");
     }
 
-    private void im()
+    private void DisposeMembers()
     {
       this.mFrame.SetState(null);
       VTransferStringLists.TransferPersonalAccountTypeStringList accountTypeStringList = 
@@ -79,11 +79,11 @@ namespace VTransferCorrection
     {
       PersonalAccountAudit selected;
       PersonalAccountAuditA wrapperA;
-      string str;
+      string exceptionText;
       Guard guard = (Guard) null;
       selected = (PersonalAccountAudit) null;
       wrapperA = (PersonalAccountAuditA) null;
-      str = (string) null;
+      exceptionText = null;
       if (!((VNewListState<PersonalAccountAudit, EmptyData>) this).IsValid())
         return;
       Guard newGuard = new Guard(this.mDocumentController);
@@ -98,16 +98,16 @@ namespace VTransferCorrection
         this.mGrid.SetCellValue(0, ((VNewListState<PersonalAccountAudit, EmptyData>) this).mPos, 
             ((VEnumStringList<PersonalAccountTypeEnum>) this.mPersonalAccountTypeStringList).GetString(
                                                                                   wrapperA.PersonalAccountType));
-        str = "";
+        exceptionText = "";
         if (wrapperA.HasException)
         {
           try
           {
-            str = wrapperA.ExceptionShortText;
+            exceptionText = wrapperA.ExceptionShortText;
           }
           catch (VException)
           {
-            str = "Exception is unknown";
+            exceptionText = "Exception is unknown";
           }
         }
         this.mGrid.SetCellValue(2, ((VNewListState<PersonalAccountAudit, EmptyData>) this).mPos, 
@@ -122,7 +122,7 @@ namespace VTransferCorrection
                                                                                      wrapperA.Town);
         this.mGrid.SetCellValue(6, ((VNewListState<PersonalAccountAudit, EmptyData>) this).mPos, 
                                                                                   wrapperA.Country);
-        this.mGrid.SetCellValue(8, ((VNewListState<PersonalAccountAudit, EmptyData>) this).mPos, str);
+        this.mGrid.SetCellValue(8, this.mPos, exceptionText);
         flag = true;
       }
       finally
@@ -156,21 +156,15 @@ namespace VTransferCorrection
 
     public override void UpdateActions()
     {
-      bool flag = ((VNewListState<PersonalAccountAudit, EmptyData>) this).GetSelectedBos().Count == 1 ? 
-                                                                                                   true : 
-                                                                                                   false;
+      bool singleSelected = this.GetSelectedBos().Count == 1;
       this.mFrame.DeleteAction.Enabled = this.IsDeleteable();
-      this.mFrame.DetailAction.Enabled = (((VBaseListStateImpl) this).IsStateEnabled(StateNavigation
-                                                              .NEXT_STATE) && flag) ? 
-                                                                                            true : 
-                                                                                            false;
-      this.mFrame.ImportAction.Enabled = (this.IsImportable() && flag) ? true : false;
+      this.mFrame.DetailAction.Enabled = this.IsStateEnabled(StateNavigation.NEXT_STATE) && singleSelected;
+      this.mFrame.ImportAction.Enabled = this.IsImportable() && singleSelected;
     }
 
     public override bool GridIsCellEditable(int col, int row)
     {
-      bool flag = false;
-      return flag;
+      return false;
     }
 
     public override VCellFormatter GridGetCellFormatter(int col, int row)
@@ -187,14 +181,12 @@ namespace VTransferCorrection
 
     public override bool IsCreateable()
     {
-      bool flag = false;
-      return flag;
+      return false;
     }
 
     public void Import()
     {
       VWaitCursor vwaitCursor = (VWaitCursor) null;
-      VException vexception1 = (VException) null;
       try
       {
         vwaitCursor = new VWaitCursor();
@@ -258,26 +250,18 @@ namespace VTransferCorrection
       }
       catch (VException ex)
       {
-        vexception1 = ex;
-        this.mDocumentController.ShowException(vexception1);
+        this.mDocumentController.ShowException(ex);
       }
     }
 
     public bool IsImportable()
     {
-      int num;
-      if (((VNewListState<PersonalAccountAudit, EmptyData>) this).IsValid() && !((VNewListState<PersonalAccountAudit, EmptyData>) this
-                                                                     ).GetSelected().PersonalAccountAuditAObject.IsImported)
-        num = 1;
-      else
-        num = 0;
-      bool flag = num != 0;
-      return flag;
+      return this.IsValid() && !this.GetSelected().PersonalAccountAuditAObject.IsImported;
     }
 
-    public void SetWithImported(bool b)
+    public void SetWithImported(bool withImported)
     {
-      this.mWithImported = b;
+      this.mWithImported = withImported;
     }
 
     public override bool ShouldDelete()
@@ -329,13 +313,13 @@ namespace VTransferCorrection
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         try
         {
-          this.im();
+          this.DisposeMembers();
         }
         finally
         {
