@@ -5,10 +5,10 @@ namespace VTransferCorrection
 	using VarCom10;
 
 	// The designer part of the invoice detail frame: creates, places and wires the controls declared in
-	// TVTransferAuditInvoiceDetailFrame.cs to the handlers of TransferCorrectionFrame.Designer.cs.
+	// TVTransferAuditInvoiceDetailFrame.cs to the handlers of TVTransferAuditInvoiceDetailFrame.Events.cs.
 	public partial class TVTransferAuditInvoiceDetailFrame
 	{
-		private void ie()
+		private void DisposeManagedResources()
 		{
 			DisposeComponents();
 		}

@@ -3,7 +3,6 @@ namespace VTransferCorrection
    using System;
    using System.Windows.Forms;
    using System.Runtime.ExceptionServices;
-   using System.Runtime.InteropServices;
    
    using VarCom10;
    using ForwardSoftware.Windows.Forms.SharedImageLists;
@@ -119,13 +118,13 @@ namespace VTransferCorrection
 
 
       [HandleProcessCorruptedStateExceptions]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+      protected override void Dispose(bool disposing)
       {
          if(disposing)
          {
             try
             {
-               ie();
+               DisposeManagedResources();
             }
             finally
             {

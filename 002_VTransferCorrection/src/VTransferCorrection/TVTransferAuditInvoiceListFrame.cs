@@ -54,9 +54,6 @@ namespace VTransferCorrection {
       ComponentResourceManager resources = null;
       ToolStripItem[] menuItems = null;
       DataGridViewCellStyle alternatingStyle = null;
-      resources = null;
-      columns = null;
-      menuItems = null;
       components = new Container();
       alternatingStyle = new DataGridViewCellStyle();
       resources = new ComponentResourceManager(typeof(TVTransferAuditInvoiceListFrame));
@@ -91,7 +88,7 @@ namespace VTransferCorrection {
       ((ISupportInitialize)ActionList1).BeginInit();
       ((ISupportInitialize)ListTranslator).BeginInit();
       SuspendLayout();
-      ActionList1.SetAction(Panel_Aligner, (TTntAction)null);
+      ActionList1.SetAction(Panel_Aligner, null);
       Panel_Aligner.Controls.Add(Grid);
       Panel_Aligner.Controls.Add(VPanel1);
       Panel_Aligner.Dock = DockStyle.Fill;
@@ -165,7 +162,7 @@ namespace VTransferCorrection {
       ImportAction1.Size = new Size(110, 22);
       ImportAction1.Text = "Import";
       ImportAction1.ToolTipText = "Import";
-      ActionList1.SetAction(VPanel1, (TTntAction)null);
+      ActionList1.SetAction(VPanel1, null);
       VPanel1.Controls.Add(HeaderLabel);
       VPanel1.Controls.Add(ErroneusRecordsOnlyCheckBox);
       VPanel1.Controls.Add(ErroneusRecordsOnlyLabel);
@@ -189,7 +186,7 @@ namespace VTransferCorrection {
       HeaderLabel.TabIndex = 1;
       HeaderLabel.Text = "Invoices/Credit Notes";
       HeaderLabel.TextAlign = ContentAlignment.TopLeft;
-      ActionList1.SetAction(ErroneusRecordsOnlyCheckBox, (TTntAction)null);
+      ActionList1.SetAction(ErroneusRecordsOnlyCheckBox, null);
       ErroneusRecordsOnlyCheckBox.Location = new Point(400, 10);
       ErroneusRecordsOnlyCheckBox.Name = "ErroneusRecordsOnlyCheckBox";
       ErroneusRecordsOnlyCheckBox.Size = new Size(97, 17);

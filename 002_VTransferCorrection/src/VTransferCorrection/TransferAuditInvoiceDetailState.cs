@@ -270,7 +270,7 @@ namespace VTransferCorrection
 			}
 		}
 		
-		private void Dispose()
+		private void ReleaseResources()
 		{
 			this.mFrame.SetState(null);
 			if (this.mSupplierTaxCodeStringList != null)
@@ -351,7 +351,7 @@ namespace VTransferCorrection
 		{
 			using (Guard guard = new Guard(this.mDocumentController))
 			{
-				List<VException> list = new List<VException>();
+				List<VException> exceptions = new List<VException>();
 				this.mFrame.ExceptionMemo.Text = "";
 				try
 				{
@@ -393,14 +393,14 @@ namespace VTransferCorrection
 				{
 					if (!this.mFrame.VTaxRegisterAndDocumentTypePanel1.SetDocumentTypeImportCode(vString))
 					{
-						list.Add(VExceptionMgr.GetException("DocumentType", 10001));
+						exceptions.Add(VExceptionMgr.GetException("DocumentType", 10001));
 					}
 				}
 				this.TransactionDateChanged(false);
 				this.mFrame.PostInPreviousFYCheckBox.Checked = this.mShadowBo.PostInPreviousFY;
 				this.mFrame.FinancialYearField1.Text = this.mShadowBo.FinancialYearID;
 				this.mFrame.ValueDateDateField.SetDate(this.mShadowBo.ValueDate);
-				this.mFrame.ValueDaysNumberField.SetInt((int)this.mShadowBo.ValueDays);
+				this.mFrame.ValueDaysNumberField.SetInt(this.mShadowBo.ValueDays);
 				this.InvoiceTypeChanged();
 				if (invoiceTypeEnum == InvoiceTypeEnum.DOWNPAYMENT_INITIAL || invoiceTypeEnum == InvoiceTypeEnum.DOWNPAYMENT_REDUCE)
 				{
@@ -455,8 +455,8 @@ namespace VTransferCorrection
 					this.mFrame.ForeignCurrencyComboBox.DropDownStyle = ComboBoxStyle.DropDown;
 					this.mFrame.ForeignCurrencyComboBox.Text = this.mShadowBo.CurrencyID;
 				}
-				this.mFrame.BaseAmountNumberField.DecimalPlaces = (int)this.GetBaseCurrency().DecimalPlaces;
-				this.mFrame.ForeignAmountNumberField.DecimalPlaces = (int)this.GetForeignCurrency().DecimalPlaces;
+				this.mFrame.BaseAmountNumberField.DecimalPlaces = this.GetBaseCurrency().DecimalPlaces;
+				this.mFrame.ForeignAmountNumberField.DecimalPlaces = this.GetForeignCurrency().DecimalPlaces;
 				try
 				{
 					if (this.mStateHelper.HasExistingCompany())
@@ -693,9 +693,9 @@ namespace VTransferCorrection
 				{
 					this.ShowException(this.mShadowBo.Exception);
 				}
-				for (int index = 0; index < list.Count; index = index + 1)
+				for (int index = 0; index < exceptions.Count; index = index + 1)
 				{
-					this.ShowException(list[index], true);
+					this.ShowException(exceptions[index], true);
 				}
 			}
 		}
@@ -708,9 +708,9 @@ namespace VTransferCorrection
 				return;
 			}
 			this.mShadowBo.CompanyID = this.mFrame.CompanyComboBox.Text;
-			this.mShadowBo.DocumentDate = (DateTime)this.mFrame.DocumentDateDateField.GetDate();
-			this.mShadowBo.TaxDate = (DateTime)this.mFrame.TaxDateDateField.GetDate();
-			this.mShadowBo.TransactionDate = (DateTime)this.mFrame.TransactionDateField.GetDate();
+			this.mShadowBo.DocumentDate = this.mFrame.DocumentDateDateField.GetDate();
+			this.mShadowBo.TaxDate = this.mFrame.TaxDateDateField.GetDate();
+			this.mShadowBo.TransactionDate = this.mFrame.TransactionDateField.GetDate();
 			this.mShadowBo.PostInPreviousFY = this.mFrame.PostInPreviousFYCheckBox.Checked;
 			this.mShadowBo.FinancialYearID = this.mFrame.FinancialYearField1.Text;
 			VString taxRegister = null;
@@ -729,19 +729,19 @@ namespace VTransferCorrection
 			this.mShadowBo.ReferenceNumberCancel = this.mFrame.ReferenceNumberCancelEdit.Text;
 			this.mShadowBo.SequenceNumber = this.mFrame.SequenceNumberEdit.Text;
 			this.mShadowBo.ProcessId = this.mFrame.ProcessIdEdit.Text;
-			this.mShadowBo.ValueDate = (DateTime)this.mFrame.ValueDateDateField.GetDate();
+			this.mShadowBo.ValueDate = this.mFrame.ValueDateDateField.GetDate();
 			this.mShadowBo.ValueDays = (short)this.mFrame.ValueDaysNumberField.GetInt();
 			InvoiceTypeEnum invoiceTypeEnum = this.mInvoiceTypeStringList.GetEnum(this.mFrame.TransactionTypeComboBox.SelectedIndex);
 			this.mShadowBo.InvoiceType = invoiceTypeEnum;
 			this.mShadowBo.PersonalAccountID = this.mFrame.PersonalAccountEditPanel.Text;
 			if (this.mIsCustomer)
 			{
-				this.mShadowBo.WithholdReminderToDate = (DateTime)this.mFrame.WithholdPaymentDateField.GetDate();
+				this.mShadowBo.WithholdReminderToDate = this.mFrame.WithholdPaymentDateField.GetDate();
 				this.mShadowBo.ModeOfPayment = this.mCustomerPaymentTypeStringList.GetEnum(this.mFrame.TypeOfPayment1ComboBox.SelectedIndex);
 			}
 			else
 			{
-				this.mShadowBo.WithholdPaymentToDate = (DateTime)this.mFrame.WithholdPaymentDateField.GetDate();
+				this.mShadowBo.WithholdPaymentToDate = this.mFrame.WithholdPaymentDateField.GetDate();
 				this.mShadowBo.ModeOfPayment = this.mSupplierPaymentTypeStringList.GetEnum(this.mFrame.TypeOfPayment1ComboBox.SelectedIndex);
 			}
 			if (this.mFactoringTypeEnumStringList != null && this.mFrame.FactoringComboBox.SelectedIndex >= 0)
@@ -750,7 +750,7 @@ namespace VTransferCorrection
 			}
 			this.mShadowBo.FactoringNote = this.mFrame.FactoringNoteMemo.Text;
 			this.mShadowBo.DunningGrade = this.mFrame.DunningGradeNumberField.GetInt();
-			this.mShadowBo.LastDunningDate = (DateTime)this.mFrame.LastDunningDateField.GetDate();
+			this.mShadowBo.LastDunningDate = this.mFrame.LastDunningDateField.GetDate();
 			this.mShadowBo.EcTaxNumber = this.mFrame.EcTaxNumberEdit.Text;
 			this.mShadowBo.VatTaxNumber = this.mFrame.VatNumberEdit.Text;
 			int index = this.mFrame.CorrespondanceLanguageComboBox.SelectedIndex;
@@ -786,15 +786,15 @@ namespace VTransferCorrection
 			}
 			this.mShadowBo.Discount1Days = (short)this.mFrame.Discount1DaysNumberField.GetInt();
 			this.mShadowBo.Discount1Percent = this.mFrame.Discount1PercentNumberField.GetFixed().ToDecimal();
-			this.mShadowBo.Discount1Date = (DateTime)this.mFrame.Discount1DateField.GetDate();
+			this.mShadowBo.Discount1Date = this.mFrame.Discount1DateField.GetDate();
 			this.mShadowBo.Discount2Days = (short)this.mFrame.Discount2DaysNumberField.GetInt();
 			this.mShadowBo.Discount2Percent = this.mFrame.Discount2PercentNumberField.GetFixed().ToDecimal();
-			this.mShadowBo.Discount2Date = (DateTime)this.mFrame.Discount2DateField.GetDate();
+			this.mShadowBo.Discount2Date = this.mFrame.Discount2DateField.GetDate();
 			this.mShadowBo.Discount3Days = (short)this.mFrame.Discount3DaysNumberField.GetInt();
 			this.mShadowBo.Discount3Percent = this.mFrame.Discount3PercentNumberField.GetFixed().ToDecimal();
-			this.mShadowBo.Discount3Date = (DateTime)this.mFrame.Discount3DateField.GetDate();
+			this.mShadowBo.Discount3Date = this.mFrame.Discount3DateField.GetDate();
 			this.mShadowBo.DueDays = (short)this.mFrame.DueDaysNumberField.GetInt();
-			this.mShadowBo.DueDate = (DateTime)this.mFrame.DueDateField.GetDate();
+			this.mShadowBo.DueDate = this.mFrame.DueDateField.GetDate();
 			this.mShadowBo.BankCountry = this.mFrame.BankCountryComboBox.Text;
 			this.mShadowBo.BankSortingCode = this.mFrame.SortingCodeComboBox.Text;
 			this.mShadowBo.OtherReference = this.mFrame.OtherReferenceEdit.Text;
@@ -863,10 +863,10 @@ namespace VTransferCorrection
 			this.mShadowBo.CostCentreID = this.mFrame.CostCentreBaseField1.Text;
 			this.mShadowBo.NoNetBalance = this.mFrame.NoNetBalanceCheckBox.Checked;
 			this.mShadowBo.AllocationReferenceNumber = this.mFrame.AllocationReferenceNumberEdit.Text;
-			this.mShadowBo.AllocationDocumentDate = (DateTime)this.mFrame.AllocationDocumentDateDateField.GetDate();
+			this.mShadowBo.AllocationDocumentDate = this.mFrame.AllocationDocumentDateDateField.GetDate();
 			this.mShadowBo.ControlAccountID = this.mFrame.ControlAccountNominalLedgerItemShortField.Text;
 			this.mShadowBo.CorrectionReferenceNumber = this.mFrame.CorrectionReferenceNumberEdit.Text;
-			this.mShadowBo.CorrectionDocumentDate = (DateTime)this.mFrame.CorrectionDocumentDateField.GetDate();
+			this.mShadowBo.CorrectionDocumentDate = this.mFrame.CorrectionDocumentDateField.GetDate();
 			this.mShadowBo.IsCancel = this.mFrame.CancelCheckBox.Checked;
 			this.mShadowBo.Correction = this.mFrame.CorrectionCheckBox.Checked;
 			this.mShadowBo.DeliveryEcTaxNumber = this.mFrame.DeliveryEcTaxNumberEdit.Text;
@@ -1415,14 +1415,14 @@ namespace VTransferCorrection
 		{
 			InvoiceTypeEnum invoiceTypeEnum = this.mInvoiceTypeStringList.GetEnum(this.mFrame.TransactionTypeComboBox.SelectedIndex);
 			this.mFrame.VBorderPanel1.Visible = invoiceTypeEnum != InvoiceTypeEnum.DOWNPAYMENT_FINAL_DEBIT;
-			bool value = invoiceTypeEnum != InvoiceTypeEnum.DOWNPAYMENT_FINAL_DEBIT;
-			this.mFrame.TransactionDateField.Enabled = value;
-			this.mFrame.VTaxRegisterAndDocumentTypePanel1.Enabled = value;
-			this.mFrame.ReferenceNumberCancelEdit.Enabled = value;
-			this.mFrame.TaxDateDateField.Enabled = value;
-			this.mFrame.DownpaymentTaxCodeComboBox.Enabled = !value;
-			this.mFrame.DownpaymentTaxCodeComboBox.Visible = !value;
-			this.mFrame.DownpaymentTaxCodeLabel.Visible = !value;
+			bool isNotFinalDebit = invoiceTypeEnum != InvoiceTypeEnum.DOWNPAYMENT_FINAL_DEBIT;
+			this.mFrame.TransactionDateField.Enabled = isNotFinalDebit;
+			this.mFrame.VTaxRegisterAndDocumentTypePanel1.Enabled = isNotFinalDebit;
+			this.mFrame.ReferenceNumberCancelEdit.Enabled = isNotFinalDebit;
+			this.mFrame.TaxDateDateField.Enabled = isNotFinalDebit;
+			this.mFrame.DownpaymentTaxCodeComboBox.Enabled = !isNotFinalDebit;
+			this.mFrame.DownpaymentTaxCodeComboBox.Visible = !isNotFinalDebit;
+			this.mFrame.DownpaymentTaxCodeLabel.Visible = !isNotFinalDebit;
 		}
 		
 		private void UpdateTaxCodeComboBox()
@@ -1668,23 +1668,20 @@ namespace VTransferCorrection
 			this.mFrame.IedCheckBox.Visible = isCustomer;
 			if (!isCustomer)
 			{
-				int num = this.mFrame.MPPCheckBox.Left - this.mFrame.MPPLabel.Left;
-				int num2 = this.mFrame.MPPCheckBox.Left - this.mFrame.IndicatorsLabel.Left;
-				int num3 = this.mFrame.TPCheckBox.Left - this.mFrame.TPLabel.Left;
-				int num4 = this.mFrame.TTWNTCheckBox.Left - this.mFrame.TTWNTLabel.Left;
-				Point location = this.mFrame.GTU01CheckBox.Location;
-				this.mFrame.MPPCheckBox.Location = location;
+				int mppLabelOffset = this.mFrame.MPPCheckBox.Left - this.mFrame.MPPLabel.Left;
+				int indicatorsLabelOffset = this.mFrame.MPPCheckBox.Left - this.mFrame.IndicatorsLabel.Left;
+				int tpLabelOffset = this.mFrame.TPCheckBox.Left - this.mFrame.TPLabel.Left;
+				int ttwntLabelOffset = this.mFrame.TTWNTCheckBox.Left - this.mFrame.TTWNTLabel.Left;
+				this.mFrame.MPPCheckBox.Location = this.mFrame.GTU01CheckBox.Location;
 				this.mFrame.MPPLabel.Top = this.mFrame.GTU01Label.Top;
-				this.mFrame.MPPLabel.Left = this.mFrame.MPPCheckBox.Left - num;
-				Point location2 = this.mFrame.GTU02CheckBox.Location;
-				this.mFrame.TPCheckBox.Location = location2;
+				this.mFrame.MPPLabel.Left = this.mFrame.MPPCheckBox.Left - mppLabelOffset;
+				this.mFrame.TPCheckBox.Location = this.mFrame.GTU02CheckBox.Location;
 				this.mFrame.TPLabel.Top = this.mFrame.GTU02Label.Top;
-				this.mFrame.TPLabel.Left = this.mFrame.TPCheckBox.Left - num3;
-				Point location3 = this.mFrame.GTU03CheckBox.Location;
-				this.mFrame.TTWNTCheckBox.Location = location3;
+				this.mFrame.TPLabel.Left = this.mFrame.TPCheckBox.Left - tpLabelOffset;
+				this.mFrame.TTWNTCheckBox.Location = this.mFrame.GTU03CheckBox.Location;
 				this.mFrame.TTWNTLabel.Top = this.mFrame.GTU03Label.Top;
-				this.mFrame.TTWNTLabel.Left = this.mFrame.TTWNTCheckBox.Left - num4;
-				this.mFrame.IndicatorsLabel.Left = this.mFrame.MPPCheckBox.Left - num2;
+				this.mFrame.TTWNTLabel.Left = this.mFrame.TTWNTCheckBox.Left - ttwntLabelOffset;
+				this.mFrame.IndicatorsLabel.Left = this.mFrame.MPPCheckBox.Left - indicatorsLabelOffset;
 			}
 			this.mFrame.GTULabel.Visible = isCustomer;
 			this.mFrame.GTU01Label.Visible = isCustomer;
@@ -1722,7 +1719,7 @@ namespace VTransferCorrection
 			{
 				try
 				{
-					this.Dispose();
+					this.ReleaseResources();
 				}
 				finally
 				{

@@ -145,10 +145,10 @@ namespace VTransferCorrection
 
         public override void UpdateActions()
         {
-            int selectedBos = GetSelectedBos().Count == 1 ? 1 : 0;
+            int singleSelection = GetSelectedBos().Count == 1 ? 1 : 0;
             mFrame.DeleteAction.Enabled = IsDeleteable();
-            mFrame.DetailAction.Enabled = IsStateEnabled(StateNavigation.NEXT_STATE) && selectedBos == 1;
-            mFrame.ImportAction.Enabled = (IsImportable() || IsImportAfterHintsActionEnabled()) && selectedBos == 1;
+            mFrame.DetailAction.Enabled = IsStateEnabled(StateNavigation.NEXT_STATE) && singleSelection == 1;
+            mFrame.ImportAction.Enabled = (IsImportable() || IsImportAfterHintsActionEnabled()) && singleSelection == 1;
         }
 
         public override bool GridIsCellEditable(int col, int row)
@@ -212,8 +212,7 @@ namespace VTransferCorrection
 
                     CompanyShort companyShort = CompanyShort.GetCompanyShortByCode(GetSelected().CompanyID);
                     Jurisdiction jurisdiction = new Jurisdiction(companyShort.Jurisdiction);
-                    int zero = 0;
-                    if (jurisdiction.AllowNegativePostings ? string.IsNullOrEmpty(GetSelected().ReferenceNumberCancel) : (GetSelected().AmountBaseCurrency > zero))
+                    if (jurisdiction.AllowNegativePostings ? string.IsNullOrEmpty(GetSelected().ReferenceNumberCancel) : (GetSelected().AmountBaseCurrency > 0))
                     {
                         if (!GetSelected().HasException && !GetSelected().TermsOfPaymentID.Equals("*"))
                         {
@@ -259,13 +258,13 @@ namespace VTransferCorrection
 
         public bool IsImportable()
         {
-            int selected = IsValid() && !GetSelected().Imported ? 1 : 0;
-            return selected != 0;
+            int importable = IsValid() && !GetSelected().Imported ? 1 : 0;
+            return importable != 0;
         }
 
-        public void SetWithImported(bool b)
+        public void SetWithImported(bool withImported)
         {
-            mWithImported = b;
+            mWithImported = withImported;
         }
 
         public override void Delete()
@@ -338,7 +337,7 @@ namespace VTransferCorrection
             {
                 try
                 {
-                    _Dispose();
+                    ReleaseResources();
                 }
                 finally
                 {
@@ -350,7 +349,7 @@ namespace VTransferCorrection
                 base.Dispose(disposing);
         }
 
-        private void _Dispose()
+        private void ReleaseResources()
         {
             mFrame.SetState(null);
             if (mTransferAuditInvoiceListStateStringList is System.IDisposable)

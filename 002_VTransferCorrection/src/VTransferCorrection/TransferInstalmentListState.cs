@@ -3,7 +3,6 @@ namespace VTransferCorrection
     using VTransferStringLists;
     using System;
     using System.Runtime.ExceptionServices;
-    using System.Runtime.InteropServices;
     using System.Collections.Generic;
     using System.Windows.Forms;
     using VarCom10;
@@ -77,8 +76,7 @@ namespace VTransferCorrection
         
         public override TVTranslator GetTranslator()
         {
-            TVTranslator Translator = mFrame.Translator;
-            return Translator;
+            return mFrame.Translator;
         }
         
         public override void Initialize()
@@ -216,25 +214,21 @@ namespace VTransferCorrection
 
 		public override string GetId()
 		{
-			string b = STATE_ID;
-			return b;
+			return STATE_ID;
 		}
 
 		public override List<OpenItemAudit> GetBos()
 		{
-			List<OpenItemAudit> b = BaseFunctions.copyVectorOfPointers<OpenItemAudit>(mOpenItemAudits);
-			return b;
+			return BaseFunctions.copyVectorOfPointers<OpenItemAudit>(mOpenItemAudits);
 		}
 
 		public override void UpdateActions()
 		{
 		}
 
-		[return: MarshalAsAttribute(UnmanagedType.U1)]
 		public override bool IsCompanySelectable()
 		{
-			bool b = true;
-			return b;
+			return true;
 		}
 
 		public override VCellFormatter GridGetCellFormatter(int col, int row)
@@ -275,11 +269,9 @@ namespace VTransferCorrection
 			return VCellFormatter;
 		}
 
-		[return: MarshalAsAttribute(UnmanagedType.U1)]
 		public override bool GridIsCellEditable(int col, int row)
 		{
-			bool b = true;
-			return b;
+			return true;
 		}
 
 		public void SetOpenItemAudits(List<OpenItemAudit> openItemAudits)
@@ -303,20 +295,17 @@ namespace VTransferCorrection
         public List<OpenItemAudit> GetOpenItemAudits()
         {
             RetrieveData();
-            List<OpenItemAudit> b = BaseFunctions.copyVectorOfPointers<OpenItemAudit>(mBos);
-            return b;
+            return BaseFunctions.copyVectorOfPointers<OpenItemAudit>(mBos);
         }
         
-        public void SetCustomer([MarshalAs(UnmanagedType.U1)] bool b)
+        public void SetCustomer(bool isCustomer)
         {
-            mIsCustomer = b;
+            mIsCustomer = isCustomer;
         }
         
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool IsCustomer()
         {
-            bool b = mIsCustomer;
-            return b;
+            return mIsCustomer;
         }
         
         public override void EnableSave(){
@@ -326,7 +315,7 @@ namespace VTransferCorrection
         
         
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
