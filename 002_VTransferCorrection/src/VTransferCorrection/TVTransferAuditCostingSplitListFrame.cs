@@ -186,9 +186,9 @@ namespace VTransferCorrection
         mState.SearchCostUnit(true);
     }
 
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         try
         {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using VarCom10;
 using NomledgerComponents;
-using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
@@ -142,9 +141,9 @@ namespace VTransferCorrection
 
 		[DebuggerNonUserCode()]
 		[HandleProcessCorruptedStateExceptions()]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

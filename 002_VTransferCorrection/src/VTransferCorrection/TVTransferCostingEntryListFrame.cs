@@ -222,9 +222,9 @@ namespace VTransferCorrection
       }
     }
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
-      if(A_0)
+      if(disposing)
       {
         try
         {

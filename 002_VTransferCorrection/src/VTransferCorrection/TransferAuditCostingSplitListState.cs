@@ -149,9 +149,7 @@ namespace VTransferCorrection
 		{
 			DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceDebug("VTransferCorrection::TransferAuditCostingSplitListState::GetTranslator");
 
-			TVTranslator o = mFrame.Translator;
-
-			return o;
+			return mFrame.Translator;
 		}
 
 		public override void Initialize()
@@ -180,7 +178,6 @@ namespace VTransferCorrection
 		public override void FillData()
 		{
 			CostingSplitAudit d = null;
-			BaseWrapper.VException v = null;
 			List<string> analysis = null;
 
 			DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceDebug("VTransferCorrection::TransferAuditCostingSplitListState::FillData");
@@ -202,16 +199,13 @@ namespace VTransferCorrection
 				}
 				catch (BaseWrapper.VException e)
 				{
-					v = e;
-					DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceError("exception caught: " + v.ToString());
-					mDocumentController.ShowException(v);
+					DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceError("exception caught: " + e.ToString());
+					mDocumentController.ShowException(e);
 				}
 				mGrid.SetCellValue(COL_COSTCENTRE_UNIT, mPos, d.Unit);
-				decimal ambcu = d.AmountBaseCurrency;
-				mGrid.SetCellValue(COL_COSTCENTRE_AMOUNTBASECURR, mPos, new VFixed(ambcu));
+				mGrid.SetCellValue(COL_COSTCENTRE_AMOUNTBASECURR, mPos, new VFixed(d.AmountBaseCurrency));
 
-				decimal amfcu = d.AmountForeignCurrency;
-				mGrid.SetCellValue(COL_COSTCENTRE_AMOUNTFOREIGNCURR, mPos, new VFixed(amfcu));
+				mGrid.SetCellValue(COL_COSTCENTRE_AMOUNTFOREIGNCURR, mPos, new VFixed(d.AmountForeignCurrency));
 
 				mGrid.SetCellValue(COL_COSTCENTRE_DESCRIPTION, mPos, d.Description);
 
@@ -252,10 +246,8 @@ namespace VTransferCorrection
 			decimal quantity = mGrid.GetCellValueAsFixed(COL_COSTCENTRE_QUANTITY, mPos).ToDecimal();
 			d.Quantity = quantity;
 			d.Unit = mGrid.GetCellValueAsString(COL_COSTCENTRE_UNIT, mPos);
-			decimal amoBaseC = mGrid.GetCellValueAsFixed(COL_COSTCENTRE_AMOUNTBASECURR, mPos).ToDecimal();
-			d.AmountBaseCurrency = amoBaseC;
-			decimal amoFornC = mGrid.GetCellValueAsFixed(COL_COSTCENTRE_AMOUNTFOREIGNCURR, mPos).ToDecimal();
-			d.AmountForeignCurrency = amoFornC;
+			d.AmountBaseCurrency = mGrid.GetCellValueAsFixed(COL_COSTCENTRE_AMOUNTBASECURR, mPos).ToDecimal();
+			d.AmountForeignCurrency = mGrid.GetCellValueAsFixed(COL_COSTCENTRE_AMOUNTFOREIGNCURR, mPos).ToDecimal();
 			d.Description = mGrid.GetCellValueAsString(COL_COSTCENTRE_DESCRIPTION, mPos);
 
 			// read cost centre analysis codes
@@ -282,9 +274,7 @@ namespace VTransferCorrection
 		{
 			DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceDebug("VTransferCorrection::TransferAuditCostingSplitListState::GetBos");
 
-			List<CostingSplitAudit> s = mSplits;
-
-			return s;
+			return mSplits;
 		}
 
 		public override void UpdateActions()
@@ -418,10 +408,9 @@ namespace VTransferCorrection
 			}
 			catch (BaseWrapper.VException e)
 			{
-				BaseWrapper.VException v = e;
-				DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceError("exception caught: " + v.ToString());
+				DRAVENIA.Framework.Classes.DRAVENIATrace.Instance.TraceError("exception caught: " + e.ToString());
 				RemoveAnalysisColumns();
-				mDocumentController.ShowException(v);
+				mDocumentController.ShowException(e);
 			}
 		}
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using vc.cppcli.attributes.al;
@@ -110,8 +109,8 @@ namespace VTransferCorrection
 				{
 					mCurrencyImportStringList = new FrameworkStringLists.CurrencyImportStringList();
 
-					string name1 = "CurrencyImportStringList";
-					this.mDocumentController.AddStringList(ref name1, mCurrencyImportStringList);
+					string listName = "CurrencyImportStringList";
+					this.mDocumentController.AddStringList(ref listName, mCurrencyImportStringList);
 				}
 				mFrame.CurrencyIDComboBox.VItems = mCurrencyImportStringList;
 				mFrame.CurrencyIDComboBox.SelectedIndex = -1;
@@ -157,10 +156,7 @@ namespace VTransferCorrection
 
 		public override TVTranslator GetTranslator()
 		{
-			TVTranslator ret;
-
-			ret = mFrame.Translator;
-			return ret;
+			return mFrame.Translator;
 		}
 
 		public override void RetrieveData()
@@ -193,7 +189,7 @@ namespace VTransferCorrection
 			}
 			finally
 			{
-				((System.IDisposable)bookType)?.Dispose();
+				bookType?.Dispose();
 			}
 
 			mTransferEntryListState.RetrieveData();
@@ -231,22 +227,15 @@ namespace VTransferCorrection
 
 		public override String GetId()
 		{
-			String ret;
-
-			ret = STATE_ID;
-			return ret;
+			return STATE_ID;
 		}
 		#endregion DocumentState Inherited Interface Implementation
 
 		public virtual VAccountingStateHelper GetStateHelper()
 		{
-			VAccountingStateHelper ret;
-
-			ret = mStateHelper;
-			return ret;
+			return mStateHelper;
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool CompanyExists()
 		{
 			bool ret;
@@ -282,10 +271,8 @@ namespace VTransferCorrection
 			return forCurrency;
 		}
 
-		public void TransactionDateChanged([MarshalAs(UnmanagedType.U1)] bool testForFinanceSetup)
+		public void TransactionDateChanged(bool testForFinanceSetup)
 		{
-			VException exc = null;
-
 			if (mStateHelper != null)
 			{
 				mStateHelper.SetDate(mFrame.TransactionDateDateField.GetVDate());
@@ -295,9 +282,8 @@ namespace VTransferCorrection
 					{
 						mStateHelper.GetFinancialYear();
 					}
-					catch(VException exc1)
+					catch(VException exc)
 					{
-						exc = exc1;
 						GeneralExceptionHandler(exc);
 					}
 				}
@@ -310,11 +296,9 @@ namespace VTransferCorrection
 				mBo.Reload();
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool IsReloadable()
 		{
-			bool ret = true;
-			return ret;
+			return true;
 		}
 
 		public override void TranslationStarted()
@@ -325,11 +309,9 @@ namespace VTransferCorrection
 			mFrame.TaxTypeComboBox.ItemIndex = index;
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool IsPrintable()
 		{
-			bool ret = false;
-			return ret;
+			return false;
 		}
 
 		public void TaxDateFieldExit()
@@ -350,7 +332,7 @@ namespace VTransferCorrection
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{

@@ -15,11 +15,11 @@ namespace VTransferCorrection
         NewCallbackListState<NominalLedgerTransactionAudit,
             NominalLedgerTransactionAuditCallback, EmptyData>
     {
-        private const int GRID_COMPANY_ID_ROW = 0;
-        private const int GRID_REF_ROW = 1;
-        private const int GRID_SEQU_ROW = 2;
-        private const int GRID_DOC_DATE_ROW = 3;
-        private const int GRID_TRAN_DATE_ROW = 4;
+        private const int GRID_COMPANY_ID_COL = 0;
+        private const int GRID_REF_COL = 1;
+        private const int GRID_SEQU_COL = 2;
+        private const int GRID_DOC_DATE_COL = 3;
+        private const int GRID_TRAN_DATE_COL = 4;
         private const int GRID_IMPORT_STATUS = 5;
 
         // For Transaction Costcenter GetString
@@ -110,13 +110,11 @@ namespace VTransferCorrection
                 return;
 
             NLTransAudit = GetSelected();
-            mGrid.SetCellValue(GRID_COMPANY_ID_ROW, this.mPos, NLTransAudit.CompanyID);
-            mGrid.SetCellValue(GRID_REF_ROW, this.mPos, NLTransAudit.ReferenceNumber);
-            mGrid.SetCellValue(GRID_SEQU_ROW, this.mPos, NLTransAudit.SequenceNumber);
-            var adt = NLTransAudit.DocumentDate;
-            mGrid.SetCellValue(GRID_DOC_DATE_ROW, this.mPos, adt);
-            var adt2 = NLTransAudit.TransactionDate;
-            mGrid.SetCellValue(GRID_TRAN_DATE_ROW, this.mPos, adt2);
+            mGrid.SetCellValue(GRID_COMPANY_ID_COL, this.mPos, NLTransAudit.CompanyID);
+            mGrid.SetCellValue(GRID_REF_COL, this.mPos, NLTransAudit.ReferenceNumber);
+            mGrid.SetCellValue(GRID_SEQU_COL, this.mPos, NLTransAudit.SequenceNumber);
+            mGrid.SetCellValue(GRID_DOC_DATE_COL, this.mPos, NLTransAudit.DocumentDate);
+            mGrid.SetCellValue(GRID_TRAN_DATE_COL, this.mPos, NLTransAudit.TransactionDate);
 
             try
             {
@@ -154,10 +152,10 @@ namespace VTransferCorrection
 
         public override void UpdateActions()
         {
-            bool boold = this.GetSelectedBos().Count == 1;
+            bool oneSelected = this.GetSelectedBos().Count == 1;
             mFrame.DeleteAction.Enabled = this.IsDeleteable();
-            mFrame.DetailAction.Enabled = this.IsStateEnabled(StateNavigation.NEXT_STATE) && boold;
-            mFrame.ImportAction.Enabled = IsImportable() && boold;
+            mFrame.DetailAction.Enabled = this.IsStateEnabled(StateNavigation.NEXT_STATE) && oneSelected;
+            mFrame.ImportAction.Enabled = IsImportable() && oneSelected;
         }
 
         public override VCellFormatter GridGetCellFormatter(int col, int row)
@@ -165,7 +163,7 @@ namespace VTransferCorrection
             VDateCellFormatter vd = null;
             vd = new VDateCellFormatter();
 
-            if (col == GRID_DOC_DATE_ROW || col == GRID_TRAN_DATE_ROW)
+            if (col == GRID_DOC_DATE_COL || col == GRID_TRAN_DATE_COL)
             {
                 return vd;
             }
@@ -219,9 +217,9 @@ namespace VTransferCorrection
             return boImportable;
         }
 
-        public void SetWithImported(bool b)
+        public void SetWithImported(bool withImported)
         {
-            mWithImported = b;
+            mWithImported = withImported;
         }
 
         public override void Delete()
@@ -321,10 +319,10 @@ namespace VTransferCorrection
             TransactionFilter TransFilter = null;
             TransFilter = new TransactionFilter();
             TransFilter.NotImported = !(mWithImported);
-            TransFilter.TransactionDateFrom = (System.DateTime)mFrame.FromTransactionDateField.GetDate();
-            TransFilter.TransactionDateUntil = (System.DateTime)mFrame.ToTransactionDateField.GetDate();
-            TransFilter.DocumentDateFrom = (System.DateTime)mFrame.FromDocumentDateField.GetDate();
-            TransFilter.DocumentDateUntil = (System.DateTime)mFrame.ToDocumentDateField.GetDate();
+            TransFilter.TransactionDateFrom = mFrame.FromTransactionDateField.GetDate();
+            TransFilter.TransactionDateUntil = mFrame.ToTransactionDateField.GetDate();
+            TransFilter.DocumentDateFrom = mFrame.FromDocumentDateField.GetDate();
+            TransFilter.DocumentDateUntil = mFrame.ToDocumentDateField.GetDate();
             TransFilter.ReferenceNumber = mFrame.ReferenceNumberEdit.Text;
             TransFilter.SequenceNumber = mFrame.SequenceNumberEdit.Text;
             if (string.IsNullOrEmpty(mFrame.FromAmountNumberField.Text))

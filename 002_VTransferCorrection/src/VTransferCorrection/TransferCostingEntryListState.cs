@@ -55,9 +55,7 @@ namespace VTransferCorrection
 
 		public override TVTranslator GetTranslator()
 		{
-			TVTranslator o = mFrame.Translator;
-
-			return o;
+			return mFrame.Translator;
 		}
 
 		public override void Initialize()
@@ -125,9 +123,7 @@ namespace VTransferCorrection
 
 		public override List<TransferEntry> GetBos()
 		{
-			List<TransferEntry> s = mTransferAuditNominalLedgerEntries;
-
-			return s;
+			return mTransferAuditNominalLedgerEntries;
 		}
 
 		public override void UpdateActions()
@@ -202,9 +198,9 @@ namespace VTransferCorrection
 			mGrid.Reformat();
 		}
 
-		public void SetEntryListState(TransferEntryListState l)
+		public void SetEntryListState(TransferEntryListState entryListState)
 		{
-			mTransferEntryListState = l;
+			mTransferEntryListState = entryListState;
 		}
 
 		public void Reformat()

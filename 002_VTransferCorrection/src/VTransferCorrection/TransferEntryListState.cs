@@ -112,7 +112,7 @@ namespace VTransferCorrection
             mFrame.TaxGrid.OnCellLookup += new OnCellLookupEvent(TaxGridCellLookup);
         }
 		
-    	private void hs() {
+    	private void DisposeMembers() {
     		mGrid.OnCellLookup -= new OnCellLookupEvent(GridCellLookup);
     		mFrame.TaxGrid.OnCellLookup -= new OnCellLookupEvent(TaxGridCellLookup);
     		mGrid.SetState(null);
@@ -131,7 +131,7 @@ namespace VTransferCorrection
     	protected override void Dispose(bool disposing) {
     		if (disposing) {
     		try {
-    			hs();
+    			DisposeMembers();
     		}
     		finally {
     			base.Dispose(true);
@@ -142,8 +142,7 @@ namespace VTransferCorrection
     	
     	#region VListState members
     	public override TVTranslator GetTranslator() {
-    		TVTranslator ret = mFrame.Translator;
-    		return ret;
+    		return mFrame.Translator;
     	}
     	
     	public override void Initialize() {
@@ -299,8 +298,7 @@ namespace VTransferCorrection
 		}
 
 		public List<TransferEntry> GetEntries() {
-		    TransferEntryListState that = this;
-		    that.RetrieveData();
+		    RetrieveData();
 		    return BaseFunctions.copyVectorOfPointers<TransferEntry>(mBos);
 		}
 
@@ -312,10 +310,9 @@ namespace VTransferCorrection
 		public List<TransferTaxEntry> GetTaxEntries() {
 		    List<TransferTaxEntry> ret = null;
 
-		    TransferEntryListState that = this;
 		    ret = new List<TransferTaxEntry>();
 		    for (int i = 0; i < mTaxEntries.Count; ++i) {
-		        that.RetrieveTaxData(i);
+		        RetrieveTaxData(i);
 		        ret.Add(new TransferTaxEntry(mTaxEntries[i]));
 		    }
 
@@ -376,7 +373,6 @@ namespace VTransferCorrection
     	}
 
     	public void SetTaxDate(VDate date) {
-    	    VException ex = null;
     		try {
 				mTaxDate = date;
 				mInputTaxStringList.SetDate(mTaxDate);
@@ -384,8 +380,7 @@ namespace VTransferCorrection
 				mAllTaxStringList.SetDate(mTaxDate);
    			}
 			catch (VException e) {
-			    ex = e;
-				mDocumentController.ShowException(ex);
+				mDocumentController.ShowException(e);
 			}
     	}
     	
