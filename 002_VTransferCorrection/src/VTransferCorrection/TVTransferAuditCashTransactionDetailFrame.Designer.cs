@@ -5,7 +5,7 @@ namespace VTransferCorrection
 {
 	public partial class TVTransferAuditCashTransactionDetailFrame
 	{
-		private void hr()
+		private void DisposeResources()
 		{
 			ReleaseResources();
 		}

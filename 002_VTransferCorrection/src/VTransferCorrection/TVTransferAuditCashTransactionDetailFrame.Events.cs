@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace VTransferCorrection
@@ -55,13 +54,13 @@ namespace VTransferCorrection
                 mState.RemGridFormat(ACol, ARow, ref vFormat, ref DecimalPlaces);
         }
 
-        private void PersonalAccountShortField1_OnButtonClick(object param0)
+        private void PersonalAccountShortField1_OnButtonClick(object sender)
         {
             if (mState != null)
                 mState.PersAccShortField_ButtonClick();
         }     
 
-        private void DataChange(object param0)
+        private void DataChange(object sender)
         {
             if (mState != null)
                 mState.EnableSave();
@@ -124,13 +123,13 @@ namespace VTransferCorrection
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
                 try
                 {
-                    hr();
+                    DisposeResources();
                 }
                 finally
                 {

@@ -161,14 +161,14 @@ namespace VTransferCorrection
             mImpl.ChangeAdjDocumentTypeCombobox();
         }
 
-        public void UpdateAdjustmentDetail(int ACol, int ARow)
+        public void UpdateAdjustmentDetail(int newRow, int oldRow)
         {
-            mImpl.UpdateAdjustmentDetail(ACol, ARow);
+            mImpl.UpdateAdjustmentDetail(newRow, oldRow);
         }
 
-        public void UpdateRemainderDetail(int ACol, int ARow)
+        public void UpdateRemainderDetail(int newRow, int oldRow)
         {
-            mImpl.UpdateRemainderDetail(ACol, ARow);
+            mImpl.UpdateRemainderDetail(newRow, oldRow);
         }
 
         public bool UpdateTransferEntryList()

@@ -83,10 +83,8 @@ namespace VTransferCorrection
 				mGrid.SetCellValue(0, mPos, data.CompanyID);
 				mGrid.SetCellValue(1, mPos, data.ReferenceNumber);
 				mGrid.SetCellValue(2, mPos, data.SequenceNumber);
-				DateTime docDate = data.DocumentDate;
-				mGrid.SetCellValue(3, mPos, new VDate(docDate));
-				DateTime date = data.TransactionDate;
-				mGrid.SetCellValue(4, mPos, new VDate(date));
+				mGrid.SetCellValue(3, mPos, new VDate(data.DocumentDate));
+				mGrid.SetCellValue(4, mPos, new VDate(data.TransactionDate));
 				try
 				{
 					if (data.HasException())
@@ -186,20 +184,20 @@ namespace VTransferCorrection
 			return IsValid() && !GetSelected().ShortData.Imported;
 		}
 
-		public void SetWithImported(bool b)
+		public void SetWithImported(bool withImported)
 		{
-			mWithImported = b;
+			mWithImported = withImported;
 		}
 
 		public override void Delete()
 		{
 			TransferSessionListState dataSource = null;
-			List<CashTransactionAudit> curr = GetSelectedBos();
-			if (curr.Count > 1)
+			List<CashTransactionAudit> selectedBos = GetSelectedBos();
+			if (selectedBos.Count > 1)
 			{
 				if (ShouldDelete())
 				{
-					CashTransactionAudit.DeleteCashTransactionAudits(curr);
+					CashTransactionAudit.DeleteCashTransactionAudits(selectedBos);
 					mBoDeleted = true;
 				}
 				else
@@ -212,7 +210,7 @@ namespace VTransferCorrection
 				DoDelete();
 			}
 			dataSource = GetState(StateNavigation.PREVIOUS_STATE) as TransferSessionListState;
-			if(dataSource != null && mBoDeleted && curr.Count == dataSource.GetSelected().ItemsContained)
+			if(dataSource != null && mBoDeleted && selectedBos.Count == dataSource.GetSelected().ItemsContained)
 			{
 				mBoDeleted = false;
 				dataSource.NotifyState(TransferSessionListState.BoDeletedInBatch);
