@@ -581,7 +581,7 @@ protected override void Dispose(bool disposing)
 private void DisposeComponents()
       {if (components != null)
       {
-            ((System.IDisposable)(components)).Dispose();
+            components.Dispose();
             
       }}
 private void AccountEditPanelChange(object sender, System.EventArgs e)

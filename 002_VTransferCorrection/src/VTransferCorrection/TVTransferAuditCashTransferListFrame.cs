@@ -57,15 +57,15 @@ public class TVTransferAuditCashTransferListFrame : ImageListUserControl
 
 	public TVTransferAuditCashTransferListFrame()
 	{
-		bool flag = false;
+		bool ctorCompleted = false;
 		try
 		{
 			InitializeComponent();
-			flag = true;
+			ctorCompleted = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!ctorCompleted)
 			{
 				base.Dispose(true);
 			}
@@ -87,8 +87,8 @@ public class TVTransferAuditCashTransferListFrame : ImageListUserControl
 
 	private void InitializeComponent()
 	{
-		global::System.Windows.Forms.DataGridViewColumn[] array = null;
-		global::System.Windows.Forms.ToolStripItem[] array2 = null;
+		global::System.Windows.Forms.DataGridViewColumn[] gridColumns = null;
+		global::System.Windows.Forms.ToolStripItem[] popupMenuItems = null;
 		ComponentResourceManager componentResourceManager = null;
 		global::System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle = null;
 		this.components = new Container();
@@ -122,7 +122,7 @@ public class TVTransferAuditCashTransferListFrame : ImageListUserControl
 		((global::System.ComponentModel.ISupportInitialize)this.ListTranslator).BeginInit();
 		((global::System.ComponentModel.ISupportInitialize)this.ActionList1).BeginInit();
 		base.SuspendLayout();
-		((TTntActionList)(object)this.ActionList1).SetAction(this.Panel_Aligner, null);
+		this.ActionList1.SetAction(this.Panel_Aligner, null);
 		this.Panel_Aligner.Controls.Add(this.Grid);
 		this.Panel_Aligner.Controls.Add(this.VPanel1);
 		this.Panel_Aligner.Dock = DockStyle.Fill;
@@ -141,8 +141,8 @@ public class TVTransferAuditCashTransferListFrame : ImageListUserControl
 		this.Grid.ColumnHeadersHeight = 35;
 		this.Grid.ColumnHidden = (global::System.Collections.Specialized.StringCollection)componentResourceManager.GetObject("Grid.ColumnHidden");
 		this.Grid.ColumnHide = (global::System.Collections.Specialized.StringCollection)componentResourceManager.GetObject("Grid.ColumnHide");
-		array = new global::System.Windows.Forms.DataGridViewColumn[6] { this.Grid_Company, this.Grid_ReferenceNumber, this.Grid_SequenceNumber, this.Grid_DocumenttDate, this.Grid_TransactionDate, this.Grid_HasError };
-		this.Grid.Columns.AddRange(array);
+		gridColumns = new global::System.Windows.Forms.DataGridViewColumn[6] { this.Grid_Company, this.Grid_ReferenceNumber, this.Grid_SequenceNumber, this.Grid_DocumenttDate, this.Grid_TransactionDate, this.Grid_HasError };
+		this.Grid.Columns.AddRange(gridColumns);
 		this.Grid.ContextMenuStrip = this.TablePopupMenu;
 		this.Grid.Dock = DockStyle.Fill;
 		this.Grid.EditMode = DataGridViewEditMode.EditOnEnter;
@@ -188,27 +188,27 @@ public class TVTransferAuditCashTransferListFrame : ImageListUserControl
 		this.Grid_HasError.MinimumWidth = 50;
 		this.Grid_HasError.Name = "Grid_HasError";
 		this.Grid_HasError.ReadOnly = true;
-		array2 = new global::System.Windows.Forms.ToolStripItem[3] { this.Delete1, this.Detail1, this.Import1 };
-		this.TablePopupMenu.Items.AddRange(array2);
+		popupMenuItems = new global::System.Windows.Forms.ToolStripItem[3] { this.Delete1, this.Detail1, this.Import1 };
+		this.TablePopupMenu.Items.AddRange(popupMenuItems);
 		this.TablePopupMenu.Name = "TablePopupMenu";
 		this.TablePopupMenu.Size = new global::System.Drawing.Size(111, 70);
-		((TTntActionList)(object)this.ActionList1).SetAction(this.Delete1, this.DeleteAction);
+		this.ActionList1.SetAction(this.Delete1, this.DeleteAction);
 		this.Delete1.ImageTransparentColor = global::System.Drawing.Color.White;
 		this.Delete1.Name = "Delete1";
 		this.Delete1.Size = new global::System.Drawing.Size(110, 22);
 		this.Delete1.Text = "Delete";
-		((TTntActionList)(object)this.ActionList1).SetAction(this.Detail1, this.DetailAction);
+		this.ActionList1.SetAction(this.Detail1, this.DetailAction);
 		this.Detail1.ImageTransparentColor = global::System.Drawing.Color.White;
 		this.Detail1.Name = "Detail1";
 		this.Detail1.Size = new global::System.Drawing.Size(110, 22);
 		this.Detail1.Text = "Detail";
-		((TTntActionList)(object)this.ActionList1).SetAction(this.Import1, this.ImportAction);
+		this.ActionList1.SetAction(this.Import1, this.ImportAction);
 		this.Import1.ImageTransparentColor = global::System.Drawing.Color.White;
 		this.Import1.Name = "Import1";
 		this.Import1.Size = new global::System.Drawing.Size(110, 22);
 		this.Import1.Text = "Import";
 		this.Import1.ToolTipText = "Import";
-		((TTntActionList)(object)this.ActionList1).SetAction(this.VPanel1, null);
+		this.ActionList1.SetAction(this.VPanel1, null);
 		this.VPanel1.Controls.Add(this.HeaderLabel);
 		this.VPanel1.Controls.Add(this.ErroneusRecordsOnlyCheckBox);
 		this.VPanel1.Controls.Add(this.ErroneusRecordsOnlyLabel);
@@ -232,7 +232,7 @@ public class TVTransferAuditCashTransferListFrame : ImageListUserControl
 		this.HeaderLabel.TabIndex = 1;
 		this.HeaderLabel.Text = "CashTransfer";
 		this.HeaderLabel.TextAlign = global::System.Drawing.ContentAlignment.TopLeft;
-		((TTntActionList)(object)this.ActionList1).SetAction(this.ErroneusRecordsOnlyCheckBox, null);
+		this.ActionList1.SetAction(this.ErroneusRecordsOnlyCheckBox, null);
 		this.ErroneusRecordsOnlyCheckBox.Location = new global::System.Drawing.Point(400, 8);
 		this.ErroneusRecordsOnlyCheckBox.Name = "ErroneusRecordsOnlyCheckBox";
 		this.ErroneusRecordsOnlyCheckBox.Size = new global::System.Drawing.Size(17, 17);
@@ -297,12 +297,12 @@ public class TVTransferAuditCashTransferListFrame : ImageListUserControl
 		this.ImportAction.Text = "Import";
 		this.ImportAction.ToolTipText = "Import";
 		this.ImportAction.Execute += ImportActionExecute;
-		((ContainerControl)(object)this).AutoScaleDimensions = new global::System.Drawing.SizeF(6f, 13f);
-		((ContainerControl)(object)this).AutoScaleMode = AutoScaleMode.Font;
+		this.AutoScaleDimensions = new global::System.Drawing.SizeF(6f, 13f);
+		this.AutoScaleMode = AutoScaleMode.Font;
 		base.Controls.Add(this.Panel_Aligner);
 		base.Controls.Add(this.ListTranslator);
 		base.Controls.Add(this.ActionList1);
-		((Control)this).Font = new global::System.Drawing.Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+		this.Font = new global::System.Drawing.Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		base.Name = "TVTransferAuditCashTransferListFrame";
 		base.Size = new global::System.Drawing.Size(592, 376);
 		this.Panel_Aligner.ResumeLayout(false);
@@ -348,7 +348,7 @@ public class TVTransferAuditCashTransferListFrame : ImageListUserControl
 	}
 
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+	protected override void Dispose(bool disposing)
 	{
 		if (disposing)
 		{

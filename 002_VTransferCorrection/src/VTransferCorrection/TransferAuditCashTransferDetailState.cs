@@ -35,7 +35,7 @@ namespace VTransferCorrection
 
         private void ReleaseResources()
         {
-            mFrame.SetState( (TransferAuditCashTransferDetailState)null );
+            mFrame.SetState( null );
 
             TransferAuditCashTransferDetailStateImpl impl = this.mImpl;
 

@@ -53,13 +53,13 @@ namespace VTransferCorrection
 			mAllCompanies = new AllowedCompaniesForSessionTypeStringList(SessionTypeEnum.cSessionTypeUseCompany);
 			mFrame.CompanyComboBox.VItems = mAllCompanies;
 			mFrame.CompanyComboBox.SelectedIndex = -1;
-			string ImportStringList = "CurrencyImportStringList";
-			mCurrencyImportStringList = (CurrencyImportStringList)mDocumentController.GetStringList(ref ImportStringList);
+			string lStringListName = "CurrencyImportStringList";
+			mCurrencyImportStringList = (CurrencyImportStringList)mDocumentController.GetStringList(ref lStringListName);
 			if (mCurrencyImportStringList == null)
 			{
 				mCurrencyImportStringList = new CurrencyImportStringList();
-				ImportStringList = "CurrencyImportStringList";
-				mDocumentController.AddStringList(ref ImportStringList, mCurrencyImportStringList);
+				lStringListName = "CurrencyImportStringList";
+				mDocumentController.AddStringList(ref lStringListName, mCurrencyImportStringList);
 			}
 			mFrame.CurrencyComboBox.VItems = mCurrencyImportStringList;
 			mState.GetTranslator().Register(mCurrencyImportStringList, "CurrencyImportStringList");
@@ -98,7 +98,7 @@ namespace VTransferCorrection
 				try
 				{
 					int lIndex = mFrame.DocumentTypeComboBox.SelectedIndex;
-					lCashTransferAuditBo.DocumentType = (string)mDocumentTypeStringList.GetObject(ref lIndex).GetImportCode();					
+					lCashTransferAuditBo.DocumentType = mDocumentTypeStringList.GetObject(ref lIndex).GetImportCode();					
 				}
 				catch (VException)
 				{
@@ -135,8 +135,7 @@ namespace VTransferCorrection
 
 		public virtual VAccountingStateHelper GetStateHelper()
 		{
-			VAccountingStateHelper ret = mStateHelper;
-			return ret;
+			return mStateHelper;
 		}
 
 		public virtual void EnableSave()
@@ -233,13 +232,13 @@ namespace VTransferCorrection
 			if (mInitializedOnce) return;
 
 			mInitializedOnce = true;
-			string ImportStringList = "LanguageCodeStringList";
-			mLanguageStringList = (LanguageCodeStringList)mDocumentController.GetStringList(ref ImportStringList);
+			string lStringListName = "LanguageCodeStringList";
+			mLanguageStringList = (LanguageCodeStringList)mDocumentController.GetStringList(ref lStringListName);
 			if (mLanguageStringList == null)
 			{
 				mLanguageStringList = new LanguageCodeStringList();
-				ImportStringList = "LanguageCodeStringList";
-				mDocumentController.AddStringList(ref ImportStringList, mLanguageStringList);
+				lStringListName = "LanguageCodeStringList";
+				mDocumentController.AddStringList(ref lStringListName, mLanguageStringList);
 			}
 		}
 
@@ -258,7 +257,7 @@ namespace VTransferCorrection
 				}
 				finally
 				{
-					((IDisposable)lWorkingBo).Dispose();
+					lWorkingBo.Dispose();
 				}
 			}
 		}

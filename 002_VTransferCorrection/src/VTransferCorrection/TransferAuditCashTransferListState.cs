@@ -25,8 +25,7 @@ namespace VTransferCorrection {
       }
 
       public override TVTranslator GetTranslator () {
-        TVTranslator ld = mFrame.ListTranslator;
-        return ld;
+        return mFrame.ListTranslator;
       }
 
       public override void Initialize () {
@@ -61,10 +60,8 @@ namespace VTransferCorrection {
           mGrid.SetCellValue(0, mPos, cashTransferAudit.CompanyID);
           mGrid.SetCellValue(1, mPos, cashTransferAudit.ReferenceNumber);
 					mGrid.SetCellValue(2, mPos, cashTransferAudit.SequenceNumber);
-          DateTime documentDate = cashTransferAudit.DocumentDate;
-          mGrid.SetCellValue(3, mPos, new VDate(documentDate));
-          DateTime transactionDate = cashTransferAudit.TransactionDate;
-          mGrid.SetCellValue(4, mPos, new VDate(transactionDate));
+          mGrid.SetCellValue(3, mPos, new VDate(cashTransferAudit.DocumentDate));
+          mGrid.SetCellValue(4, mPos, new VDate(cashTransferAudit.TransactionDate));
 
           try {
             if (cashTransferAudit.HasException)
@@ -164,8 +161,8 @@ namespace VTransferCorrection {
         return isImportable;
       }
 
-      public void SetWithImported (Boolean b) {
-        mWithImported = b;
+      public void SetWithImported (Boolean withImported) {
+        mWithImported = withImported;
       }
       public override void Delete () {
         VFrameworkComponents.TransferSessionListState transferSessionListState = null;
