@@ -531,7 +531,7 @@ namespace VTransferCorrection
 			this.SupplierCodeFieldPanel.TabIndex = 3;
 			this.SupplierCodeFieldPanel.OnPanelExit += new VarCom10.PanelExitEventHandler(this.SupplierCodeFieldPanel_OnPanelExit);
 			this.SupplierCodeFieldPanel.OnButtonClick += new VarCom10.ButtonClickEventHandler(this.SupplierCodeFieldPanel_OnButtonClick);
-			this.SupplierCodeFieldPanel.OnEditChange += new VarCom10.ChangeEventHandler(this.SupplierCodeEditField_OnEditChange);
+			this.SupplierCodeFieldPanel.OnEditChange += new VarCom10.ChangeEventHandler(this.SupplierCodeFieldPanel_OnEditChange);
 			//
 			// SupplierVLabel
 			//

@@ -46,7 +46,7 @@ namespace VTransferCorrection
 				this.mState.EnableSave();
 		}
     
-		private void SupplierCodeEditField_OnEditChange(object param0)
+		private void SupplierCodeFieldPanel_OnEditChange(object sender)
 		{
 		  if (this.mState != null)
 				this.mState.EnableSave();
@@ -58,13 +58,13 @@ namespace VTransferCorrection
 				this.mState.SupplierCodeCheckBoxClick();
 		}
     
-		private void SupplierCodeFieldPanel_OnButtonClick(object param0)
+		private void SupplierCodeFieldPanel_OnButtonClick(object sender)
 		{
 			if (this.mState != null)
 				this.mState.SearchPersonalAccount(true);
 		}
     
-		private void SupplierCodeFieldPanel_OnPanelExit(object param0)
+		private void SupplierCodeFieldPanel_OnPanelExit(object sender)
 		{
 			if (this.mState != null)
 				this.mState.SearchPersonalAccount(false);

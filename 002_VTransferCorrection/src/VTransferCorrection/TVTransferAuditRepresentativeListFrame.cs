@@ -60,25 +60,25 @@ namespace VTransferCorrection
 
 		public TVTransferAuditRepresentativeListFrame()
 		{
-			var flag = false;
+			var initializeDone = false;
 			try
 			{
 				InitializeComponent();
-				flag = true;
+				initializeDone = true;
 				return;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initializeDone)
 				{
 					base.Dispose(true);
 				}
 			}
 		}
 
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -360,8 +360,7 @@ namespace VTransferCorrection
 		{
 			if (mState != null)
 			{
-				var flag = !ErroneusRecordsOnlyCheckBox.Checked;
-				mState.SetWithImported(flag);
+				mState.SetWithImported(!ErroneusRecordsOnlyCheckBox.Checked);
 			}
 		}
 	}

@@ -104,7 +104,7 @@ namespace VTransferCorrection
 		{
 			mTransferCorrectionController = new TransferCorrectionController(this);
 			mTransferSessionListState = new FATransferSessionListState(this.TransferSessionListPanel1, mTransferCorrectionController);
-			TransferSessionListPanel1.SetState((TransferSessionListState) mTransferSessionListState);
+			TransferSessionListPanel1.SetState(mTransferSessionListState);
 			
 			mTransferAuditPersonalAccountListState = new TransferAuditPersonalAccountListState(VTransferAuditPersonalAccountListFrame1, mTransferCorrectionController, mTransferSessionListState);
 			mTransferAuditPersonalAccountDetailState = new TransferAuditPersonalAccountDetailState(VTransferAuditPersonalAccountDetailFrame1, mTransferCorrectionController, mTransferAuditPersonalAccountListState);
@@ -195,7 +195,7 @@ namespace VTransferCorrection
 			mTransferAuditRepresentativeListState.SetPageIndex(11);
 			mTransferAuditRepresentativeDetailState.SetPageIndex(12);
 			
-			TransferSessionListPanel1.SetState((TransferSessionListState) mTransferSessionListState);
+			TransferSessionListPanel1.SetState(mTransferSessionListState);
 			VTransferAuditPersonalAccountDetailFrame1.SetState(mTransferAuditPersonalAccountDetailState);
 			VTransferAuditPersonalAccountListFrame1.SetState(mTransferAuditPersonalAccountListState);
 			VTransferAuditNLTransactionDetailFrame1.SetState(mTransferAuditNLTransactionDetailState);
@@ -270,8 +270,7 @@ namespace VTransferCorrection
 
 		public override VarCom10.VDocumentController GetDocumentController()
 		{
-			VarCom10.VDocumentController documentController = mTransferCorrectionController;
-			return documentController;
+			return mTransferCorrectionController;
 		}
 
 		public override void DoPrint()
@@ -1145,29 +1144,29 @@ namespace VTransferCorrection
 
 		private void TVTransferCorrectionForm_Load(object sender, EventArgs e)
 		{
-			VarCom10.TTntActionList t = null;
+			VarCom10.TTntActionList actionList = null;
 			TTntAction action = null;
 			
 			this.MdiParent = Application.OpenForms[0];
             this.Icon = Application.OpenForms[0].Icon;
 
-            t = null;
+            actionList = null;
             action = VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "SaveAction");
             if ((action) != null)
             {
-                t = (VarCom10.TTntActionList)(action).ActionList;
+                actionList = (VarCom10.TTntActionList)(action).ActionList;
             }
-            t.SetAction(this.SaveButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "SaveAction"));
-			t.SetAction(this.BackToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "BackAction"));
-			t.SetAction(this.DetailToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "DetailAction"));
-			t.SetAction(this.NewButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "NewAction"));
-			t.SetAction(this.DeleteButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "DeleteAction"));
-			t.SetAction(this.PrintButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "PrintAction"));
-			t.SetAction(this.FirstToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "FirstAction"));
-			t.SetAction(this.UpToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "PreviousAction"));
-			t.SetAction(this.DownToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "NextAction"));
-			t.SetAction(this.LastToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "LastAction"));
-			t.SetAction(this.ReloadToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "ReloadAction"));
+            actionList.SetAction(this.SaveButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "SaveAction"));
+			actionList.SetAction(this.BackToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "BackAction"));
+			actionList.SetAction(this.DetailToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "DetailAction"));
+			actionList.SetAction(this.NewButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "NewAction"));
+			actionList.SetAction(this.DeleteButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "DeleteAction"));
+			actionList.SetAction(this.PrintButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "PrintAction"));
+			actionList.SetAction(this.FirstToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "FirstAction"));
+			actionList.SetAction(this.UpToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "PreviousAction"));
+			actionList.SetAction(this.DownToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "NextAction"));
+			actionList.SetAction(this.LastToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "LastAction"));
+			actionList.SetAction(this.ReloadToolButton, VarCom10.NetHelpers.FindActionByName(Application.OpenForms[0], "ReloadAction"));
 		}
 
 		private void ArchiveActionExecute(object Sender, EventArgs e)
@@ -1187,7 +1186,7 @@ namespace VTransferCorrection
 		#region Dispose
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{

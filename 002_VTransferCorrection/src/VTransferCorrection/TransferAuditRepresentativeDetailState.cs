@@ -52,25 +52,23 @@ namespace VTransferCorrection
 			{
 				mStateHelper = new VAccountingStateHelper();
 
-				AllowedCompaniesForSessionTypeStringList allComp = new AllowedCompaniesForSessionTypeStringList(SessionTypeEnum.TransferCorrectionSession);
-				mAllCompanies = allComp;
-				mAllCompanies = allComp;
+				mAllCompanies = new AllowedCompaniesForSessionTypeStringList(SessionTypeEnum.TransferCorrectionSession);
 				mFrame.CompanyComboBox.VItems = mAllCompanies;
 				mFrame.CompanyComboBox.SelectedIndex = -1;
 
-				String Name = "LanguageCodeStringList";
-				mLanguageStringList = (LanguageCodeStringList)(object)mDocumentController.GetStringList(ref Name);
+				String languageListName = "LanguageCodeStringList";
+				mLanguageStringList = (LanguageCodeStringList)mDocumentController.GetStringList(ref languageListName);
 				if (mLanguageStringList == null)
 				{
 					mLanguageStringList = new LanguageCodeStringList();
-					String NameL = "LanguageCodeStringList";
-					mDocumentController.AddStringList(ref NameL, mLanguageStringList);
+					String newLanguageListName = "LanguageCodeStringList";
+					mDocumentController.AddStringList(ref newLanguageListName, mLanguageStringList);
 				}
 				mFrame.CorrespondanceLanguageComboBox.VItems = mLanguageStringList;
 				mFrame.CorrespondanceLanguageComboBox.SelectedIndex = -1;
 
-				String NameC = "CountryCodeStringList";
-				mCountryCodeStringList = (CountryCodeStringList)(object)mController.GetStringList(ref NameC);
+				String countryListName = "CountryCodeStringList";
+				mCountryCodeStringList = (CountryCodeStringList)mController.GetStringList(ref countryListName);
 				mFrame.DataCountryComboBox.VItems = mCountryCodeStringList;
 				mFrame.DataCountryComboBox.SelectedIndex = -1;
 					
@@ -157,8 +155,7 @@ namespace VTransferCorrection
 				}
 				else
 				{
-					DateTime asd = DateHelper.DBDateToVcl(mShadowBo.BlockFromDate);
-					mFrame.BlockFromDateField.Text = asd.ToShortDateString();
+					mFrame.BlockFromDateField.Text = DateHelper.DBDateToVcl(mShadowBo.BlockFromDate).ToShortDateString();
 				}
 
 				if (this.IsDefaultOrEmpty(mShadowBo.BlockUntilDate))
@@ -167,8 +164,7 @@ namespace VTransferCorrection
 				}
 				else
 				{
-					DateTime asd = DateHelper.DBDateToVcl(mShadowBo.BlockUntilDate);
-					mFrame.BlockUntilDateField.Text = asd.ToShortDateString();
+					mFrame.BlockUntilDateField.Text = DateHelper.DBDateToVcl(mShadowBo.BlockUntilDate).ToShortDateString();
 				}
 				mFrame.AreaManagerCodeEditField.Text = mShadowBo.AreaManagerCode;
 				mFrame.BlockReasonEditField.Text = mShadowBo.BlockReason;
@@ -191,7 +187,7 @@ namespace VTransferCorrection
 					{
 						mFrame.SalesInformationComboBox.SelectedIndex = mSalesInformationStringList.GetIndex(mShadowBo.SalesEnum);
 					}
-					catch (InternalException e234) { }
+					catch (InternalException e) { }
 				}
 					
 				try
@@ -202,8 +198,8 @@ namespace VTransferCorrection
 					}
 					else
 					{
-						User asd = User.GetUserByCode(mShadowBo.UserID);
-						mFrame.UserComboBox.SelectedIndex = mUserStringList.GetIndex(asd);
+						User user = User.GetUserByCode(mShadowBo.UserID);
+						mFrame.UserComboBox.SelectedIndex = mUserStringList.GetIndex(user);
 					}
 				}
 				catch (VException e)
@@ -233,7 +229,7 @@ namespace VTransferCorrection
 							mFrame.CorrespondanceLanguageComboBox.DropDownStyle = ComboBoxStyle.DropDown;
 						}
 					}
-					catch (VException exe)
+					catch (VException e)
 					{
 						mFrame.CorrespondanceLanguageComboBox.DropDownStyle = ComboBoxStyle.DropDown;
 						mFrame.CorrespondanceLanguageComboBox.Text = mShadowBo.SupplierAddress.LanguageID;
@@ -247,7 +243,7 @@ namespace VTransferCorrection
 							mFrame.DataCountryComboBox.SelectedIndex = this.mCountryCodeStringList.GetIndexForImportCode(ref importCode);
 							mFrame.DataCountryComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 						}
-						catch (InternalException exe)
+						catch (InternalException e)
 						{
 							mFrame.DataCountryComboBox.DropDownStyle = ComboBoxStyle.DropDown;
 							mFrame.DataCountryComboBox.Text = mShadowBo.SupplierAddress.Country;
@@ -355,8 +351,8 @@ namespace VTransferCorrection
 				else
 				{
 					int userIndex = mFrame.UserComboBox.SelectedIndex;
-					User asd = mUserStringList.GetObject(ref userIndex);
-					mShadowBo.UserID = asd.Code;
+					User user = mUserStringList.GetObject(ref userIndex);
+					mShadowBo.UserID = user.Code;
 				}
 				index = mFrame.SalesInformationComboBox.SelectedIndex;
 				if (mSalesInformationStringList != null && index >= 0)
@@ -383,20 +379,20 @@ namespace VTransferCorrection
 						mShadowBo.SupplierAddress = new Address();
 					}
 
-					int index2 = mFrame.CorrespondanceLanguageComboBox.SelectedIndex;
-					if (mLanguageStringList != null && index2 > -1)
+					int addressIndex = mFrame.CorrespondanceLanguageComboBox.SelectedIndex;
+					if (mLanguageStringList != null && addressIndex > -1)
 					{
-						mShadowBo.SupplierAddress.LanguageID = mLanguageStringList.GetObject(ref index2).ImportCode;
+						mShadowBo.SupplierAddress.LanguageID = mLanguageStringList.GetObject(ref addressIndex).ImportCode;
 					}
 					else
 					{
 						mShadowBo.SupplierAddress.LanguageID = mFrame.CorrespondanceLanguageComboBox.Text;
 					}
 
-					index2 = mFrame.DataCountryComboBox.SelectedIndex;
-					if (mCountryCodeStringList != null && index2 > -1)
+					addressIndex = mFrame.DataCountryComboBox.SelectedIndex;
+					if (mCountryCodeStringList != null && addressIndex > -1)
 					{
-						mShadowBo.SupplierAddress.Country = mCountryCodeStringList.GetObject(ref index2).ImportCode;
+						mShadowBo.SupplierAddress.Country = mCountryCodeStringList.GetObject(ref addressIndex).ImportCode;
 					}
 					else
 					{
@@ -612,7 +608,7 @@ namespace VTransferCorrection
 						{
 							if (mPersonalAccountSelectionDialog.ShowForm(personalAccountFilter, false, mustShow) == DialogResult.OK)
 							{
-								mPersAccShort = (PersonalAccountShort)mPersonalAccountSelectionDialog.GetSelectedAccount();
+								mPersAccShort = mPersonalAccountSelectionDialog.GetSelectedAccount();
 								if (mPersAccShort != null)
 								{
 									mFrame.SupplierCodeFieldPanel.Text = mPersAccShort.GetCode().ToString();
@@ -632,8 +628,7 @@ namespace VTransferCorrection
 
 		public VarCom10.VCellFormatter GetCellFormatter(int row, int column)
 		{
-			VarCom10.VCellFormatter cellFormatter = null;
-			return cellFormatter;
+			return null;
 		}
 
 		public override void UpdateActions()
@@ -641,8 +636,7 @@ namespace VTransferCorrection
 
 		public override bool IsPrintable()
 		{
-			bool printable = false;
-			return printable;
+			return false;
 		}
 
 		private bool HasCompany()

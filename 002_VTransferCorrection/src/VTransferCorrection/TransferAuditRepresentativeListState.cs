@@ -186,20 +186,20 @@ namespace VTransferCorrection
 			return IsValid() && !GetSelected().Imported;
 		}
 
-		public void SetWithImported(bool b)
+		public void SetWithImported(bool withImported)
 		{
-			mWithImported = b;
+			mWithImported = withImported;
 		}
 
 		public override void Delete()
 		{
 			TransferSessionListState dataSource = null;
-			List<TransferAuditRepresentative> curr = GetSelectedBos();
-			if (curr.Count > 1)
+			List<TransferAuditRepresentative> selectedBos = GetSelectedBos();
+			if (selectedBos.Count > 1)
 			{
 				if (ShouldDelete())
 				{
-					TransferAuditRepresentative.DeleteRepresentatives(curr);
+					TransferAuditRepresentative.DeleteRepresentatives(selectedBos);
 					mBoDeleted = true;
 				}
 				else
@@ -212,7 +212,7 @@ namespace VTransferCorrection
 				DoDelete();
 			}
 			dataSource = GetState(StateNavigation.PREVIOUS_STATE) as TransferSessionListState;
-			if (dataSource != null && mBoDeleted && curr.Count == dataSource.GetSelected().ItemsContained)
+			if (dataSource != null && mBoDeleted && selectedBos.Count == dataSource.GetSelected().ItemsContained)
 			{
 				mBoDeleted = false;
 				dataSource.NotifyState(TransferSessionListState.BoDeletedInBatch);

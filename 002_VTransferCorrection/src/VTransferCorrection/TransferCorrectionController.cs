@@ -57,7 +57,7 @@ namespace VTransferCorrection
         ///<summary>
         /// Clean up any resources being used.
         /// </summary>
-        private void Finalize()
+        private void ReleaseResources()
         {
             if (mStringList is IDisposable) {
                 ((IDisposable) mStringList).Dispose();
@@ -85,7 +85,6 @@ namespace VTransferCorrection
         public void GetNLAccount(ref NominalLedgerItemShort result, string code, VAccountingStateHelper accountHelper)
         {
             NominalLedgerItemShort nomAccount   = null;
-            NominalLedgerItemShort result1       = null;
 
             List<NominalLedgerItemShortWithBalance> postableAccounts = null;
 
@@ -111,9 +110,7 @@ namespace VTransferCorrection
             }
             catch (VException ex) {
             }
-            result1 = new NominalLedgerItemShort(nomAccount);
-
-            result = result1;
+            result = new NominalLedgerItemShort(nomAccount);
         }
 
         /// <summary>
@@ -187,15 +184,15 @@ namespace VTransferCorrection
         protected override void Dispose(bool disposing)
         {
             if (disposing) {
-                // Don't call Finalize if not disposing
+                // Don't call ReleaseResources if not disposing
                 try {
-                    Finalize();
+                    ReleaseResources();
                 } finally {
                     // Call to the base method must be called if not returning early
                     base.Dispose(true);
                 }
             } else {
-                // An error has occured, and then no Finalize is performed. This is a safe 
+                // An error has occured, and then no ReleaseResources is performed. This is a safe 
                 // call to base.
                 base.Dispose(false);
             }
